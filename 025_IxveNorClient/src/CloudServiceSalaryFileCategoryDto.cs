@@ -1,0 +1,9 @@
+namespace IxveNor.Client;
+
+/// <summary>
+/// Member names are sent as strings; renaming changes the JSON.
+/// </summary>
+public enum CloudServiceSalaryFileCategoryDto
+{
+    Salary
+}

@@ -1,0 +1,12 @@
+namespace IxveNor.Client
+{
+    /// <summary>
+    /// Settings applied around reorganisation.
+    /// </summary>
+    public class ReorganizableDatabaseWriteDto
+    {
+    
+        public bool IsAutomaticBackupBeforeReorganisationEnabled { get; set; }
+        public bool IsAutomaticReorganisationAfterUpdateEnabled { get; set; }
+    }
+}
