@@ -7,7 +7,7 @@ using IExtractor;
 
 namespace cyravik.DocumentServices.Extractors
 {
-    public class OpenOfficeExtractor : IExtractor.IExtractor
+    public class OpenOfficeExtractor : cyravik.DocumentServices.IExtractor
     {
         #region private variables
         string[] _fileExtensions;
@@ -135,7 +135,7 @@ namespace cyravik.DocumentServices.Extractors
          #endregion
 
         #region public not implemented methods
-        public Dictionary<string, IExtractor.IExtractor> SetAvailableExtractors
+        public Dictionary<string, cyravik.DocumentServices.IExtractor> SetAvailableExtractors
         {
             set
             {

@@ -1,0 +1,33 @@
+#!/usr/bin/env bash
+# Builds every project of MarcEdit.sln and runs every test assembly under Mono.
+# Installs what it needs when missing. Last line: "N passed, N failed".
+set -u
+cd "$(dirname "$0")"
+export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
+
+# Debian packages the build, the tests and the stand-ins need.
+APT_PACKAGES="mono-devel xvfb xauth"
+missing=""
+for p in $APT_PACKAGES; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
+if [ -n "$missing" ]; then
+  apt-get update -qq && DEBIAN_FRONTEND=noninteractive apt-get install -y -qq $missing >/dev/null || { echo "apt-get install failed:$missing"; exit 1; }
+fi
+
+dotnet build MarcEdit.sln -c Debug -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
+
+runner="$(ls ${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)"
+passed=0; failed=0; status=0
+for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
+  [ -f "$dll" ] || continue
+  out="$(xvfb-run -a mono "$runner" "$dll" -nologo -noshadow 2>&1)"; rc=$?
+  echo "$out" | grep -v '^\s*$'
+  line="$(echo "$out" | grep -E 'Total: [0-9]+' | tail -1)"
+  t=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/'); f=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
+  e=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/'); s=$(echo "$line" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
+  if [ -z "$line" ]; then failed=$((failed+1)); status=1; continue; fi
+  passed=$((passed + t - f - s)); failed=$((failed + f + e))
+  [ $rc -eq 0 ] || status=1
+done
+[ $failed -eq 0 ] || status=1
+echo "$passed passed, $failed failed"
+exit $status
