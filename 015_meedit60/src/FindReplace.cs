@@ -3,6 +3,7 @@ using System.Collections;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
+using static meedit60.meedit60;
 
 namespace meedit60
 {
