@@ -221,7 +221,7 @@ namespace cyravik.DocumentServices.Extractors
 
             string OcrAppSourceFile = _sourceFileName;
             StringBuilder sbFulltext = new StringBuilder();
-            global::IExtractor.OcrRunnerResult exitCode = global::IExtractor.OcrRunnerResult.OcrRunnerSuccessful;
+            global::IExtractor.OcrRunnerResult exitCode = global::IExtractor.OcrRunnerResult.Success;
             //Run OCR Process
             Process pOcr = new Process();
             pOcr.EnableRaisingEvents = true;
@@ -259,7 +259,7 @@ namespace cyravik.DocumentServices.Extractors
 
             switch (exitCode)
             {
-                case global::IExtractor.OcrRunnerResult.OcrRunnerError:
+                case global::IExtractor.OcrRunnerResult.Error:
                     //The OCR process is broken for some reasons. We log the error, but keep indexing the document.
                     _log.Error("OCR terminated with error.");
                     break;
@@ -271,7 +271,7 @@ namespace cyravik.DocumentServices.Extractors
 
             // Only a successful run that actually wrote the output replaces the source. In every
             // other case the original file is read and no supplemental file is reported.
-            if (exitCode == global::IExtractor.OcrRunnerResult.OcrRunnerSuccessful && File.Exists(ocrTargetFile))
+            if (exitCode == global::IExtractor.OcrRunnerResult.Success && File.Exists(ocrTargetFile))
             {
                 OcrAppSourceFile = ocrTargetFile;
                 _supplementalTargetFilename = ocrTargetFile;
