@@ -211,12 +211,13 @@ namespace IxveNor.Client
 		DatabaseAvailabilityStartup = 7,
 		SchedulerStartup = 8,
 		ExplicitServiceMode = 9,
-		ErrorSqlServerValidation = 10,
-		ErrorDataDirectoryConfigurationMissing = 11,
-		ErrorStandardXmlNotFound = 12,
-		ErrorCommonDataReorganisation = 13,
-		ErrorDatabaseAvailabilityStartup = 14,
-		ErrorSchedulerStartup = 15,
+		InternalErrorAccounting = 10,
+		ErrorSqlServerValidation = 11,
+		ErrorDataDirectoryConfigurationMissing = 12,
+		ErrorStandardXmlNotFound = 13,
+		ErrorCommonDataReorganisation = 14,
+		ErrorDatabaseAvailabilityStartup = 15,
+		ErrorSchedulerStartup = 16,
 	}
 
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("NSwag", "13.14.6.0 (NJsonSchema v10.5.0.0 (Newtonsoft.Json v11.0.0.0))")]

@@ -159,7 +159,7 @@ namespace IxveNor.AuthenticationModule
 
             var authenticationDto = new SignInCredentialsDto
             {
-                ApplicationKey = ApplicationKeyDto.ERP,
+                ApplicationKey = ApplicationKeyDto.Erp,
                 ComputerName = Environment.MachineName,
 
                 ForceSignOutMyOtherApplicationSessions = false,

@@ -11,6 +11,9 @@ namespace IxveNor.Erp.Rechteverwaltung
         public const int Multkey = 12674;
         public const int Startkey = 981;
 
+        /// <summary>The Windows ANSI code page (1252) the codec's bytes are read and written in, on every platform.</summary>
+        internal static readonly Encoding Ansi = CodePagesEncodingProvider.Instance.GetEncoding(1252);
+
         public static string Encrypt(string inString, int startKey, int multKey, int addKey)
         {
 
@@ -28,7 +31,7 @@ namespace IxveNor.Erp.Rechteverwaltung
                 startKey = (pw + startKey) * multKey + addKey;
             }
 
-            return System.Text.Encoding.Default.GetString(retVal.ToArray());
+            return Ansi.GetString(retVal.ToArray());
 
         }
         public static string Decrypt(byte[] inString, int startKey, int multKey, int addKey)
@@ -40,7 +43,7 @@ namespace IxveNor.Erp.Rechteverwaltung
             {
                 int pw = c ^ startKey >> 8;
                 cypher[0] = (byte)(pw & 0xff);
-                retVal = retVal + System.Text.Encoding.Default.GetString(cypher);
+                retVal = retVal + Ansi.GetString(cypher);
                 startKey = (c + startKey) * multKey + addKey;
             }
 

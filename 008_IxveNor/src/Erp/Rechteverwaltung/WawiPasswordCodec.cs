@@ -51,7 +51,7 @@ namespace IxveNor.Erp.Rechteverwaltung
 			for (var index = 0; index < sourceString.Length; ++index) {
 				if (index % 2 == 0) {
 					var numlist = new List<byte>() { (byte)WawiPasswordCodec.Hex2Dec(sourceString.Substring(index, 2)) };
-					outputstring += Encoding.Default.GetString(numlist.ToArray());
+					outputstring += Crypt32.Ansi.GetString(numlist.ToArray());
 				}
 			}
 			return outputstring;
@@ -80,7 +80,7 @@ namespace IxveNor.Erp.Rechteverwaltung
 				var charcount = resultString[emptyPosition] - (31 - maxLength);
 
 				//decryptiert den CodierungsString und decodiert ihn wieder zurück in einen char-array
-				resultString = Crypt32.Decrypt(Encoding.Default.GetBytes(resultString), 981, 12674, 35891);
+				resultString = Crypt32.Decrypt(Crypt32.Ansi.GetBytes(resultString), 981, 12674, 35891);
 				// kürzt den String auf die tatsächlich richtige Länge
 				resultString = resultString.Substring(0, charcount);
 			}
@@ -113,7 +113,7 @@ namespace IxveNor.Erp.Rechteverwaltung
 			// die Anzahl der echten Zeichen wird als (charCount + 31 - FULLENGTH) codiert an die 21. Position angehängt
 			resultString += ((char)(charCount + (31 - maxLength))).ToString();
 			// String wird in lesbare Chars gewandelt
-			resultString = WawiPasswordCodec.AnsiStringToHex(Encoding.Default.GetBytes(resultString));
+			resultString = WawiPasswordCodec.AnsiStringToHex(Crypt32.Ansi.GetBytes(resultString));
 			return resultString;
 		}
 

@@ -1,0 +1,6 @@
+namespace IxveNor.Client
+{
+    public class CreatePayrollDto
+    {
+    }
+}
