@@ -60,9 +60,9 @@ namespace cyravik.Workflow.AppendZUGFeRDAction
             {
                 // A value that is non-numeric, zero or negative leaves objectID at 0. That is
                 // rejected later unless the step is disabled.
-                if (ObjectID.ToInt() > 0)
+                if (ObjectID.ToInt(0) > 0)
                 {
-                    objectID = ObjectID.ToInt();
+                    objectID = ObjectID.ToInt(0);
                 }
             }
             else
