@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
 # Debian packages the build, the tests and the stand-ins need.
-APT_PACKAGES="mono-devel xvfb xauth libsaxonhe-java ocrmypdf tesseract-ocr tesseract-ocr-eng fonts-dejavu-core openssl"
+APT_PACKAGES="mono-devel xvfb xauth libsaxonhe-java ocrmypdf tesseract-ocr tesseract-ocr-eng fonts-dejavu-core openssl vsftpd"
 missing=""
 for p in $APT_PACKAGES; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
 if [ -n "$missing" ]; then
@@ -16,10 +16,16 @@ fi
 dotnet build MarcEdit.sln -c Debug -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
 
 runner="$(ls ${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)"
+# One X server for every test that opens a window.
+disp=99; while [ -e /tmp/.X$disp-lock ]; do disp=$((disp+1)); done
+Xvfb :$disp -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb_pid=$!
+trap 'kill $xvfb_pid 2>/dev/null' EXIT
+export DISPLAY=:$disp; sleep 1
+
 passed=0; failed=0; status=0
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
   [ -f "$dll" ] || continue
-  out="$(xvfb-run -a mono "$runner" "$dll" -nologo -noshadow 2>&1)"; rc=$?
+  out="$(mono "$runner" "$dll" -nologo -noshadow 2>&1)"; rc=$?
   echo "$out" | grep -v '^\s*$'
   line="$(echo "$out" | grep -E 'Total: [0-9]+' | tail -1)"
   t=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/'); f=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')

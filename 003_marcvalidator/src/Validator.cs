@@ -1361,7 +1361,7 @@ namespace marcvalidator
                             // example "NR|1" gives lrequired 1. check_record treats only the value
                             // 1 as required.
                             tags[ltag].lrequired = Convert.ToInt32(arrFile[1].Substring(arrFile[1].IndexOf("|") + 1));
-                            arrFile[1] = arrFile[1].Substring(0, arrFile[1].IndexOf("|") - 1);
+                            arrFile[1] = arrFile[1].Substring(0, arrFile[1].IndexOf("|"));
                         }
                         else
                         {
@@ -1511,7 +1511,7 @@ namespace marcvalidator
                                 t = codes[ltag].ptr_required.TrimEnd().Replace("\0", "");
                                 t = t + arrFile[1].Substring(arrFile[1].IndexOf("|") + 1) + "|";
                                 codes[ltag].ptr_required = t;
-                                arrFile[1] = arrFile[1].Substring(0, arrFile[1].IndexOf("|") - 1);
+                                arrFile[1] = arrFile[1].Substring(0, arrFile[1].IndexOf("|"));
                             }
                             else
                             {

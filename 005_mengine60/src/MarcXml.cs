@@ -1,5 +1,3 @@
-using net.liberty_development.SaxonHE11s9apiExtensions;
-using net.sf.saxon.s9api;
 using System;
 using System.Collections;
 using System.Diagnostics;
@@ -82,9 +80,7 @@ namespace mengine60 {
                         strParms += strKey + "=\"" + hashvars[strKey].ToString() + "\" ";
                     }
                 }
-                ikvm.runtime.Startup.addBootClassPathAssembly(System.Reflection.Assembly.Load("org.xmlresolver.xmlresolver"));
-                ikvm.runtime.Startup.addBootClassPathAssembly(System.Reflection.Assembly.Load("org.xmlresolver.xmlresolver_data"));
-                net.sf.saxon.Query.main(new string[] {
+                SaxonHE.Run("net.sf.saxon.Query", new string[] {
           "-s:" + sSource,
           "-q:" + sXQuery,
           "-o:" + sDest,
@@ -695,13 +691,7 @@ namespace mengine60 {
                             rFW = "";
 
                         try {
-                            ikvm.runtime.Startup.addBootClassPathAssembly(System.Reflection.Assembly.Load("org.xmlresolver.xmlresolver"));
-                            ikvm.runtime.Startup.addBootClassPathAssembly(System.Reflection.Assembly.Load("org.xmlresolver.xmlresolver_data"));
-                            Processor processor = new Processor(false);
-                            var transformer = processor.newXsltCompiler().Compile(new FileInfo(sXSLT)).load30();
-                            Serializer serializer = processor.NewSerializer(new FileInfo(sDest));
-                            transformer.Transform(new FileInfo(sSource), serializer);
-                            serializer.close();
+                            SaxonHE.Run("net.sf.saxon.Transform", "-s:" + sSource, "-xsl:" + sXSLT, "-o:" + sDest);
                         } catch (Exception XL2E) {
                             sXSLTError = XL2E.Message;
                             try {
@@ -711,17 +701,15 @@ namespace mengine60 {
                                 if (string.IsNullOrEmpty(path) || !File.Exists(path)) {
                                   string sApp = Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location);
 
-                                  if (!path.EndsWith(Path.DirectorySeparatorChar.ToString()))
-                                      path += Path.DirectorySeparatorChar + "saxon" + Path.DirectorySeparatorChar + "Transform.exe";
+                                  if (!sApp.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                                      path = sApp + Path.DirectorySeparatorChar + "saxon" + Path.DirectorySeparatorChar + "Transform.exe";
                                   else
-                                      path += "saxon" + Path.DirectorySeparatorChar + "Transform.exe";
+                                      path = sApp + "saxon" + Path.DirectorySeparatorChar + "Transform.exe";
                                 }
 
                                 ProcessStartInfo startInfo = new ProcessStartInfo();
                                 startInfo.FileName = path;
-                                startInfo.ArgumentList.Add("-s:" + sSource);
-                                startInfo.ArgumentList.Add("-xsl:" + sXSLT);
-                                startInfo.ArgumentList.Add("-o:" + sDest);
+                                startInfo.Arguments = "\"-s:" + sSource + "\" \"-xsl:" + sXSLT + "\" \"-o:" + sDest + "\"";
                                 startInfo.UseShellExecute = false;
                                 startInfo.CreateNoWindow = true;
 

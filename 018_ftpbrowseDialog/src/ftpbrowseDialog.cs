@@ -394,7 +394,8 @@ namespace ftpbrowseDialog
 			lst_folder.View = System.Windows.Forms.View.Details;
 			lst_folder.DoubleClick += new System.EventHandler(lst_folder_DoubleClick);
 			columnHeader2.Width = 600;
-			imageList1.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject("imageList1.ImageStream");
+			// No resource file holds the folder icon: a blank 16x16 placeholder stands in its place.
+			imageList1.Images.Add(new System.Drawing.Bitmap(16, 16));
 			imageList1.TransparentColor = System.Drawing.Color.Transparent;
 			imageList1.Images.SetKeyName(0, "open.ico");
 			lnkSettings.AutoSize = true;

@@ -1,0 +1,318 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+
+namespace me_taskbroker
+{
+    /// <summary>
+    /// The broker's shared holder, which the task debugger names (using raven = globals); it
+    /// holds nothing the callers read.
+    /// </summary>
+    public static class globals
+    {
+    }
+
+    /// <summary>
+    /// Runs a task: a list of steps, each a tab-split line as the task editor writes it
+    /// ("ADD\t500\t\\\\$aNote\t100\t"), applied in order to a mnemonic file through meedit60.
+    /// By default the records are processed RECORDS_TO_BUFFER at a time, every step over each
+    /// batch; a task list marked #OVERRIDE# runs each step over the whole file instead.
+    /// </summary>
+    public class TaskManager
+    {
+        public const int RECORDS_TO_BUFFER = 100;
+
+        /// <summary>Raised before each step (by file) or each batch of records (by record).</summary>
+        public event ProcessedRecord StartedRecord;
+
+        /// <summary>Raised after each step (by file) or each batch of records (by record).</summary>
+        public event ProcessedRecord CompletedRecord;
+
+        public string CurrentTaskProcess = "";
+        public Encoding FileEncoding = new UTF8Encoding(false);
+        public bool EnforceNormalization = false;
+        public NormalizationForm UseNormalization = NormalizationForm.FormC;
+        public bool MARC21Rules = true;
+        public bool g880SpecialRules = true;
+        public StreamWriter LogFileHandle = null;
+        public bool OverrideBroker = false;
+        public string LinkedDataRulesFilePath = "";
+        public string AbbrevFile = "";
+        public string AbbrevFieldFile = "";
+        public string RemoveISBDFile = "";
+        public string SmartCharactersFile = "";
+
+        private string pSource = "";
+
+        public bool ProcessByFile
+        {
+            get { return OverrideBroker; }
+        }
+
+        /// <summary>
+        /// Applies every step to sSource. outFile receives the edited file, errorLog the results
+        /// of each step (and each step that could not be run), recordCount the records processed.
+        /// </summary>
+        public bool RunTaskBroker(string sSource, ArrayList steps, ref string outFile, ref string errorLog, ref int recordCount)
+        {
+            recordCount = 0;
+            outFile = "";
+            if (!File.Exists(sSource) || steps == null || steps.Count == 0)
+            {
+                errorLog += "No task steps or source file to process.\n";
+                return false;
+            }
+
+            pSource = sSource;
+            var counts = new int[steps.Count];
+            var unknown = new bool[steps.Count];
+            string sOut = Path.GetTempFileName();
+
+            if (ProcessByFile)
+            {
+                string current = sSource;
+                recordCount = ReadRecords(sSource).Count;
+                for (int i = 0; i < steps.Count; i++)
+                {
+                    string[] step = (string[])steps[i];
+                    CurrentTaskProcess = step[0];
+                    StartedRecord?.Invoke(this, EventArgs.Empty);
+                    current = RunStep(current, step, ref counts[i], ref unknown[i]);
+                    CompletedRecord?.Invoke(this, EventArgs.Empty);
+                }
+
+                File.Copy(current, sOut, true);
+                if (current != sSource)
+                    File.Delete(current);
+            }
+            else
+            {
+                List<string> records = ReadRecords(sSource);
+                recordCount = records.Count;
+                using (var writer = new StreamWriter(sOut, false, FileEncoding))
+                {
+                    for (int start = 0; start < records.Count; start += RECORDS_TO_BUFFER)
+                    {
+                        StartedRecord?.Invoke(this, EventArgs.Empty);
+                        string current = Path.GetTempFileName();
+                        File.WriteAllText(current, string.Join("", records.GetRange(start, Math.Min(RECORDS_TO_BUFFER, records.Count - start))), FileEncoding);
+                        for (int i = 0; i < steps.Count; i++)
+                        {
+                            string[] step = (string[])steps[i];
+                            CurrentTaskProcess = step[0];
+                            current = RunStep(current, step, ref counts[i], ref unknown[i]);
+                        }
+
+                        writer.Write(File.ReadAllText(current, FileEncoding));
+                        File.Delete(current);
+                        CompletedRecord?.Invoke(this, EventArgs.Empty);
+                    }
+                }
+            }
+
+            for (int i = 0; i < steps.Count; i++)
+            {
+                string name = ((string[])steps[i])[0];
+                if (unknown[i])
+                    errorLog += "Task step " + (i + 1) + " (" + name + ") is not a task this broker can run and was skipped.\n\n";
+                else if (!IsMarker(name))
+                    errorLog += name + " Results: " + counts[i] + " modifications were made.\n\n";
+            }
+
+            CurrentTaskProcess = "";
+            outFile = sOut;
+            return true;
+        }
+
+        /// <summary>
+        /// Records of a mnemonic file, each as its lines followed by a blank line.
+        /// </summary>
+        private List<string> ReadRecords(string sFile)
+        {
+            var records = new List<string>();
+            var sb = new StringBuilder();
+            foreach (string line in File.ReadAllLines(sFile, FileEncoding))
+            {
+                if (line.Trim().Length == 0)
+                {
+                    if (sb.Length > 0)
+                        records.Add(sb.Append(Environment.NewLine).ToString());
+                    sb.Clear();
+                }
+                else
+                    sb.Append(line).Append(Environment.NewLine);
+            }
+
+            if (sb.Length > 0)
+                records.Add(sb.Append(Environment.NewLine).ToString());
+            return records;
+        }
+
+        // Included task lists are already expanded in place by the callers; loop and block
+        // markers carry no edit of their own.
+        private static bool IsMarker(string name)
+        {
+            return name.StartsWith("#") || name.Trim().ToUpper() == "TASK_LIST";
+        }
+
+        private static string Col(string[] step, int i)
+        {
+            return step.Length > i ? step[i] : "";
+        }
+
+        private static bool Flag(string[] step, int i)
+        {
+            bool b;
+            return bool.TryParse(Col(step, i), out b) && b;
+        }
+
+        /// <summary>
+        /// Runs one step over sFile and returns the file holding the result.
+        /// </summary>
+        private string RunStep(string sFile, string[] step, ref int count, ref bool unknown)
+        {
+            var objEdit = new meedit60.meedit60("");
+            objEdit.FileEncoding = FileEncoding;
+            objEdit.EnforceNormalization = EnforceNormalization;
+            objEdit.UseNormalization = UseNormalization;
+            objEdit.MARC21Rules = MARC21Rules;
+            objEdit.g880SpecialRules = g880SpecialRules;
+            objEdit.LogFileHandle = LogFileHandle;
+
+            string name = step[0].Trim().ToUpper();
+            string field = Col(step, 1);
+            string result = "";
+            int n = 0;
+            int num;
+            switch (name)
+            {
+                case "ADD":
+                    {
+                        // ADD  field  data  mode  [find]
+                        string cmd = "=" + field + "  " + Col(step, 2);
+                        int.TryParse(Col(step, 3), out num);
+                        if (Col(step, 4).Trim().Length > 0)
+                            result = objEdit.AddField(ref sFile, ref cmd, num, Col(step, 4), ref n, true);
+                        else
+                            result = objEdit.AddField(ref sFile, ref cmd, num, ref n);
+                        break;
+                    }
+                case "DELETE":
+                    {
+                        // DELETE  field  find  compare  dedup  removeifnot  batch  byposition  invalidchars
+                        string cmd = "=" + field;
+                        string find = Col(step, 2);
+                        int.TryParse(Col(step, 3), out num);
+                        if (Flag(step, 6))
+                            result = objEdit.DeleteFieldBatch(ref sFile, ref cmd, ref find, num, ref n);
+                        else
+                            result = objEdit.DeleteField(ref sFile, ref cmd, ref find, num, Flag(step, 4), Flag(step, 5), Flag(step, 7), Flag(step, 8), ref n, true);
+                        break;
+                    }
+                case "EDITFIELD":
+                    {
+                        // EDITFIELD  field  find  mode  replace  position (control fields and LDR)
+                        string find = Col(step, 2);
+                        string replace = Col(step, 4);
+                        int.TryParse(Col(step, 3), out num);
+                        int tag;
+                        if (field.ToLower() == "ldr" || (int.TryParse(field, out tag) && tag < 10))
+                            field += "|" + Col(step, 5);
+                        result = objEdit.Edit_Field(ref sFile, ref field, ref find, ref replace, num, ref n, true);
+                        break;
+                    }
+                case "SUBFIELD_EDIT":
+                    {
+                        // SUBFIELD_EDIT  field  subfield  find  replace  mode|compare
+                        string[] modes = Col(step, 5).Split('|');
+                        int[] opts = new int[2];
+                        int.TryParse(modes[0], out opts[0]);
+                        if (modes.Length > 1)
+                            int.TryParse(modes[1], out opts[1]);
+                        string[] args = new string[] { "=" + field, Col(step, 2).Replace("$", ""), Col(step, 3), Col(step, 4) };
+                        if (opts[1] == Convert.ToInt32(meedit60.meedit60.TextCompare.RegularExpression) ||
+                            opts[1] == Convert.ToInt32(meedit60.meedit60.TextCompare.RegularExpressionPreserveSubfieldCode))
+                            args[3] = objEdit.fixRegEx(args[3]);
+
+                        int tag;
+                        if (opts[0] == 103)
+                            result = objEdit.Advanced_Edit(ref sFile, ref args, ref opts, ref n);
+                        else if (field.ToLower() == "ldr" || (int.TryParse(field, out tag) && tag < 10))
+                            result = objEdit.Edit_ControlField(ref sFile, ref args, ref n);
+                        else
+                            result = objEdit.Edit_Subfield(ref sFile, ref args, ref opts, ref n);
+                        break;
+                    }
+                case "SUBFIELD_REMOVE":
+                    {
+                        // SUBFIELD_REMOVE  field  subfield  find  mode|compare (mode 9: remove repeats)
+                        string[] modes = Col(step, 4).Split('|');
+                        int[] opts = new int[3];
+                        int.TryParse(modes[0], out opts[0]);
+                        if (modes.Length > 1)
+                            int.TryParse(modes[1], out opts[1]);
+                        if (opts[0] == 9)
+                        {
+                            opts[0] = 107;
+                            opts[2] = 1;
+                        }
+
+                        string[] args = new string[] { "=" + field, Col(step, 2), Col(step, 3), "  " };
+                        if (opts[0] == 107 || opts[0] == 109)
+                            result = objEdit.Remove_Subfield(ref sFile, ref args, ref opts, ref n);
+                        else
+                            result = objEdit.Remove_Subfield_Text(ref sFile, ref args, ref opts, ref n);
+                        break;
+                    }
+                case "REPLACE":
+                    {
+                        // REPLACE  find  replace  compare  qualifier  qualifier-compare  list-files
+                        string find = Col(step, 1);
+                        string replace = Col(step, 2);
+                        string qualifier = Col(step, 4);
+                        int regexOptions;
+                        int.TryParse(Col(step, 3), out num);
+                        int.TryParse(Col(step, 5), out regexOptions);
+                        if (Flag(step, 6))
+                            result = objEdit.Replace_Special_Batch(ref sFile, ref find, ref replace, num, ref qualifier, regexOptions, ref n, true);
+                        else
+                        {
+                            if (num == Convert.ToInt32(meedit60.meedit60.TextCompare.RegEx))
+                                replace = objEdit.fixRegEx(replace);
+                            result = objEdit.Replace_Special(ref sFile, ref find, ref replace, num, ref qualifier, regexOptions, ref n, true);
+                        }
+                        break;
+                    }
+                case "COPY":
+                    {
+                        // COPY  source  destination  delete  find  subfield  regex  move-spec
+                        bool regex = Col(step, 6).ToLower() == "true";
+                        string[] args = new string[] { "=" + field, "=" + Col(step, 2), Col(step, 3), regex ? "true" : "false", regex ? Col(step, 5) : "", Col(step, 7) };
+                        string find = Col(step, 4);
+                        result = objEdit.Copy_Fields(ref sFile, ref args, ref find, ref n, true);
+                        break;
+                    }
+                case "INDICATOR":
+                    {
+                        // INDICATOR  field  indicator  find  replace
+                        string[] args = new string[] { "=" + field, Col(step, 2), Col(step, 3), Col(step, 4) };
+                        result = objEdit.Change_Indicators(ref sFile, ref args, ref n, true);
+                        break;
+                    }
+                default:
+                    unknown = !IsMarker(step[0]);
+                    return sFile;
+            }
+
+            count += n;
+            if (string.IsNullOrEmpty(result) || result == sFile)
+                return sFile;
+            // Each step works on the previous step's temp file, which is no longer needed.
+            if (sFile != pSource)
+                File.Delete(sFile);
+            return result;
+        }
+    }
+}

@@ -1,0 +1,83 @@
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Text;
+using Xunit;
+
+namespace me_taskbroker.Tests
+{
+    public class TaskManagerTests
+    {
+        private static readonly Encoding Utf8 = new UTF8Encoding(false);
+
+        private static string Source()
+        {
+            string path = Path.GetTempFileName();
+            File.WriteAllText(path,
+                "=LDR  00000nam  2200000Ia 4500\n=001  rec1\n=245  10$aOld title\n=650  \\0$aCats\n\n" +
+                "=LDR  00000nam  2200000Ia 4500\n=001  rec2\n=245  10$aOld story\n=650  \\0$aDogs\n\n", Utf8);
+            return path;
+        }
+
+        // The steps as the task editor saves them, one tab-split line each, read back the way
+        // clsTask.RunTask hands them to the broker.
+        private static ArrayList Steps(params string[] lines)
+        {
+            string task = Path.GetTempFileName();
+            File.WriteAllLines(task, lines, Utf8);
+            var steps = new ArrayList();
+            foreach (string line in File.ReadAllLines(task, Utf8))
+                steps.Add(line.Split('\t'));
+            return steps;
+        }
+
+        [Fact]
+        public void RunTaskBroker_applies_add_subfield_edit_and_delete_to_every_record()
+        {
+            var tm = new TaskManager { FileEncoding = Utf8 };
+            int started = 0, completed = 0;
+            tm.StartedRecord += (s, e) => started++;
+            tm.CompletedRecord += (s, e) => completed++;
+            string outFile = "", errors = "";
+            int count = 0;
+
+            bool ok = tm.RunTaskBroker(Source(), Steps(
+                "ADD\t500\t\\\\$aNote added\t0\t",
+                "SUBFIELD_EDIT\t245\ta\tOld\tNew\t0|1",
+                "DELETE\t650\t\t1\tFalse\tFalse\tFalse\tFalse\tFalse"), ref outFile, ref errors, ref count);
+
+            Assert.True(ok);
+            Assert.Equal(2, count);
+            string result = File.ReadAllText(outFile, Utf8);
+            Assert.Equal(2, result.Split('\n').Count(l => l == "=500  \\\\$aNote added"));
+            Assert.Contains("=245  10$aNew title", result);
+            Assert.Contains("=245  10$aNew story", result);
+            Assert.DoesNotContain("=650", result);
+            Assert.Contains("ADD Results: 2 modifications were made.", errors);
+            Assert.Contains("DELETE Results: 2 modifications were made.", errors);
+            // Both records fit in one buffered batch.
+            Assert.Equal(1, started);
+            Assert.Equal(1, completed);
+        }
+
+        [Fact]
+        public void RunTaskBroker_reports_an_unknown_step_and_runs_the_others_by_file()
+        {
+            var tm = new TaskManager { FileEncoding = Utf8, OverrideBroker = true };
+            int completed = 0;
+            tm.CompletedRecord += (s, e) => completed++;
+            string outFile = "", errors = "";
+            int count = 0;
+
+            bool ok = tm.RunTaskBroker(Source(), Steps(
+                "NOSUCHSTEP\tx",
+                "REPLACE\trec1\trecord one\t1\t\t0\tFalse"), ref outFile, ref errors, ref count);
+
+            Assert.True(ok);
+            Assert.Contains("Task step 1 (NOSUCHSTEP) is not a task this broker can run and was skipped.", errors);
+            Assert.Contains("REPLACE Results: 1 modifications were made.", errors);
+            Assert.Contains("=001  record one", File.ReadAllText(outFile, Utf8));
+            Assert.Equal(2, completed);
+        }
+    }
+}
