@@ -17,10 +17,17 @@ dotnet build MarcEdit.sln -c Debug -nologo -v q -clp:ErrorsOnly || { echo "0 pas
 
 runner="$(ls ${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)"
 # One X server for every test that opens a window.
-disp=99; while [ -e /tmp/.X$disp-lock ]; do disp=$((disp+1)); done
-Xvfb :$disp -screen 0 1280x1024x24 >/dev/null 2>&1 & xvfb_pid=$!
+disp=99; xvfb_pid=""
+while [ -z "$xvfb_pid" ] && [ $disp -lt 140 ]; do
+  if [ ! -e /tmp/.X$disp-lock ]; then
+    Xvfb :$disp -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 & xvfb_pid=$!
+    for i in $(seq 50); do [ -e /tmp/.X11-unix/X$disp ] && break; kill -0 $xvfb_pid 2>/dev/null || break; sleep 0.2; done
+    kill -0 $xvfb_pid 2>/dev/null || xvfb_pid=""
+  fi
+  [ -n "$xvfb_pid" ] || disp=$((disp+1))
+done
 trap 'kill $xvfb_pid 2>/dev/null' EXIT
-export DISPLAY=:$disp; sleep 1
+export DISPLAY=:$disp
 
 passed=0; failed=0; status=0
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
