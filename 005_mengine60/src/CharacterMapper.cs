@@ -104,7 +104,7 @@ namespace mengine60
             j_chars[0xc1] = (bool)true;
         h_chars[0xc2] = (char)0x0301;
             j_chars[0xc2] = (bool)true;
-        h_chars[0xc3] = (char)0x0301;
+        h_chars[0xc3] = (char)0x0302;
             j_chars[0xc3] = (bool)true;
         h_chars[0xc4] = (char)0x0303;
             j_chars[0xc4] = (bool)true;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Text;
 using System.Text.RegularExpressions;
@@ -84,9 +85,14 @@ namespace mengine60
         internal static string ToUnicode(string raw) { return Encoding.UTF8.GetString(RawEncoding.GetBytes(raw)); }
         internal static string FromUnicode(string s) { return RawEncoding.GetString(Encoding.UTF8.GetBytes(s)); }
 
-        /// <summary>MARC-8 (or the user's code page, where set) bytes to UTF-8 bytes.</summary>
+        private static readonly Encoding StrictUTF8 = new UTF8Encoding(false, true);
+
+        /// <summary>MARC-8 (or the user's code page, where set) bytes to UTF-8 bytes; bytes that
+        /// already are UTF-8 stay.</summary>
         private string ToUTF8Bytes(string raw)
         {
+            try { return FromUnicode(StrictUTF8.GetString(RawEncoding.GetBytes(raw)).Normalize(UTFNormalization)); }
+            catch (DecoderFallbackException) { }
             string u = UserDefined_Encoding != null
                 ? UserDefined_Encoding.GetString(RawEncoding.GetBytes(raw))
                 : new marc82utf8.MARCDictionary { UTFNormalize = UTFNormalization }.MARC8UTF8(raw);
@@ -115,17 +121,28 @@ namespace mengine60
             return new marc82utf8.MARCDictionary().UTF8MARC8(s);
         }
 
-        /// <summary>Mnemonics to characters: 1 gives MARC-8 bytes (one char each), 2 Unicode chars.</summary>
+        /// <summary>Mnemonics to characters: 1 gives MARC-8 bytes (one char each), 2 Unicode
+        /// chars, a diacritic then following its letter.</summary>
         public string Replace_Diacritics(string s, int iFlag)
         {
             if (iFlag != 2) return Unescape(s, false);
             LoadMnemonics();
-            return reMnemonic.Replace(s, m =>
+            var sb = new StringBuilder(s.Length);
+            int pos = 0;
+            for (Match m = reMnemonic.Match(s); m.Success; m = m.NextMatch())
             {
                 char b;
-                if (!nameToByte.TryGetValue(m.Groups[1].Value, out b)) return m.Value;
-                return b < 0x80 ? b.ToString() : ConvertMARC8String(b.ToString());
-            });
+                if (m.Index < pos || !nameToByte.TryGetValue(m.Groups[1].Value, out b)) continue;
+                sb.Append(s, pos, m.Index - pos);
+                pos = m.Index + m.Length;
+                // MARC-8 order (diacritic, letter) becomes Unicode order (letter, diacritic).
+                string c = b < 0x80 ? b.ToString() : ConvertMARC8String(b.ToString());
+                if (c.Length == 1 && char.GetUnicodeCategory(c[0]) == UnicodeCategory.NonSpacingMark && pos < s.Length && s[pos] != '{')
+                    sb.Append(s[pos++]);
+                sb.Append(c);
+            }
+            sb.Append(s, pos, s.Length - pos);
+            return sb.ToString().Normalize(UTFNormalization);
         }
 
         /// <summary>Numeric character references (&amp;#xHHHH;) to characters; lFlag 1 gives code page

@@ -19,10 +19,10 @@ namespace mengine60
             return CharMode.Identify;
         }
 
-        // Make modes: 2 to UTF-8, 3 and 5 to MARC-8, anything else as written.
+        // Make modes: 2 to UTF-8, 3 to MARC-8, anything else as written.
         private static CharMode MakeMode(int flag)
         {
-            switch (flag) { case 2: return CharMode.ToUTF8; case 3: case 5: return CharMode.ToMARC8; }
+            switch (flag) { case 2: return CharMode.ToUTF8; case 3: return CharMode.ToMARC8; }
             return CharMode.Identify;
         }
 
@@ -164,6 +164,8 @@ namespace mengine60
         {
             var sb = new StringBuilder();
             var lines = new List<string>();
+            // A UTF-8 byte order mark, read one char per byte.
+            if (text.StartsWith("\u00EF\u00BB\u00BF")) text = text.Substring(3);
             foreach (string raw in text.Replace("\r\n", "\n").Replace('\r', '\n').Split('\n'))
             {
                 string line = raw.TrimEnd();
@@ -314,6 +316,9 @@ namespace mengine60
         public string ReadMnemonicString(string sRecord, ref int iError, int iFlag)
         {
             int count = 0;
+            // Text holding chars outside code page 1252 is Unicode: it is taken as UTF-8 bytes.
+            if (RawEncoding.GetString(RawEncoding.GetBytes(sRecord)) != sRecord)
+                sRecord = FromUnicode(sRecord);
             return MakeRecords(sRecord, iFlag, ref iError, ref count);
         }
 

@@ -152,8 +152,8 @@ namespace mengine60
             return count;
         }
 
-        /// <summary>MARCXML text to mnemonic text.</summary>
-        public string ReadMARCXMLStreamtoMnemonic(string sXML, string sXSLT, bool bRemote, ref int iStatus, int iFlag)
+        /// <summary>MARCXML text to mnemonic text, one char per byte of the UTF-8 file.</summary>
+        private string MARCXMLStreamToRawMnemonic(string sXML, string sXSLT, bool bRemote, ref int iStatus)
         {
             string src = TempFile(), tmp = TempFile();
             File.WriteAllText(src, sXML, new UTF8Encoding(false));
@@ -168,11 +168,18 @@ namespace mengine60
             return result;
         }
 
-        /// <summary>MARCXML text to binary MARC record(s).</summary>
+        /// <summary>MARCXML text to mnemonic text for the editor.</summary>
+        public string ReadMARCXMLStreamtoMnemonic(string sXML, string sXSLT, bool bRemote, ref int iStatus, int iFlag)
+        {
+            return ToUnicode(MARCXMLStreamToRawMnemonic(sXML, sXSLT, bRemote, ref iStatus));
+        }
+
+        /// <summary>MARCXML text to binary MARC record(s); iFlag 3 makes MARC-8 records.</summary>
         public string ReadMARCXMLStreamtoMARC(string sXML, string sXSLT, bool bRemote, ref int iStatus, int iFlag)
         {
-            string mnemonic = ReadMARCXMLStreamtoMnemonic(sXML, sXSLT, bRemote, ref iStatus, iFlag);
-            return mnemonic.Length == 0 ? "" : ReadMnemonicString(mnemonic, ref iStatus, iFlag == 3 ? 3 : 1);
+            string mnemonic = MARCXMLStreamToRawMnemonic(sXML, sXSLT, bRemote, ref iStatus);
+            int count = 0;
+            return mnemonic.Length == 0 ? "" : MakeRecords(mnemonic, iFlag == 3 ? 3 : 1, ref iStatus, ref count);
         }
 
         //******************************************************************
