@@ -108,7 +108,7 @@ namespace MarcEdit
 					var strTmp = "";
 					var strRecord = "";
 					strTmp = cglobal.mglobal.GenerateTempFile("");
-					pCaller.SaveFile(strTmp, noOpen: false, last: false);
+					pCaller.SaveFile(strTmp, false, false);
 
 					var sr = new StreamReader(strTmp, Encoding.UTF8);
 					while (sr.Peek() > -1)
@@ -484,7 +484,7 @@ namespace MarcEdit
 				Array.Sort(recNos);
 				string strTemp1 = "", strRecord = "";
 				strTemp1 = cglobal.mglobal.GenerateTempFile("");
-				pCaller.SaveFile(strTemp1, noOpen: false, last: false);
+				pCaller.SaveFile(strTemp1, false, false);
 				StreamReader sr;
 				string strTmp2 = cglobal.mglobal.GenerateTempFile("");
 				var sw = new StreamWriter(strTmp2, false, new UTF8Encoding(false));
@@ -520,7 +520,7 @@ namespace MarcEdit
 
 				cglobal.gfrmMain.Show();
 				frmTmp.Show();
-				frmTmp.LoadFile(strTmp2, include5: true, noCompile: true, last: false);
+				frmTmp.LoadFile(strTmp2, true, true, false);
 				Close();
 			}
 		}

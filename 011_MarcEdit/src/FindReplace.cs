@@ -1287,7 +1287,7 @@ namespace MarcEdit
                 {
                     cglobal.mglobal.UpdateModFile(pCaller, temp1);
                     pCaller.loadSilent = true;
-                    pCaller.LoadFile(temp1, false);
+                    pCaller.LoadFile(temp1, false, false);
                     pCaller.loadSilent = false;
                 }
                 pCaller.txt_change = ipsave;

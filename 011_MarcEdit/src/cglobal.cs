@@ -1,10 +1,8 @@
 using MarcEdit.Essentials;
-using RDATranscribe;
 using System;
 using System.Text;
 using System.Collections;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.Drawing.Text;
 using System.Linq;
 using System.Runtime.InteropServices;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Text;
 using System.IO;
-using MarcEdit.MarcEditValidator;
 using me_taskbroker;
 
 using Microsoft.VisualBasic;

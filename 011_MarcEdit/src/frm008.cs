@@ -218,7 +218,7 @@ namespace MarcEdit
 		private System.Windows.Forms.LinkLabel lnkscTrAr;
 		private System.Windows.Forms.TextBox txtscPart;
 		private System.Windows.Forms.LinkLabel lnkscPart;
-		public mEdit.meEditor objEditor;
+		public meEditor objEditor;
 		public bool insert_field = false;
 		public string gfield = "";
 	    public ActionItems gItems = ActionItems.None;

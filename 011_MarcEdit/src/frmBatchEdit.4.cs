@@ -3,7 +3,6 @@ using System.IO;
 using System.Windows.Forms;
 using System.Text;
 using meedit60;
-using TaskBroker60;
 
 namespace MarcEdit
 {

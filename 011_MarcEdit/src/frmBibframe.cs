@@ -7,11 +7,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
 using Microsoft.Win32;
-using MONO.Native.LinuxCalls;
-using MarcEditFramework;
-using myCommon;
 using FormatHandler;
-using FHClasses;
 using mengine60;
 
 namespace MarcEdit
@@ -284,7 +280,7 @@ namespace MarcEdit
 
         private void frmBibframe_Load(object sender, System.EventArgs e)
         {
-            cglobal.mglobal.SaveRecentPrograms(this.Name, this.Text);
+            cglobal.mglobal.SaveRecentPrograms(new string[] { this.Name, this.Text });
             // Seeds the user's known-formats list from the shipped copy on first run, because
             // LoadFileTypes below opens it without an existence check.
             if (!System.IO.File.Exists(cglobal.mglobal.ConfigDataPath() + "bibframeknownformats.txt"))

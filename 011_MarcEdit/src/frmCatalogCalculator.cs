@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using System.Data.SQLite;
-using MySql.Data.MySqlClient;
-using MySql.Data.Types;
 using System.Data.OleDb;
 using System.Collections.Concurrent;
 

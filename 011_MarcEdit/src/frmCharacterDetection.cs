@@ -7,8 +7,6 @@ using System.Drawing;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
-using cglobal = globalInterop.globalInterop;
-using mglobal  = globalInterop.GlobalClass;
 
 public class frmCharacterDetection : Form {
   private const int CHUNK_SIZE = 8256;

@@ -69,8 +69,8 @@ namespace MarcEdit
         // The index is stored so Activated can reselect this row after the editor takes focus.
         this.oldSelection = this.lstresults.SelectedIndices[0];
 
-        int totalrecords = this.objEditor.TotalRecords;
-        int pages = this.objEditor.MaxPage;
+        long totalrecords = this.objEditor.TotalRecords;
+        long pages = this.objEditor.MaxPage;
         string RPP = "";
         cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(),
              "settings", "recordsperpage", "100", ref RPP);

@@ -8,7 +8,7 @@ using System.Runtime.Versioning;
 using System.Windows.Forms;
 using MarcEdit.Properties;
 
-namespace MarcEdit;
+namespace MarcEdit.Window_Components;
 
 public class frmFontDialog : Form
 {
@@ -79,7 +79,7 @@ public class frmFontDialog : Form
 				cmb_global_font_size.Text = FontSize;
 			}
 		}
-		cglobal.mglobal.SizeLabels(this, AutoSize: false);
+		cglobal.mglobal.SizeLabels(this, false);
 	}
 
 	private void cmdClose_Click(object sender, EventArgs e)

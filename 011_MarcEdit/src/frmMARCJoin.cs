@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using MarcEdit.Resources;
 
 namespace MarcEdit
 {

@@ -10,7 +10,6 @@ using System.Threading.Tasks;
 using System.Security.Cryptography;
 using System.Drawing.Imaging;
 using Process = System.Diagnostics.Process;
-using marc_api;
 namespace MarcEdit
 {
     public partial class frmMain : System.Windows.Forms.Form

@@ -17,31 +17,9 @@ using System.Xml.XPath;
 using Microsoft.VisualBasic.Devices;
 using Microsoft.Win32;
 using Newtonsoft.Json;
-using menu;
-using cdsBatchProcessing;
-using chkvalid;
-using TreeView.Components;
-using saxthread;
-using gs;
-using _linkedData;
 using Microsoft.VisualBasic;
 using MarcEdit;
-using MarcLinker_component;
-using reindexTask;
-using decodeTask;
-using MarcEditInterface;
-using add026;
-using fix040;
-using mbTask;
-using validateHoldingsOnly;
-using validateOCLC;
-using validateRecordsOnly; //don't delete this;
-using moveTask;
-using deleteTask;
-using mergeTask;
-using aboutDialog;
 using ICSharpCode.SharpZipLib.Zip;
-using MarcEditAPICore;
 
 namespace MarcEdit
 {

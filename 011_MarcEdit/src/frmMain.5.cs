@@ -9,18 +9,13 @@ using System.Windows.Forms;
 using System.Xml.XPath;
 using ICSharpCode.SharpZipLib.Zip;
 using mengine60;
-using mtb70;
 using System.Drawing.Printing;
 using System.Security.Cryptography;
 using System.Linq;
 using System.Net;
 using Microsoft.Win32;
-using System.Data.SQLite;
-using MySql.Data.MySqlClient;
-using MarcEdit.Map;
 using System.Runtime.Versioning;
 using System.Text.Json;
-using me70;
 
 namespace MarcEdit
 {

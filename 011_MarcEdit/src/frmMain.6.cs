@@ -1,10 +1,3 @@
-using MarcEdit.API;
-using MarcEdit.Editor.TabMgmt;
-using MarcEdit.Editor.Watcher;
-using MarcEdit.Macros.UI;
-using MarcEdit.Resources;
-using MarcEdit.Tools;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System;
 using System.Collections;
 using System.Collections.Generic;

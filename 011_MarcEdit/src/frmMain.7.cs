@@ -4,12 +4,7 @@ using System;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 
-using cswrapper7;
 using ICSharpCode.SharpZipLib.Zip;
-using marcControls;
-using marctools7;
-using meCrypto;
-using meParseMarkup;
 using FormatHandler;
 using alma_api;
 using oclc_api;

@@ -4,7 +4,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Windows.Forms;
 using Microsoft.WindowsAPICodePack.Shell;
 using ICSharpCode.SharpZipLib.Zip;
-using meParseMarkup;
 
 namespace MarcEdit
 {
@@ -21,7 +20,9 @@ namespace MarcEdit
 			breaker,
 			maker,
 			mxml,
-			xmarc
+			xmarc,
+			tools,
+			mergeconvert
 		}
 	}
 }

@@ -1,23 +1,6 @@
 #region
 
 using ftpbrowseDialog;
-using MarcEdit.Components;
-using MarcEdit.Drag_Drop;
-using MarcEdit.Editor;
-using MarcEdit.Editor.Edit.LanguageManager;
-using MarcEdit.Editor.Edit.Macros;
-using MarcEdit.Editor.Edit.Sorts;
-using MarcEdit.Editor.LanguageManager.frmSupportingApps;
-using MarcEdit.Editor.MarcCompare;
-using MarcEdit.Editor.RoboCat.ProjectDialogs;
-using MarcEdit.Editor.ValidationRules;
-using MarcEdit.KeyboardShortcuts;
-using MarcEdit.MarcEditor;
-using MarcEdit.MarcEditor.ILS_Manager;
-using MarcEdit.MarcEditor.Integration;
-using MarcEditor.Windows_Native.Clipboard;
-using meParseMarkup;
-using MR_Automation;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Bson;
 using System;
@@ -28,7 +11,6 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml;
-using ValidationBroker;
 
 
 #endregion

@@ -4,18 +4,15 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
-using MarcEdit.Integration;
 using Microsoft.Win32;
 using System.IO.Compression;
 #region
 
 using MarcEdit.Window_Components;
 
-using MarcEdit.Integration.Information_Objects;
 
 #endregion
 using System.Net.Http;
-using MarcEdit.Macros;
 using Newtonsoft.Json;
 
 namespace MarcEdit
@@ -831,7 +828,7 @@ namespace MarcEdit
                 // in Convert.ToInt32, and the empty catch then ignores the click.
                 if (Convert.ToInt32(sLabel) > -1)
                 {
-                    frm_z3950_preferences z3950 = new Integration.frm_z3950_preferences();
+                    frm_z3950_preferences z3950 = new frm_z3950_preferences();
                     z3950._id = sLabel;
                     z3950.LoadRecord(sLabel, "");
                     z3950.ShowDialog();

@@ -1,12 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using cs_language;
 using System.IO;
 using System.Runtime.InteropServices;
 using Microsoft.Win32;
 using System.Text.RegularExpressions;
-using cs_process_template;
 namespace MarcEdit
 {
 public partial class frmOptions : System.Windows.Forms.Form 

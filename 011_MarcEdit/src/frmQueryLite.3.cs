@@ -6,14 +6,12 @@ using System.Net;
 using System.Text;
 using System.Windows.Forms;
 using MarcEdit.Properties;
-using MarcEdit.Interfaces;
 
 namespace MarcEdit
 {
 	public partial class frmQueryLite : Form
 	{
 		// SRU Variables
-		private MarcEdit.sru.sru objSRU;
 
 		/// <summary>
 		/// Builds an SRU query string from the one or two keyword boxes and their chosen

@@ -4,7 +4,6 @@ using System.Drawing.Printing;
 using System.Drawing;
 using System.IO;
 using System.Text;
-using Be.Windows.Forms;
 namespace MarcEdit
 {
 	public partial class frmResults

@@ -69,7 +69,7 @@ namespace MarcEdit
         {
             if (this.rdErrorNumber.Checked)
             {
-                cglobal.mglobal.OpenURL("https://support.example/what-does-this-error-message-mean");
+                mglobal.OpenURL("https://support.example/what-does-this-error-message-mean");
                 this.Close();
             }
             else if (this.rdErrorMessage.Checked)
@@ -79,7 +79,7 @@ namespace MarcEdit
                 // results page.
                 if (this.txtUserData.Text.ToLower().IndexOf("obdc") > -1)
                 {
-                    cglobal.mglobal.OpenURL("https://support.example/troubleshooting-the-delimited-text-translator");
+                    mglobal.OpenURL("https://support.example/troubleshooting-the-delimited-text-translator");
                     this.Close();
                 }
                 else

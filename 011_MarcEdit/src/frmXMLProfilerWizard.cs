@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Text;
 using System.Xml;
-using MarcEdit.Functions;
 
 namespace MarcEdit
 {

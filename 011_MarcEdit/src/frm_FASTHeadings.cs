@@ -1,5 +1,3 @@
-using cglobal;
-using MarcEdit.Dialogs.decisions;
 using System;
 using System.Collections;
 using System.ComponentModel;
@@ -33,8 +31,8 @@ namespace MarcEdit
 
 		private void frm_FASTHeadings_Load(object sender, EventArgs e)
 		{
-			mglobal.SaveRecentPrograms(new string[2] { Name, Text });
-			mglobal.SizeLabels(this);
+			cglobal.mglobal.SaveRecentPrograms(new string[2] { Name, Text });
+			cglobal.mglobal.SizeLabels(this);
 		}
 
 		private void lnkClassify_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -72,7 +70,7 @@ namespace MarcEdit
 		private void button1_Click(object sender, EventArgs e)
 		{
 			var objClassify = new oclc_api.oclc_api_classify();
-			global::cglobal.mglobal.oclc_profile oclc_profile = mglobal.LoadOCLCCurrentProfile("");
+			mglobal.oclc_profile oclc_profile = cglobal.mglobal.LoadOCLCCurrentProfile("");
 
 			objClassify.wskey = oclc_profile.metadata_key;
 			var ctype = default(oclc_api.oclc_api_classify.Class_Type);
@@ -98,34 +96,34 @@ namespace MarcEdit
 
 			string tmpPath = "";
 
-			cxmlini.GetSettings(mglobal.XMLPath(), "settings", "open", mglobal.UserDataPath(), ref tmpPath);
-			openFile = mglobal.OpenFile(tmpPath, "MARC Files (*.mrc)|*.mrc|MARC Text Files (*.mrk)|*.mrk|All Files (*.*)|*.*", ".mrk", "Open File for processing");
+			cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "open", cglobal.mglobal.UserDataPath(), ref tmpPath);
+			openFile = cglobal.mglobal.OpenFile(tmpPath, "MARC Files (*.mrc)|*.mrc|MARC Text Files (*.mrk)|*.mrk|All Files (*.*)|*.*", ".mrk", "Open File for processing");
 
 			if (openFile == "")
 			{
 				pThread.Interrupt();
-				mglobal.RaiseMessage("File to process left blank.  Cancelled.");
+				cglobal.mglobal.RaiseMessage("File to process left blank.  Cancelled.");
 				return;
 			}
 
 			tmpPath = Path.GetDirectoryName(openFile);
-			saveFile = mglobal.SaveFile(tmpPath, "MARC Files (*.mrc)|*.mrc|MARC Text Files (*.mrk)|*.mrk|All Files (*.*)|*.*", ".mrk", "Save File");
+			saveFile = cglobal.mglobal.SaveFile(tmpPath, "MARC Files (*.mrc)|*.mrc|MARC Text Files (*.mrk)|*.mrk|All Files (*.*)|*.*", ".mrk", "Save File");
 			if (saveFile == "")
 			{
 				pThread.Interrupt();
-				mglobal.RaiseMessage("Save file cannot be left blank.  Cancelled.");
+				cglobal.mglobal.RaiseMessage("Save file cannot be left blank.  Cancelled.");
 				return;
 			}
 
 			else if (saveFile.EndsWith("mrc"))
 			{ IsMARCOut = true; }
             
-			string tmp = mglobal.GenerateTempFile();
+			string tmp = cglobal.mglobal.GenerateTempFile();
 
 			int ecode = 0;
 			// A binary input is first turned into mnemonic text in a temp file, because the loop
 			// below reads records line by line.
-			if (mglobal.IsMARC(openFile) && mglobal.CreateMARCEngine().ReadMarc(ref openFile, ref tmp, ref ecode) > 0)
+			if (cglobal.mglobal.IsMARC(openFile) && cglobal.mglobal.CreateMARCEngine().ReadMarc(ref openFile, ref tmp, ref ecode) > 0)
 			{ openFile = tmp; }
 
 			pbringtofront = true;
@@ -177,7 +175,7 @@ namespace MarcEdit
 							sr.Close();
 							sw.Close();
 							pThread.Interrupt();
-							mglobal.RaiseError("The following Error occurred: \n" + objClassify.LastError + "\nStopping...");
+							cglobal.mglobal.RaiseError("The following Error occurred: \n" + objClassify.LastError + "\nStopping...");
 							return;
 						}
 
@@ -216,9 +214,9 @@ namespace MarcEdit
 			{
 				if (IsMARCOut)
 				{
-					mengine60.mengine60 m = mglobal.CreateMARCEngine();
+					mengine60.mengine60 m = cglobal.mglobal.CreateMARCEngine();
 					ecode = 0;
-					tmp = mglobal.GenerateTempFile();
+					tmp = cglobal.mglobal.GenerateTempFile();
 					// ReadMnemonic writes to a temp file, and that file then replaces the save
 					// file. If the delete or the move fails, the mnemonic save file may be left in
 					// place.
@@ -232,14 +230,14 @@ namespace MarcEdit
 						catch
 						{
 							pThread.Interrupt();
-							mglobal.RaiseError("Unable to recompile data back to MARC.  Examine the source files to determine if there are problems.");
+							cglobal.mglobal.RaiseError("Unable to recompile data back to MARC.  Examine the source files to determine if there are problems.");
 							return;
 						}
 					}
 				}
 				pThread.Interrupt();
 				Application.DoEvents();
-				mglobal.RaiseMessage("Call numbers found and inserted: " + inserted);
+				cglobal.mglobal.RaiseMessage("Call numbers found and inserted: " + inserted);
 				Close();
 			}
 		}
@@ -331,7 +329,7 @@ namespace MarcEdit
 					// is copied through where it stands. Headings are assumed to arrive already
 					// sorted by tag, 650s before 651s, because only the head of the list is ever
 					// compared.
-					if (mglobal.IsNumeric(l.Substring(1, 3)) && alfs.Count > 0)
+					if (cglobal.mglobal.IsNumeric(l.Substring(1, 3)) && alfs.Count > 0)
 					{
 						// A heading is released just before the first record line with a higher
 						// tag. For tags 245, 600, 700 and headings 650, 651, both headings go in

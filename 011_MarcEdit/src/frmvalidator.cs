@@ -254,7 +254,7 @@ namespace MarcEdit
                 // editor source above.
                 isMARC = cglobal.mglobal.IsMARC(sFilename);
 
-                sReturnFile = objV.Validate_Tags(txt_Rules.Text, sFilename, isMARC, ref i);
+                sReturnFile = objV.Validate_Tags(txt_Rules.Text, sFilename, isMARC, out i);
 
                 if (sReturnFile.Length > 0)
                 {

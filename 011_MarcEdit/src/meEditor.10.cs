@@ -818,7 +818,7 @@ namespace MarcEdit
 			string mod = cglobal.mglobal.GenerateTempFile("");
 
 			//Might as well make it so that we're looking at our new, flattened output
-			SaveFile(mod, false);
+			SaveFile(mod, false, false);
 			// The file is rewritten in flattened form and the editor repaged, so the record
 			// numbers listed match what the editor shows.
 			if (cglobal.mglobal.UpdateModFile(this, mod))

@@ -3,12 +3,10 @@ using System.Text;
 using System.IO;
 using System.Collections.Generic;
 using System.Linq;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 
 
 using System.Windows.Forms;
-using Objects;
 
 namespace MarcEdit
 {

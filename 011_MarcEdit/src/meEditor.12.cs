@@ -8,16 +8,12 @@ using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using System.Timers;
 using meedit60;
-using meMacroAgent;
-using MarkupTranslation;
 using meTransliterate;
 using mengine60;
 using Microsoft.Win32;
-using mvalidator60;
 using check_url;
 using System.Drawing.Printing;
 using System.Threading.Tasks;
-using ExportRecords;
 using System.IO;
 
 namespace MarcEdit

@@ -485,7 +485,7 @@ namespace MarcEdit
             strOutput = _with1.SortByTitle(ref strInputPath, strInput);
             if (strOutput.Length > 0)
             {
-                MarcEdit.PublicFunctions.PFunctions.AddToList(ref strOutput, ref cglobal.RecentFiles, ref this.recentFilesToolStripMenuItem);
+                MarcEdit.PublicFunctions.PFunctions.AddToList(ref strOutput, ref cglobal.RecentFiles, ref this.mnuFileRecent);
                 cglobal.mglobal.UpdateEditor(this, strInputPath, strOutput);
             }
         }

@@ -1,10 +1,4 @@
-using MarcEditor.Tools;
-using marcValidator.OCLC;
 using MarcEdit;
-using MarcEdit.Editor;
-using MarcEdit.Tools;
-using OAI_Net_Harvester;
-using OAI2;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -968,7 +968,7 @@ namespace MarcEdit
                 rtb.SelectionLength = preLineLastIndex - preLineStartIndex;
                 rtb.SelectionBackColor = SystemColors.Window;
 
-                lastLine = lineNumber;
+                plastLine = lineNumber;
             }
 
             rtb.SelectionStart = lineStartIndex;

@@ -5,12 +5,8 @@ using System.Diagnostics.Tracing;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using MarcEdit.UtilityProcesses;
-using MarcEdit.MarcEditor;
 using Interfaces;
-using RDAHelpers;
 using check_url;
-using Configurations;
 
 
 namespace MarcEdit

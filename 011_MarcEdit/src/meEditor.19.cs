@@ -3,18 +3,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using System.IO;
-using MarcEngine;
-using MarcEdit.Tools;
-using MarcEdit.Editor;
-using CompressionOptimizer;
-using Be.Windows.Forms.HexBox;
 using System.Reflection;
 using System.IO.MemoryMappedFiles;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using Interfaces;
 using System.Media;
-using static MarcEdit.Editor.MarcEditor;
 
 namespace MarcEdit
 {

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 using System.Xml;
 using MarcEdit.Essentials;
 using mengine60;
-using mglobal;
+using static MarcEdit.mglobal;
 
 namespace MarcEdit;
 

@@ -1,4 +1,3 @@
-using EditorControls;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -8,17 +7,7 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using MarcEdit;
-using MarcEdit.Editor;
-using MarcEdit.Editor.Locate;
-using MarcEdit.Editor.Reports;
-using MarcEdit.Editor.Search;
-using MarcEdit.Integration;
-using MarcEdit.Linking.Database;
-using MarcEdit.Validation;
 using MarcEdit.Properties;
-using MarcEdit.Reports;
-using MarcEdit.Reports.Validation;
-using Microsoft.WindowsAPICodePack.Dialogs;
 
 
 namespace MarcEdit
@@ -40,27 +29,16 @@ namespace MarcEdit
         internal ArrayList array_Extract;
         internal mglobal.XMLTYPES g_enumXML;
         internal bool bool_manual_edit;
-        internal string gTempSpecial;
-        internal string gModFile;
-        internal ArrayList File_Positions;
-        internal Hashtable Page_Table;
         private long pback_currentpage;
         private long pback_maxpage;
         private long pback_totalrecords;
 
-        private LastKnownPosition pLastKnown;
 
         #endregion
 
         #region "Properties"
 
-        public bool txt_change { get; set; }
-        public string Loaded_File { get; set; }
-        public RichTextBox MarcEditor => rtxt_Edit;
 
-        public long CurrentPage { get; set; }
-        public long MaxPage { get; set; }
-        public long TotalRecords { get; set; }
 
 
 
@@ -97,7 +75,7 @@ namespace MarcEdit
             // array_Extract is cleared before any save starts.
             array_Extract = null;
 
-            if (g_enumXML == mglobal.XMLTYPES.MARC21XML) {
+            if (g_enumXML == mglobal.XMLTYPES.marc21xml) {
                 // When the editor works in plain MARC21XML mode, the XML filter label drops the
                 // MODS mention.
                 filterlist = filterlist.Replace("MARC21XML, MODS ", "MARC21XML ");
@@ -191,7 +169,7 @@ namespace MarcEdit
                 } else {
                     // In a non-paged load the edit box holds every record, so it is written out as
                     // a whole.
-                    SaveFile(fileName, false);
+                    SaveFile(fileName, false, false);
 
 					if (!fileName.ToLower().EndsWith("xml")
                         || !fileName.ToLower().EndsWith("mrc")) {

@@ -48,7 +48,7 @@ namespace MarcEdit
                 // file is read as a list with one URL per line.
                 if (!System.IO.File.Exists(sinput))
                 {
-                    MarcEdit.Integration.MEEditWrapper editHost = cglobal.mglobal.CreateMEditObject();
+                    meedit60.meedit60 editHost = cglobal.mglobal.CreateMEditObject();
                     editHost.FileEncoding = this.pEncoding;
                     editHost.PublicProxy = cglobal.PublicProxy;
                     sinput = editHost.HarvestfURL(sinput);
@@ -77,7 +77,7 @@ namespace MarcEdit
                     // Blank lines in the URL list are skipped.
                     if (linestr_url.Trim().Length > 0)
                     {
-                        MarcEdit.Integration.MEEditWrapper editHost = cglobal.mglobal.CreateMEditObject();
+                        meedit60.meedit60 editHost = cglobal.mglobal.CreateMEditObject();
                         editHost.FileEncoding = this.pEncoding;
                         editHost.PublicProxy = cglobal.PublicProxy;
                         sinput = editHost.HarvestfURL(linestr_url);

@@ -8,7 +8,6 @@ using System.Reflection;
 using Zoom.Net;
 using Zoom.Net.YazSharp;
 using System.Windows.Forms;
-using Be.Windows.Forms;
 
 namespace MarcEdit
 {

@@ -4,15 +4,10 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
-using MarcEditEvents;
 using Interfaces;
 using System.Resources;
-using MarcEditFile;
 using oai2;
-using meParseMarkup;
 using Zoom.Net;
-using MouseKeyboardActivityMonitor;
-using MouseKeyboardActivityMonitor.WinApi;
 using System.Collections.Concurrent;
 
 namespace MarcEdit

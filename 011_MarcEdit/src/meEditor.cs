@@ -1,5 +1,3 @@
-using FolderSelect;
-using Mono.Win32;
 using System;
 using System.Collections;
 using System.Collections.Concurrent;

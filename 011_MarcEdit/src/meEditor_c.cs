@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using Interfaces;
+using MarcEdit.Window_Components;
 
 namespace MarcEdit {
 	public partial class meEditor : Form, IHost {

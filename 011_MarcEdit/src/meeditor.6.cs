@@ -552,7 +552,7 @@ namespace MarcEdit
 					{
 						objResults.logfilehandle = logfilehandle;
 
-						objResults.log_file_path = logfilehandle.BaseStream.Name;
+						objResults.log_file_path = ((System.IO.FileStream)logfilehandle.BaseStream).Name;
 						objResults.pEncoding = pEncoding;
 						objResults.pic_log.Visible = true;
 					}
@@ -977,7 +977,7 @@ namespace MarcEdit
 					{
 						objResults.logfilehandle = logfilehandle;
 
-						objResults.log_file_path = logfilehandle.BaseStream.Name;
+						objResults.log_file_path = ((System.IO.FileStream)logfilehandle.BaseStream).Name;
 						objResults.pEncoding = pEncoding;
 						objResults.pic_log.Visible = true;
 					}

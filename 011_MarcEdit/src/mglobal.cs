@@ -9,7 +9,6 @@ using System.CodeDom.Compiler;
 using System.Collections;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
-using System.Data.SQLite;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -20,7 +19,6 @@ using System.Net;
 using System.Net.NetworkInformation;
 using System.Reflection;
 using System.Runtime.InteropServices;
-using System.Runtime.Loader;
 using System.Security.AccessControl;
 using System.Security.Cryptography;
 using System.Security.Principal;
@@ -33,10 +31,8 @@ using System.Windows.Forms;
 using System.Xml;
 using System.Xml.Serialization;
 
-using VDS.RDF;
 
 using static meedit60.StringExtensions;
-using static MarcEdit.mdedit;
 
 namespace MarcEdit
 {
@@ -90,7 +86,8 @@ namespace MarcEdit
       marc = 0,
       xmlmarc = 1,
       other = 2,
-      json = 3
+      json = 3,
+      none = 4
     }
 
     public enum XMLTYPES
@@ -99,7 +96,8 @@ namespace MarcEdit
       mods3 = 1,
       dc = 2,
       marc21xml = 3,
-      rdfxml = 4
+      rdfxml = 4,
+      other = 5
     }
 
     public enum Platform
@@ -819,7 +817,7 @@ namespace MarcEdit
       return Screen.PrimaryScreen.WorkingArea.IntersectsWith(new Rectangle(left, right, width, height));
     }
 
-    public void UpdateEditor(meEditor objEditor, string original_file, string modified_file, int iChanges, bool bSetChangePage = true, bool bSetLoaded_File = false)
+    public void UpdateEditor(meEditor objEditor, string original_file, string modified_file, int iChanges = 1, bool bSetChangePage = true, bool bSetLoaded_File = false)
     {
       if ((iChanges > 0) && (modified_file.Length > 0))
       {
@@ -2445,6 +2443,20 @@ namespace MarcEdit
       { return false; }
     }
 
+    /// <summary>True when the bytes are well-formed UTF-8.</summary>
+    public bool IsUTF8(byte[] data)
+    {
+      try
+      {
+        new UTF8Encoding(false, true).GetString(data);
+        return true;
+      }
+      catch (DecoderFallbackException)
+      {
+        return false;
+      }
+    }
+
     public bool IsMARC(string sSource)
     {
       char[] strBuffer = new char[1024];
@@ -2576,7 +2588,7 @@ namespace MarcEdit
       }
     }
 
-    public void OpenHelp(string sfile)
+    public void OpenHelp(string sfile = "")
     {
       OpenURL("https://marcedit-help.example/marcedit-7-help");
     }
@@ -4170,7 +4182,7 @@ namespace MarcEdit
         //Clears out the files for removal list...
         try
         {
-          StreamReader sr = new StreamReader(cglobal.mglobal.UserDataPath() + "plugins" + cglobal.mglobal.gslash + "_remove.txt");
+          StreamReader sr = new StreamReader(cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "_remove.txt");
 
           while (sr.Peek() > -1)
           {
@@ -4197,14 +4209,14 @@ namespace MarcEdit
 
     public void InstallPlugins()
     {
-      foreach (string file in Directory.GetFiles(cglobal.mglobal.UserDataPath() + "plugins" + cglobal.mglobal.gslash + "tmp" + cglobal.mglobal.gslash))
+      foreach (string file in Directory.GetFiles(cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "tmp" + mglobal.gslash))
       {
         if (file != "")
         {
           try
           {
             FastZip f1 = new FastZip();
-            f1.ExtractZip(file, cglobal.mglobal.UserDataPath() + "plugins" + cglobal.mglobal.gslash, "");
+            f1.ExtractZip(file, cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash, "");
             File.Delete(file);
           }
           catch
@@ -4222,14 +4234,14 @@ namespace MarcEdit
       try
       {
         string plugin_location = objConnect.DownloadFile(s, "MarcEdit 7.7").Result;
-        if (Directory.Exists(cglobal.mglobal.UserDataPath() + "plugins" + cglobal.mglobal.gslash + "tmp" + cglobal.mglobal.gslash) == false)
+        if (Directory.Exists(cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "tmp" + mglobal.gslash) == false)
         {
-          Directory.CreateDirectory(cglobal.mglobal.UserDataPath() + "plugins" + cglobal.mglobal.gslash + "tmp" + cglobal.mglobal.gslash);
+          Directory.CreateDirectory(cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "tmp" + mglobal.gslash);
         }
-        string dl_location = cglobal.mglobal.UserDataPath() + "plugins" + cglobal.mglobal.gslash + "tmp" + cglobal.mglobal.gslash;
+        string dl_location = cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "tmp" + mglobal.gslash;
 
         s = s.Substring(s.LastIndexOf("/") + 1);
-        string p = cglobal.mglobal.UserDataPath() + "plugins" + cglobal.mglobal.gslash + "tmp" + cglobal.mglobal.gslash + s;
+        string p = cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "tmp" + mglobal.gslash + s;
         try
         {
           File.Copy(plugin_location, p, true);

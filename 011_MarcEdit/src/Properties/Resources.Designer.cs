@@ -592,6 +592,12 @@ namespace MarcEdit.Properties {
             }
         }
         
+        internal static string Search_Unspecified_Users {
+            get {
+                return ResourceManager.GetString("Search_Unspecified_Users", resourceCulture);
+            }
+        }
+        
         internal static string theme_template {
             get {
                 return ResourceManager.GetString("theme_template", resourceCulture);

@@ -1,6 +1,5 @@
 namespace marc_sql_explorer
 {
-    using cglobal;
     using System;
     using System.ComponentModel;
     using System.Drawing;

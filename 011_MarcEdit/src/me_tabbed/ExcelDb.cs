@@ -3,7 +3,6 @@ using System.Data.OleDb;
 using System.Data;
 using System.Data.Common;
 using System.Collections;
-using me_tabbed.Helper_Classes;
 
 namespace me_tabbed
 {

@@ -3,7 +3,6 @@ using System.Collections;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
-using MarcEdit.MarcFileProcessing;
 using MarcEdit;
 using System.Drawing.Text;
 

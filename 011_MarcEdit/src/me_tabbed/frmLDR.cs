@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using me_tabbed;
 using System.Collections.Generic;
-using MarcEdit.MarcEditInterfaces;
 
 namespace me_tabbed
 {
