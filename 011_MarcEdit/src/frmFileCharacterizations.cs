@@ -125,7 +125,7 @@ namespace MarcEdit
                 // IsMARC is tested first, so a file that passes both checks is counted as MARC.
                 if (cglobal.mglobal.IsMARC(strFile))
                 {
-                    cmarcEngine mengine = cglobal.mglobal.CreateMARCEngine();
+                    mengine60.mengine60 mengine = cglobal.mglobal.CreateMARCEngine();
                     // The converted output goes to a temp file that is thrown away; only the
                     // returned count is kept. A negative count is reported as a format error
                     // instead of a number.
@@ -141,7 +141,7 @@ namespace MarcEdit
                 }
                 else if (cglobal.mglobal.IsMnemonicFile(strFile))
                 {
-                    cmarcEngine mengine = cglobal.mglobal.CreateMARCEngine();
+                    mengine60.mengine60 mengine = cglobal.mglobal.CreateMARCEngine();
                     int intRecCount = mengine.ReadMnemonic(ref strTestFile, ref strTempFile, ref intError);
                     if (intRecCount < 0)
                     {

@@ -325,7 +325,7 @@ namespace MarcEdit
                 int iConversionType = 0;
                 strFile = cglobal.mglobal.GenerateTempFile("");
 
-                IMARCEngine mEngine = cglobal.mglobal.CreateMARCEngine();
+                mengine60.mengine60 mEngine = cglobal.mglobal.CreateMARCEngine();
                 mEngine.ReadMarc(ref fName, ref strFile, ref iConversionType);
             }
             else
@@ -457,7 +457,7 @@ namespace MarcEdit
                 int iConversionType = 0;
                 strFile = cglobal.mglobal.GenerateTempFile("");
 
-                IMARCEngine mEngine = cglobal.mglobal.CreateMARCEngine();
+                mengine60.mengine60 mEngine = cglobal.mglobal.CreateMARCEngine();
                 mEngine.ReadMarc(ref fName, ref strFile, ref iConversionType);
             }
             else

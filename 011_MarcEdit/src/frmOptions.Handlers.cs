@@ -234,6 +234,58 @@ namespace MarcEdit
         }
         #endregion
 
+        #region OCLC
+        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            mglobal.OpenURL("https://platform.worldcat.org/wskey/");
+        }
+
+        /// <summary>
+        /// "Validate Services": asks the OCLC token service for a session with the keys as typed and
+        /// records the outcome as IsValidate, which enables or disables the OCLC menus.
+        /// </summary>
+        private void cmdValidateKeys_Click(object sender, EventArgs e)
+        {
+            oclc_api.oclc_api_authentication auth = new oclc_api.oclc_api_authentication(txtOCLCMetadataKey.Text.Trim(), txtOCLCSecretKey.Text.Trim(), "", "");
+            auth.SetProxy = cglobal.PublicProxy;
+            auth.InstSymbol = txt_InstCode.Text.Trim();
+            if (ck_oclc_enable_affiliate.Checked)
+                auth.AttributeSymbol = txtOCLCAffiliate.Text.Trim();
+
+            Cursor = Cursors.WaitCursor;
+            System.Collections.Hashtable session = auth.Session_Information();
+            Cursor = Cursors.Default;
+
+            if (session == null)
+            {
+                cglobal.cxmlini.SaveSettings(cglobal.mglobal.IntegrationConfigPath(), "oclcapi", "IsValidate", "0");
+                cglobal.mglobal.RaiseError("The OCLC keys could not be validated.\n" + auth.LastError);
+            }
+            else
+            {
+                cglobal.cxmlini.SaveSettings(cglobal.mglobal.IntegrationConfigPath(), "oclcapi", "IsValidate", "1");
+                cglobal.mglobal.RaiseMessage("The OCLC keys have been validated.");
+            }
+        }
+
+        /// <summary>"Get Holding Codes": lists the holding codes stored in the saved OCLC profiles in the holding code box.</summary>
+        private void lnkGetCodes_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            string profiles = "";
+            cglobal.cxmlini.GetSettings(cglobal.mglobal.IntegrationConfigPath(), "oclcapi", "oclc_profiles", "default", ref profiles);
+            string current = txt_HoldingCode.Text;
+            txt_HoldingCode.Items.Clear();
+            foreach (string profile in profiles.Split(';'))
+            {
+                string code = cglobal.mglobal.LoadOCLCCurrentProfile(profile.Length == 0 ? "default" : profile).holdings_code;
+                if (!string.IsNullOrEmpty(code) && !txt_HoldingCode.Items.Contains(code))
+                    txt_HoldingCode.Items.Add(code);
+            }
+            txt_HoldingCode.Text = current;
+            txt_HoldingCode.DroppedDown = txt_HoldingCode.Items.Count > 0;
+        }
+        #endregion
+
         #region Watcher and system settings
         /// <summary>Lists the watcher profiles saved by SaveWatchers; the list is usable only while the watcher is enabled.</summary>
         private void LoadWatcher()

@@ -481,11 +481,10 @@ namespace MarcEdit
             // The sort key is right-aligned to five characters, so "245" becomes "  245".
             strInput = strInput.PadLeft(5);
             strInputPath = cglobal.mglobal.GenerateTempFile("");
-            MarcEdit.PublicFunctions.PFunctions.SaveAsISO2709(this.richTextBox1, ref strInputPath, false, this.pEncoding);
+            this.SaveFile(strInputPath, false, false);
             strOutput = _with1.SortByTitle(ref strInputPath, strInput);
             if (strOutput.Length > 0)
             {
-                MarcEdit.PublicFunctions.PFunctions.AddToList(ref strOutput, ref cglobal.RecentFiles, ref this.mnuFileRecent);
                 cglobal.mglobal.UpdateEditor(this, strInputPath, strOutput);
             }
         }
@@ -735,7 +734,7 @@ namespace MarcEdit
 
             string sTempName = "";
             sTempName = cglobal.mglobal.GenerateTempFile("");
-            MarcEdit.PublicFunctions.PFunctions.SaveAsISO2709(this.richTextBox1, ref sTempName, false, this.pEncoding);
+            this.SaveFile(sTempName, false, false);
 
             meedit60.meedit60 objEditor = cglobal.mglobal.CreateMEditObject(null);
             objEditor.FileEncoding = this.pEncoding;

@@ -57,7 +57,7 @@ namespace MarcEdit
                     if (this.IsMARCXML(sinput))
                     {
                         iError = 0;
-                        sinput = cglobal.mglobal.CreateMARCEngine().ReadMARCXMLStreamtoMnemonic(sinput, xslt_path, false, out iError , 1);
+                        sinput = cglobal.mglobal.CreateMARCEngine().ReadMARCXMLStreamtoMnemonic(sinput, xslt_path, false, ref iError , 1);
                     }
                     rtxt_Edit.AppendText(sinput);
                     return;
@@ -84,7 +84,7 @@ namespace MarcEdit
                         if (this.IsMARCXML(sinput))
                         {
                             int iEr = 0;
-                            sinput = cglobal.mglobal.CreateMARCEngine().ReadMARCXMLStreamtoMnemonic(sinput, xslt_path, false, out iEr, 1);
+                            sinput = cglobal.mglobal.CreateMARCEngine().ReadMARCXMLStreamtoMnemonic(sinput, xslt_path, false, ref iEr, 1);
                         }
                         rtxt_Edit.AppendText(sinput);
                         statusbox.lbCaption.Text = "Processed URL: " + linestr_url;

@@ -58,7 +58,6 @@ namespace MarcEdit
         private bool IsSelected = false;
         private bool TripleClickPossible = false;
         private Point? rightclickPoint;
-        private RichTextBox richTextBox1 = new RichTextBox();
         private ToolStripMenuItem private_place_holder;
 
         // Printing

@@ -4788,6 +4788,7 @@ namespace MarcEdit
       cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "xslt", "marcxml", "", ref s_mxsl);
 
       Int32 lReturn = 0;
+      lError = 0;
 
       string sInTemp = this.GenerateTempFile();
       string sOutTemp = this.GenerateTempFile();
@@ -4796,11 +4797,11 @@ namespace MarcEdit
 
       if (ck_Marc8 == true)
       {
-        lReturn = objEngine.ReadXMLtoMARC(ref sInTemp, ref sOutTemp, ref s_BRXSL, ref s_mxsl, Cancel, out lError, 3);
+        lReturn = objEngine.ReadXMLtoMARC(ref sInTemp, ref sOutTemp, ref s_BRXSL, ref s_mxsl, Cancel, ref lError, 3);
       }
       else
       {
-        lReturn = objEngine.ReadXMLtoMARC(ref sInTemp, ref sOutTemp, ref s_BRXSL, ref s_mxsl, Cancel, out lError, 1);
+        lReturn = objEngine.ReadXMLtoMARC(ref sInTemp, ref sOutTemp, ref s_BRXSL, ref s_mxsl, Cancel, ref lError, 1);
       }
 
       if (lReturn >= 0)

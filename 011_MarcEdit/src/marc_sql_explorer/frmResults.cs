@@ -28,14 +28,14 @@ namespace marc_sql_explorer
 
         private void cmdSave_Click(object sender, EventArgs e)
         {
-            string filename = mglobal.SaveFile("", "Log File (*.txt)|*.txt", "*.txt", "Save Log File");
+            string filename = cglobal.mglobal.SaveFile("", "Log File (*.txt)|*.txt", "*.txt", "Save Log File");
             // A blank or whitespace-only name counts as a cancelled dialog, and nothing is
             // written.
             if (filename.Trim().Length > 0)
             {
                 // PlainText drops all rich-text formatting, so the log keeps only the characters.
                 this.txtResults.SaveFile(filename, RichTextBoxStreamType.PlainText);
-                mglobal.RaiseMessage("File has been saved.");
+                cglobal.mglobal.RaiseMessage("File has been saved.");
             }
         }
 
