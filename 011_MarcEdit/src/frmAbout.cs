@@ -46,7 +46,7 @@ namespace MarcEdit
             this.PAbout.BackColor = SystemColors.Control;
             this.lbAuthor.Location = new Point(12, 12);
             this.lbAuthor.Size = new Size(436, 196);
-            this.lbAuthor.Text = "About the Author\n\nMarcEdit is written and kept up by its author as a free metadata editing suite for libraries.";
+            this.lbAuthor.Text = "About the Author\n\nMarcEdit is written and maintained by its author.";
             this.PAbout.Controls.Add(this.lbAuthor);
             this.cmdClose.Location = new Point(373, 228);
             this.cmdClose.Size = new Size(75, 23);

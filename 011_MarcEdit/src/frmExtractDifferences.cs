@@ -485,7 +485,7 @@ namespace MarcEdit
             // pictureBox1
             // 
             this.pictureBox1.Cursor = Cursors.Hand;
-            this.pictureBox1.Image = Resources.open_32_t;
+            this.pictureBox1.Image = Properties.Resources.open_32_t;
             this.pictureBox1.Location = new Point(470, 77);
             this.pictureBox1.Name = "pictureBox1";
             this.pictureBox1.Size = new Size(24, 24);
@@ -497,7 +497,7 @@ namespace MarcEdit
             // pictureBox2
             // 
             this.pictureBox2.Cursor = Cursors.Hand;
-            this.pictureBox2.Image = Resources.open_32_t;
+            this.pictureBox2.Image = Properties.Resources.open_32_t;
             this.pictureBox2.Location = new Point(470, 129);
             this.pictureBox2.Name = "pictureBox2";
             this.pictureBox2.Size = new Size(24, 24);
@@ -509,7 +509,7 @@ namespace MarcEdit
             // pictureBox3
             // 
             this.pictureBox3.Cursor = Cursors.Hand;
-            this.pictureBox3.Image = Resources.save_32_t;
+            this.pictureBox3.Image = Properties.Resources.save_32_t;
             this.pictureBox3.Location = new Point(470, 188);
             this.pictureBox3.Name = "pictureBox3";
             this.pictureBox3.Size = new Size(24, 24);

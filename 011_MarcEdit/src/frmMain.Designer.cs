@@ -1515,6 +1515,7 @@ namespace MarcEdit
             this.linux_box_tools.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.linux_box_tools.TabStop = false;
             this.linux_box_tools.Click += new System.EventHandler(this.linux_box_tools_Click);
+            this.linux_box_tools.Image = global::MarcEdit.Properties.Resources.marctools_new;
             // 
             // linux_link_tools
             // 
@@ -1536,6 +1537,7 @@ namespace MarcEdit
             this.linux_box_editor.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.linux_box_editor.TabStop = false;
             this.linux_box_editor.Click += new System.EventHandler(this.linux_box_editor_Click);
+            this.linux_box_editor.Image = global::MarcEdit.Properties.Resources.marceditor_new;
             // 
             // linux_link_editor
             // 
@@ -1557,6 +1559,7 @@ namespace MarcEdit
             this.linux_box_translator.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.linux_box_translator.TabStop = false;
             this.linux_box_translator.Click += new System.EventHandler(this.linux_box_translator_Click);
+            this.linux_box_translator.Image = global::MarcEdit.Properties.Resources.marcedit_tabdelimited;
             // 
             // linux_link_translator
             // 
@@ -1578,6 +1581,7 @@ namespace MarcEdit
             this.linux_box_harvester.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.linux_box_harvester.TabStop = false;
             this.linux_box_harvester.Click += new System.EventHandler(this.linux_box_harvester_Click);
+            this.linux_box_harvester.Image = global::MarcEdit.Properties.Resources.oai_harvester_new;
             // 
             // linux_link_harvester
             // 
@@ -1599,6 +1603,7 @@ namespace MarcEdit
             this.linux_box_z3950.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.linux_box_z3950.TabStop = false;
             this.linux_box_z3950.Click += new System.EventHandler(this.linux_box_z3950_Click);
+            this.linux_box_z3950.Image = global::MarcEdit.Properties.Resources.z3950_new;
             // 
             // linux_link_z3950
             // 
@@ -1620,6 +1625,7 @@ namespace MarcEdit
             this.linux_box_rda.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.linux_box_rda.TabStop = false;
             this.linux_box_rda.Click += new System.EventHandler(this.linux_box_rda_Click);
+            this.linux_box_rda.Image = global::MarcEdit.Properties.Resources.rda_helper_new;
             // 
             // linux_link_rda_helper
             // 
@@ -1641,6 +1647,7 @@ namespace MarcEdit
             this.linux_box_next.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.linux_box_next.TabStop = false;
             this.linux_box_next.Click += new System.EventHandler(this.linux_box_next_Click);
+            this.linux_box_next.Image = global::MarcEdit.Properties.Resources.marcNext_laboratory;
             // 
             // linux_link_next
             // 

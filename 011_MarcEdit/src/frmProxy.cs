@@ -106,12 +106,12 @@ namespace MarcEdit
         {
             var built = BuildFields(record, pattern, ckEscape.Checked, ckAlwaysAdd.Checked);
             string tag = pattern.Substring(1, 3);
-            bool present = record.Exists(l => Tag(l) == tag);
+            bool present = record.Exists(l => FieldTag(l) == tag);
             if (built.Count > 0 && !(ckIfNotPresent.Checked && present))
             {
-                if (ckReplace.Checked) record.RemoveAll(l => Tag(l) == tag);
+                if (ckReplace.Checked) record.RemoveAll(l => FieldTag(l) == tag);
                 // New fields go in tag order, after the fields with the same or a lower tag.
-                int at = record.FindIndex(l => Tag(l) != "LDR" && string.CompareOrdinal(Tag(l), tag) > 0);
+                int at = record.FindIndex(l => FieldTag(l) != "LDR" && string.CompareOrdinal(FieldTag(l), tag) > 0);
                 record.InsertRange(at < 0 ? record.Count : at, built);
             }
             else built.Clear();
@@ -120,7 +120,7 @@ namespace MarcEdit
             return built.Count;
         }
 
-        private static string Tag(string line)
+        private static string FieldTag(string line)
         {
             return line.Length >= 4 ? line.Substring(1, 3) : "";
         }
@@ -148,7 +148,7 @@ namespace MarcEdit
             if (holders.Count > 0)
             {
                 string firstTag = holders[0].Groups[1].Value;
-                sources = record.FindAll(l => Tag(l) == firstTag);
+                sources = record.FindAll(l => FieldTag(l) == firstTag);
                 if (sources.Count == 0) sources.Add(null);
             }
             foreach (string source in sources)
@@ -157,7 +157,7 @@ namespace MarcEdit
                 string field = Placeholder.Replace(pattern, m =>
                 {
                     string t = m.Groups[1].Value, code = m.Groups[2].Value;
-                    string line = source != null && Tag(source) == t ? source : record.Find(l => Tag(l) == t);
+                    string line = source != null && FieldTag(source) == t ? source : record.Find(l => FieldTag(l) == t);
                     string val = line == null ? null : SubfieldData(line, code);
                     if (val == null) { missing = true; return ""; }
                     return bEscape ? Uri.EscapeDataString(val) : val;

@@ -487,7 +487,7 @@ namespace MarcEdit
 					//My best estimate is that this is a query string...
 					if (enc_type.ToLower().Contains("unspecified"))
 					{
-						ExceptionUI.ShowMessageBox(System.Windows.Forms.MessageBoxIcon.Information, Resources.Search_Unspecified_Users);
+						ExceptionUI.ShowMessageBox(System.Windows.Forms.MessageBoxIcon.Information, Properties.Resources.Search_Unspecified_Users);
 						bError = true;
 						return "";
 					}

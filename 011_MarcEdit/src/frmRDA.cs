@@ -145,18 +145,18 @@ namespace MarcEdit
             return result;
         }
 
-        private static string Tag(string line) { return line.Length >= 4 ? line.Substring(1, 3) : ""; }
+        private static string FieldTag(string line) { return line.Length >= 4 ? line.Substring(1, 3) : ""; }
 
         /// <summary>Applies the options flagged "1" to one record (its mnemonic lines); true when it changed.</summary>
         internal static bool ConvertRecord(List<string> rec, string flags, Dictionary<string, string> abbrev, List<string> fields)
         {
             Func<int, bool> on = i => i < flags.Length && flags[i] == '1';
             var before = string.Join("\n", rec);
-            int ldr = rec.FindIndex(l => Tag(l) == "LDR");
+            int ldr = rec.FindIndex(l => FieldTag(l) == "LDR");
 
-            if (on(0) && ldr > -1 && rec[ldr].Length > 12 && (rec[ldr][12] == 'a' || rec[ldr][12] == 't') && !rec.Exists(l => Tag(l) == "336"))
+            if (on(0) && ldr > -1 && rec[ldr].Length > 12 && (rec[ldr][12] == 'a' || rec[ldr][12] == 't') && !rec.Exists(l => FieldTag(l) == "336"))
             {
-                int at = rec.FindIndex(l => Tag(l) != "LDR" && string.CompareOrdinal(Tag(l), "336") > 0);
+                int at = rec.FindIndex(l => FieldTag(l) != "LDR" && string.CompareOrdinal(FieldTag(l), "336") > 0);
                 rec.InsertRange(at < 0 ? rec.Count : at, new[]
                 {
                     "=336  \\\\$atext$btxt$2rdacontent",
@@ -168,10 +168,10 @@ namespace MarcEdit
             {
                 string line = rec[i];
                 if (line.Length < 8) continue;
-                string tag = Tag(line);
+                string tag = FieldTag(line);
                 if (on(1) && tag == "260")
                     line = "=264  " + line[6] + "1" + line.Substring(8);
-                if (on(2) && fields.Contains(Tag(line)))
+                if (on(2) && fields.Contains(FieldTag(line)))
                 {
                     string[] subs = line.Substring(8).Split('$');
                     for (int k = 1; k < subs.Length; k++)

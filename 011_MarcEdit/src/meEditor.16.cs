@@ -897,10 +897,9 @@ namespace MarcEdit {
             // UpdateEditor loads the result.
             SaveFile(strCurrFile);
 
-            meEdit.meDelete objDelete = cglobal.mglobal.CreateMEditObject(pEncoding);
+            meedit60.meedit60 objDelete = cglobal.mglobal.CreateMEditObject(pEncoding);
             int count = 0;
-            // strCurrFile and count are passed by ref. After the call they hold the output file
-            // and the number of deleted records.
+            // The returned file holds the records kept; count receives the number deleted.
             string strReportFile = objDelete.DeleteRecords(ref strCurrFile, ref Input_Value, ref count);
 
             // The editor is reloaded only when something was deleted and a file name came back. In

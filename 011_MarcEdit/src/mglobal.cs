@@ -1619,6 +1619,11 @@ namespace MarcEdit
       MessageBox.Show(s, cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/header", "MarcEdit.NET"), MessageBoxButtons.OK);
     }
 
+    public string GetGlobalMessage(string sKey)
+    {
+      return MarcEdit.Resources.Messages.LoadMessage(sKey);
+    }
+
     public string OpenFile(string intDir, string sfilter, string sext, string sTitle)
     {
       return OpenFile(intDir, sfilter, sext, 1, sTitle);
