@@ -169,6 +169,58 @@ namespace me_taskbroker
         }
 
         /// <summary>
+        /// The smart character list as the editor reads it: "find TAB replace" lines, the first
+        /// of a find wins; after a "#...regex" header the finds are patterns; a "#...basic"
+        /// header ends the list.
+        /// </summary>
+        private static Hashtable LoadSmartCharacters(string sFile)
+        {
+            var ht = new Hashtable();
+            string sType = "";
+            foreach (string sLine in File.ReadAllLines(sFile, Encoding.UTF8))
+            {
+                if (sLine.Trim().Length == 0)
+                    continue;
+                if (sLine.StartsWith("#") && sLine.ToLower().IndexOf("basic") > -1)
+                    break;
+                if (sLine.StartsWith("#") && sLine.ToLower().IndexOf("regex") > -1)
+                    sType = "#regex_";
+                if (sLine.IndexOf("\t") > -1)
+                {
+                    string[] parts = sLine.Split('\t');
+                    if (!ht.ContainsKey(sType + parts[0]))
+                        ht.Add(sType + parts[0], parts[1]);
+                }
+            }
+
+            return ht;
+        }
+
+        /// <summary>
+        /// The ISBD punctuation rules as the editor reads them: "field TAB pattern TAB replacement"
+        /// lines ("#" lines are comments), grouped by field in file order, every pattern a regex.
+        /// </summary>
+        private static Hashtable LoadISBDRules(string sFile)
+        {
+            var tbl = new Hashtable();
+            foreach (string ln in File.ReadAllLines(sFile, Encoding.UTF8))
+            {
+                if (ln.Trim().Length == 0 || ln.StartsWith("#") || ln.IndexOf("\t") < 0)
+                    continue;
+                string[] chk = ln.Split('\t');
+                var opt = new meedit60.meedit60.ISBD_Options();
+                opt.IsRegEx = true;
+                opt.spattern = chk[1];
+                opt.sreplacement = chk[2];
+                if (!tbl.ContainsKey(chk[0]))
+                    tbl.Add(chk[0], new List<meedit60.meedit60.ISBD_Options>());
+                ((List<meedit60.meedit60.ISBD_Options>)tbl[chk[0]]).Add(opt);
+            }
+
+            return tbl;
+        }
+
+        /// <summary>
         /// Runs one step over sFile and returns the file holding the result.
         /// </summary>
         private string RunStep(string sFile, string[] step, ref int count, ref bool unknown)
@@ -301,7 +353,142 @@ namespace me_taskbroker
                         result = objEdit.Change_Indicators(ref sFile, ref args, ref n, true);
                         break;
                     }
+                case "SWAP":
+                    {
+                        // SWAP  field  ind  subfields  find  to-field  to-ind  to-subfields  copy  add|override
+                        //       sort  to-find  once-per-record  regex  match-all
+                        string[] source = new string[] { field, Col(step, 2), Col(step, 3), Col(step, 4), Col(step, 14) };
+                        if (source[1].Length == 0)
+                            source[1] = "**";
+                        string[] target = new string[] { Col(step, 5), Col(step, 6), Col(step, 7), Col(step, 11), (Col(step, 13) == "1").ToString() };
+                        if (target[1].Length == 0)
+                            target[1] = source[1];
+                        if (target[2].Length == 0)
+                            target[2] = source[2];
+                        int[] opts = new int[4];
+                        int.TryParse(Col(step, 8), out opts[0]);
+                        int.TryParse(Col(step, 9), out opts[1]);
+                        int.TryParse(Col(step, 10), out opts[2]);
+                        int.TryParse(Col(step, 12), out opts[3]);
+                        result = objEdit.Swap_Fields(ref sFile, ref source, ref target, ref opts, ref n);
+                        break;
+                    }
+                case "SORTBY":
+                    {
+                        // SORTBY  0XX | ALL  880sort  880sortinfile | TITLE  tag | AUTHOR  tag  title-tag | CALLNO  tag | NUMBER  tag
+                        switch (field.Trim().ToUpper())
+                        {
+                            case "0XX":
+                                result = objEdit.Sort0xxFields(ref sFile, true);
+                                break;
+                            case "ALL":
+                                result = objEdit.SortFields(ref sFile, Flag(step, 2), Flag(step, 3), true);
+                                break;
+                            case "TITLE":
+                                result = objEdit.SortByTitle(ref sFile, Col(step, 2), true, false);
+                                break;
+                            case "AUTHOR":
+                                result = objEdit.SortByAuthor(ref sFile, Col(step, 2), Col(step, 3));
+                                break;
+                            case "CALLNO":
+                                result = objEdit.SortByCall(ref sFile, Col(step, 2));
+                                break;
+                            case "NUMBER":
+                                result = objEdit.SortByControlNumber(ref sFile, Col(step, 2));
+                                break;
+                        }
+                        break;
+                    }
+                case "LOWERCASE":
+                case "UPPERCASE":
+                case "TITLECASE":
+                case "INITIALCASE":
+                case "INITIALCHARACTERCASE":
+                    {
+                        // LOWERCASE  245$a : a regular-expression subfield edit, as the editor runs it.
+                        string[] list = field.Split('$');
+                        if (list.Length < 2)
+                            return sFile;
+                        string find = "(.)(.*)", replace = "$1lcase($+)";
+                        if (name == "UPPERCASE")
+                            replace = "$1ucase($+)";
+                        else if (name == "TITLECASE")
+                            replace = "$1titlecase($2)";
+                        else if (name == "INITIALCASE")
+                        {
+                            find = "(.)(.)(.*)";
+                            replace = "$1ucase($2)lcase($3)";
+                        }
+                        else if (name == "INITIALCHARACTERCASE")
+                        {
+                            find = "(^.)(.)";
+                            replace = "$1ucase($2)";
+                        }
+                        field = list[0];
+                        step = new string[] { name, field, list[1], find, replace, "0|" + Convert.ToInt32(meedit60.meedit60.TextCompare.RegularExpression) };
+                        goto case "SUBFIELD_EDIT";
+                    }
+                case "CLEANSMARTCHARACTERS":
+                    {
+                        bool changed;
+                        int records;
+                        result = objEdit.CleanSmartCharaters(sFile, LoadSmartCharacters(SmartCharactersFile), out changed, out records);
+                        if (changed)
+                            n = records;
+                        break;
+                    }
+                case "REMOVEISBD":
+                    {
+                        bool changed = false;
+                        result = objEdit.CleanISBDCharaters(sFile, LoadISBDRules(RemoveISBDFile), ref changed, ref n, true);
+                        break;
+                    }
+                case "CONVERTTODECIMAL":
+                    result = objEdit.ConvertToDecimalDegrees(sFile, field, ref n, true);
+                    break;
+                case "REMOVEBLANKLINES":
+                    result = objEdit.RemoveBlankLines(ref sFile, ref n);
+                    break;
+                case "LIMITFIELDS":
+                    {
+                        // LIMITFIELDS  945=100
+                        string[] limit = field.Split('=');
+                        bool changed = false;
+                        if (limit.Length > 1 && int.TryParse(limit[1], out num))
+                            result = objEdit.LimitFields(sFile, limit[0], num, ref changed, ref n, true);
+                        break;
+                    }
+                case "REPLACEHTMLENTITIES":
+                    {
+                        bool ok = false;
+                        result = objEdit.ReplaceNRCNotations(sFile, ref ok, ref n, true);
+                        break;
+                    }
+                case "SET005":
+                    {
+                        bool modified = false;
+                        result = objEdit.Update005(sFile, ref modified, field);
+                        break;
+                    }
+                case "LCCUTTER":
+                case "SANBORNCUTTER":
+                    {
+                        // LCCUTTER  call-field  title(0/1)  type+field  instring
+                        var type = name == "LCCUTTER" ? meedit60.meedit60.CutterTypes.LC : meedit60.meedit60.CutterTypes.Sanborn3;
+                        string option = Col(step, 3);
+                        if (option.StartsWith(type.ToString()))
+                            option = option.Substring(type.ToString().Length);
+                        var options = new Hashtable();
+                        if (option.Length > 0)
+                        {
+                            options["FIELD"] = option;
+                            options["INSTRING"] = Col(step, 4);
+                        }
+                        result = objEdit.GenerateCutter(ref sFile, field, Col(step, 2) == "1", type, options);
+                        break;
+                    }
                 default:
+                    // LINKEDDATA (BuildLinks), BUILDNEWFIELD and RDAHELPER have no edit in meedit60.
                     unknown = !IsMarker(step[0]);
                     return sFile;
             }

@@ -79,5 +79,32 @@ namespace me_taskbroker.Tests
             Assert.Contains("=001  record one", File.ReadAllText(outFile, Utf8));
             Assert.Equal(2, completed);
         }
+
+        [Fact]
+        public void RunTaskBroker_runs_swap_smart_character_case_and_sort_steps_over_the_whole_file()
+        {
+            string smart = Path.GetTempFileName();
+            File.WriteAllText(smart, "Cats\tFelines\n# regex entries\nD.gs\tCanines\n# basic entries\nstory\tXX\n", Utf8);
+            var tm = new TaskManager { FileEncoding = Utf8, OverrideBroker = true, SmartCharactersFile = smart };
+            string outFile = "", errors = "";
+            int count = 0;
+
+            bool ok = tm.RunTaskBroker(Source(), Steps(
+                "SWAP\t650\t\ta\t\t690\t\ta\t0\t0\t1\t\t0\t0\t0",
+                "CLEANSMARTCHARACTERS\tsmartlist.txt",
+                "LOWERCASE\t245$a",
+                "SORTBY\tTITLE\t  245$a"), ref outFile, ref errors, ref count);
+
+            Assert.True(ok);
+            string result = File.ReadAllText(outFile, Utf8);
+            Assert.DoesNotContain("=650", result);
+            Assert.Contains("=690  \\0$aFelines", result);
+            Assert.Contains("=690  \\0$aCanines", result);
+            Assert.Contains("=245  10$aold story", result);
+            Assert.Contains("SWAP Results: 2 modifications were made.", errors);
+            Assert.DoesNotContain("skipped", errors);
+            // Sorted by title across the file: "old story" before "old title".
+            Assert.True(result.IndexOf("=001  rec2") < result.IndexOf("=001  rec1"));
+        }
     }
 }
