@@ -32,7 +32,7 @@ export DISPLAY=:$disp
 passed=0; failed=0; status=0
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
   [ -f "$dll" ] || continue
-  out="$(mono "$runner" "$dll" -nologo -noshadow 2>&1)"; rc=$?
+  out="$(timeout 900 mono "$runner" "$dll" -nologo -noshadow 2>&1)"; rc=$?
   echo "$out" | grep -v '^\s*$'
   line="$(echo "$out" | grep -E 'Total: [0-9]+' | tail -1)"
   t=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/'); f=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')

@@ -278,7 +278,6 @@ namespace cmarcedit
                     else if (args[h] == "-clean")
                     {
                         bclean = true;
-                        h += 1;
                     }
 
                     else if (args[h] == "-rules")
@@ -1666,7 +1665,7 @@ namespace cmarcedit
                         marcvalidator.Validator validator = new marcvalidator.Validator();
                         validator.UpdateStatus += new marcvalidator.ProcessedRecord(ObjValidator_UpdateStatus);
                         int iRecordTotal = 0;
-                        string iResult = validator.Validate_Tags(source_enc, source, bisMARC, ref iRecordTotal);
+                        string iResult = validator.Validate_Tags(source_enc, source, bisMARC, out iRecordTotal);
                         if (File.Exists(iResult))
                         {
                             try
@@ -2029,6 +2028,7 @@ namespace cmarcedit
                     if (!File.Exists(source))
                     {
                         print2console("Source file not defined.  Usage: cmarcedit.exe -s [file] -view [optional: -buffer all|#]", bSilent);
+                        return;
                     }
 
                     if (bPretty == true)

@@ -8,6 +8,15 @@ namespace cmarcedit
     internal static class helpers
     {
         /// <summary>
+        /// Character sets -character names by word; any other value is a Windows code page number.
+        /// </summary>
+        internal enum Custom_Codepage
+        {
+            MARC8 = 0,
+            UTF8 = 1
+        }
+
+        /// <summary>
         /// Returns false on any failure, including a malformed path that the Uri constructor
         /// rejects, so callers treat it as "not reachable".
         /// </summary>

@@ -1268,7 +1268,7 @@ namespace MarcEdit
             this.ckEditSubfieldRemoveSubfieldCodeFromScope.AutoSize = true;
             this.ckEditSubfieldRemoveSubfieldCodeFromScope.Location = new System.Drawing.Point(10, 68);
             this.ckEditSubfieldRemoveSubfieldCodeFromScope.TabIndex = 2;
-            this.ckEditSubfieldRemoveSubfieldCodeFromScope.Text = "Leave the subfield code out of the match";
+            this.ckEditSubfieldRemoveSubfieldCodeFromScope.Text = "Exclude the subfield code";
             this.ckEditSubfieldRemoveSubfieldCodeFromScope.UseVisualStyleBackColor = true;
             this.ckEditSubfieldRemoveSubfieldCodeFromScope.Enabled = false;
             this.ckEditSubfieldRemoveSubfieldCodeFromScope.Name = "ckEditSubfieldRemoveSubfieldCodeFromScope";
@@ -1308,7 +1308,7 @@ namespace MarcEdit
             this.ck_edit_subfield_delete_subfield.AutoSize = true;
             this.ck_edit_subfield_delete_subfield.Location = new System.Drawing.Point(270, 44);
             this.ck_edit_subfield_delete_subfield.TabIndex = 6;
-            this.ck_edit_subfield_delete_subfield.Text = "Delete the field if the subfield matches";
+            this.ck_edit_subfield_delete_subfield.Text = "Delete the matching field";
             this.ck_edit_subfield_delete_subfield.UseVisualStyleBackColor = true;
             this.ck_edit_subfield_delete_subfield.CheckedChanged += new System.EventHandler(this.ck_edit_subfield_delete_subfield_CheckedChanged);
             this.ck_edit_subfield_delete_subfield.Click += new System.EventHandler(this.ck_edit_subfield_delete_subfield_Click);

@@ -991,10 +991,10 @@ namespace MarcEdit
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(640, 560);
-            this.Controls.Add(this.PSearchOptions);
-            this.Controls.Add(this.PPreferences);
-            this.Controls.Add(this.PModify);
             this.Controls.Add(this.PSingle);
+            this.Controls.Add(this.PModify);
+            this.Controls.Add(this.PPreferences);
+            this.Controls.Add(this.PSearchOptions);
             this.Controls.Add(this.menuStrip1);
             this.MainMenuStrip = this.menuStrip1;
             this.Name = "frmQueryLite";

@@ -1,13 +1,10 @@
 using Amazon.BedrockRuntime.Model;
 using Amazon.BedrockRuntime;
-using AutoGen;
 using AutoGen.Core;
 using AutoGen.Gemini;
 using AutoGen.Ollama.Extension;
 using AutoGen.Ollama;
-using AutoGen.OpenAI.Extension;
 using AutoGen.OpenAI;
-using Google.Cloud.AIPlatform.V1;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using OpenAI.Chat;

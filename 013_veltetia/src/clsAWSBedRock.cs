@@ -52,7 +52,7 @@ namespace veltetia
         private string _aws_access_key = "";
         private string _aws_secret_key = "";
 
-        public async Task<string> DescribeDocumentAsync(string prompt, string pdf_file)
+        public async Task<string> DescribeDocumentAsync(string prompt, string pdf_file = null)
         {
             // No file content is added here, so only the prompt text reaches the model and
             // pdf_file is not read.

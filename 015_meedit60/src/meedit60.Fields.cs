@@ -251,7 +251,7 @@ namespace meedit60
         /// Edits subfields. sargs: field, subfield codes, find, replace. iargs[0]: 0 replace text in the
         /// subfields (the whole value when find is empty), 101 add the subfield where absent, 102 add
         /// it always; iargs[1] the compare mode (5: the pattern sees the value without its code, 2: it
-        /// sees "$code" too).
+        /// sees the code letter before the value, as "aTitle").
         /// </summary>
         public string Edit_Subfield(ref string sSource, ref string[] sargs, ref int[] iargs, ref int lCount)
         {
@@ -286,8 +286,8 @@ namespace meedit60
                             if (find.Length == 0) { value = replace; changes++; }
                             else if (cmp == 2)
                             {
-                                string whole = TextReplace("$" + subs[j].Key + subs[j].Value, find, replace, cmp, ref changes);
-                                value = whole.StartsWith("$" + subs[j].Key) ? whole.Substring(2) : whole;
+                                string whole = TextReplace(subs[j].Key + subs[j].Value, find, replace, cmp, ref changes);
+                                value = whole.StartsWith(subs[j].Key.ToString()) ? whole.Substring(1) : whole;
                             }
                             else value = TextReplace(subs[j].Value, find, replace, cmp, ref changes);
                             subs[j] = new KeyValuePair<char, string>(subs[j].Key, value);

@@ -294,7 +294,7 @@ namespace xmleditor
                         }
                         case XmlNodeType.Text:
                         {
-                        sw_output.WriteLine(">" + Environment.NewLine + pt.Value);
+                        sw_output.WriteLine(System.Security.SecurityElement.Escape(pt.Value));
                     
                         break;
                         }

@@ -3,8 +3,6 @@ using System.Windows.Forms;
 using System.Web;
 using System.Net.Http;
 using Interfaces;
-using MacroInterfaces;
-using mengine;
 
 namespace homosaurus
 {

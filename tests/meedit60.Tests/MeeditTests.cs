@@ -99,6 +99,16 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void EditSubfield_RegexSeesTheCodeLetterFirst_AsTheCasePatternsExpect()
+        {
+            string src = Mrk(R1);
+            var args = new[] { "=245", "a", "(.)(.*)", "$1ucase($+)" };
+            var mode = new[] { 0, (int)meedit60.TextCompare.RegularExpression };
+            int n = 0;
+            Assert.Contains("=245  10$aZEBRA TALES /$cAnn.", Records(edit.Edit_Subfield(ref src, ref args, ref mode, ref n))[0]);
+        }
+
+        [Fact]
         public void ChangeIndicators_SetsTheSecondIndicatorWhereTheFirstMatches()
         {
             string src = Mrk(R1, R2);

@@ -1,0 +1,66 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using Xunit;
+
+namespace MarcEdit.Tests
+{
+    public class TaskSwitchTests
+    {
+        private static readonly Encoding Utf8 = new UTF8Encoding(false);
+
+        // The program as started by "MarcEdit.exe /task <task> <input> <output> <log>": a hidden
+        // editor loads the input, runs the task file from the task folder and saves the result.
+        [Fact]
+        public void Task_switch_runs_the_task_on_the_loaded_file_and_saves_it()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "metask_" + Guid.NewGuid().ToString("N"));
+            string user = Path.Combine(root, "marcedit75");
+            Directory.CreateDirectory(Path.Combine(user, "configs"));
+            Directory.CreateDirectory(Path.Combine(user, "macros"));
+            // An already set-up user folder (no first-run wizard), with the online checks off.
+            File.WriteAllText(Path.Combine(user, "configs", "config.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><appsettings><default><firstrun>false</firstrun></default>" +
+                "<settings><autoupdate>0</autoupdate><check4settingsonline>0</check4settingsonline></settings></appsettings>", Utf8);
+            string task = Path.Combine(user, "macros", "addnote.txt");
+            File.WriteAllText(task, "ADD\t500\t\\\\$aNote added\t0\t\n", Utf8);
+            string input = Path.Combine(root, "in.mrk");
+            File.WriteAllText(input,
+                "=LDR  00000nam  2200000Ia 4500\r\n=001  rec1\r\n=245  10$aFirst title\r\n\r\n" +
+                "=LDR  00000nam  2200000Ia 4500\r\n=001  rec2\r\n=245  10$aSecond title\r\n\r\n", Utf8);
+            string output = Path.Combine(root, "out.mrk");
+            string log = Path.Combine(root, "task.log");
+
+            string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", root);
+            Exception error = null;
+            try
+            {
+                MethodInfo main = typeof(SubMain).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+                var t = new Thread(() =>
+                {
+                    try { main.Invoke(null, new object[] { new[] { "/task", task, input, output, log } }); }
+                    catch (Exception ex) { error = ex; }
+                });
+                t.SetApartmentState(ApartmentState.STA);
+                t.Start();
+                Assert.True(t.Join(TimeSpan.FromMinutes(2)), "the task run did not finish");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+            }
+            Assert.Null(error);
+
+            string[] saved = File.ReadAllLines(output, Utf8);
+            Assert.Equal(2, saved.Count(l => l.StartsWith("=LDR")));
+            Assert.Equal(2, saved.Count(l => l == "=500  \\\\$aNote added"));
+            Assert.Contains("=245  10$aFirst title", saved);
+            Assert.Contains("=245  10$aSecond title", saved);
+            Assert.Contains("ADD Results: 2 modifications were made.", File.ReadAllText(log));
+        }
+    }
+}
