@@ -76,8 +76,9 @@ namespace cmarcedit
 
         /// <summary>
         /// The steps of a task file: "#OVERRIDE#" sets the broker to run by file, other "#" lines
-        /// are comments (loop and block markers stay), and a task_list line is replaced by the
-        /// steps of the task it names.
+        /// are comments (loop and block markers stay), a task_list line is preceded by the steps
+        /// of the task it names, and the broker gets the config files the linked data, smart
+        /// character and ISBD steps name, as the editor sets them.
         /// </summary>
         private static List<string> ParseTaskList(string sTask, me_taskbroker.TaskManager sTasker, List<string> inProcess)
         {
@@ -99,8 +100,24 @@ namespace cmarcedit
                 }
 
                 string[] parts = line.Split('\t');
-                if (parts[0].Trim().ToLower() == "task_list" && parts.Length > 2)
-                    lstTask.AddRange(ParseTaskList(helpers.TaskDataPath(false) + Path.GetFileName(parts[2]), sTasker, inProcess));
+                switch (parts[0].Trim().ToLower())
+                {
+                    case "task_list":
+                        if (parts.Length > 2)
+                            lstTask.AddRange(ParseTaskList(helpers.TaskDataPath(false) + Path.GetFileName(parts[2]), sTasker, inProcess));
+                        break;
+                    case "linkeddata":
+                        string rules = "";
+                        helpers.GetSettings(helpers.XMLPath(), "settings", "xmlrulesfile", helpers.ConfigDataPath() + "linked_data_profile.xml", ref rules);
+                        sTasker.LinkedDataRulesFilePath = File.Exists(rules) ? rules : helpers.ConfigDataPath() + "linked_data_profile.xml";
+                        break;
+                    case "cleansmartcharacters":
+                        sTasker.SmartCharactersFile = helpers.ConfigDataPath() + parts[1];
+                        break;
+                    case "removeisbd":
+                        sTasker.RemoveISBDFile = helpers.ConfigDataPath() + parts[1];
+                        break;
+                }
                 lstTask.Add(line);
             }
 

@@ -487,8 +487,21 @@ namespace me_taskbroker
                         result = objEdit.GenerateCutter(ref sFile, field, Col(step, 2) == "1", type, options);
                         break;
                     }
+                case "LINKEDDATA":
+                    {
+                        // LINKEDDATA  lcid  autosubject  viaf  oclcworkid  oclc-field  3xx  profile (1/0 flags);
+                        // BuildLinks reads the name, subject and 3xx options; the profile is the one the
+                        // caller set in LinkedDataRulesFilePath.
+                        var options = new Hashtable();
+                        if (Col(step, 1) == "1") options["LCID"] = true;
+                        if (Col(step, 2) == "1") options["AUTOSUBJECT"] = true;
+                        if (Col(step, 6) == "1") options["F3xx"] = true;
+                        if (File.Exists(LinkedDataRulesFilePath)) options["RULESFILE"] = LinkedDataRulesFilePath;
+                        result = objEdit.BuildLinks(sFile, Path.GetTempFileName(), options, true);
+                        break;
+                    }
                 default:
-                    // LINKEDDATA (BuildLinks), BUILDNEWFIELD and RDAHELPER have no edit in meedit60.
+                    // BUILDNEWFIELD and RDAHELPER have no edit in meedit60.
                     unknown = !IsMarker(step[0]);
                     return sFile;
             }

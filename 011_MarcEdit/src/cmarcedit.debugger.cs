@@ -187,8 +187,8 @@ MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button
 
             string[] temp = task.Split("\t".ToCharArray());
             // The first tab field names the task. An embedded task list comes back as an empty
-            // task. For cleansmartcharacters, the second field is a file name under the config
-            // data path.
+            // task. For cleansmartcharacters and removeisbd, the second field is a file name under
+            // the config data path.
             switch (temp[0].ToLower().Trim())
             {
                 case "task_list":
@@ -200,6 +200,9 @@ MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button
                     break;
                 case "cleansmartcharacters":
                     objT.SmartCharactersFile = cglobal.mglobal.ConfigDataPath() + temp[1];
+                    break;
+                case "removeisbd":
+                    objT.RemoveISBDFile = cglobal.mglobal.ConfigDataPath() + temp[1];
                     break;
             }
 

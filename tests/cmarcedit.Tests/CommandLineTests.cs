@@ -146,6 +146,28 @@ namespace cmarcedit.Tests
         }
 
         [Fact]
+        public void Task_removes_isbd_punctuation_by_the_rules_file_in_the_config_folder()
+        {
+            // The step names a file in the user's config folder (marcedit75/configs under XDG_CONFIG_HOME).
+            Directory.CreateDirectory(PathOf("marcedit75/configs"));
+            Write("marcedit75/configs/remove_isbd_punc.txt", "# 245 a: trailing slash\n245$a\t\\s*/$\t\n");
+            string mrk = Write("isbd.mrk", Ldr + "=001  rec1\n=245  10$aFirst title /$cAnn Writer.\n\n");
+            string task = Write("isbd.txt", "REMOVEISBD\tremove_isbd_punc.txt\n");
+            string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+            try
+            {
+                Run("-s", mrk, "-d", PathOf("isbd_out.mrk"), "-task", task);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+            }
+
+            Assert.Contains("=245  10$aFirst title$cAnn Writer.", File.ReadAllText(PathOf("isbd_out.mrk"), Utf8));
+        }
+
+        [Fact]
         public void Validate_with_a_rules_file_reports_rule_breaks()
         {
             string mrk = Write("v.mrk", Ldr + "=001  rec1\n=245  10$bNo title proper\n\n" + Ldr + "=001  rec2\n=245  10$aFine\n\n");

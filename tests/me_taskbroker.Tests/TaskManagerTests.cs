@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -105,6 +107,41 @@ namespace me_taskbroker.Tests
             Assert.DoesNotContain("skipped", errors);
             // Sorted by title across the file: "old story" before "old title".
             Assert.True(result.IndexOf("=001  rec2") < result.IndexOf("=001  rec1"));
+        }
+
+        [Fact]
+        public void RunTaskBroker_links_the_headings_the_linked_data_step_selects()
+        {
+            // The LC service stand-in (stubs/CatalogServices) on the port App.config names.
+            string data = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(data);
+            File.WriteAllText(Path.Combine(data, "authorities.xml"), "<collection xmlns=\"http://www.loc.gov/MARC21/slim\"><record>" +
+                "<controlfield tag=\"001\">sh85021262</controlfield><datafield tag=\"150\" ind1=\" \" ind2=\" \"><subfield code=\"a\">Cats</subfield></datafield></record></collection>");
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CatalogServices.exe");
+            bool onMono = Type.GetType("Mono.Runtime") != null;
+            var standIn = Process.Start(new ProcessStartInfo(onMono ? "mono" : exe, (onMono ? "\"" + exe + "\" " : "") + "18936 \"" + data + "\"")
+            { UseShellExecute = false, RedirectStandardOutput = true });
+            try
+            {
+                standIn.StandardOutput.ReadLine(); // the "listening" line
+                var tm = new TaskManager { FileEncoding = Utf8, LinkedDataRulesFilePath = Path.Combine(data, "missing_profile.xml") };
+                string outFile = "", errors = "";
+                int count = 0;
+
+                // As the task editor writes it: names off, subjects on, no VIAF or work id, 3xx off.
+                bool ok = tm.RunTaskBroker(Source(), Steps("LINKEDDATA\t0\t1\t0\t0\t001\t0\t"), ref outFile, ref errors, ref count);
+
+                Assert.True(ok);
+                Assert.DoesNotContain("skipped", errors);
+                string[] result = File.ReadAllLines(outFile, Utf8);
+                Assert.Contains("=650  \\0$aCats$0http://127.0.0.1:18936/authorities/subjects/sh85021262", result);
+                Assert.Contains("=650  \\0$aDogs", result);
+            }
+            finally
+            {
+                standIn.Kill();
+                standIn.WaitForExit(5000);
+            }
         }
     }
 }
