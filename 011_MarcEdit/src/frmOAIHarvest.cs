@@ -43,6 +43,8 @@ namespace MarcEdit
             var status = new frmStatus();
             status.lbCaption.Text = "Harvesting: " + args["baseURL"];
             status.cmdCancel.Visible = false;
+            oai.OnMessage += m => oai.LastError = m;
+            oai.OnPrivateMessage += m => status.lbCaption.Text = m;
             status.Show();
             Application.DoEvents();
             string file;

@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MarcEdit;
+using Xunit;
+
+namespace EditorNetwork.Tests
+{
+    public class HeadingsTests
+    {
+        private const string Authority = "<record><leader>00000cz  a2200000n  4500</leader>";
+
+        // Validate Headings on a MARC text file, with URIs embedded: each name and subject heading is looked up at the
+        // LC linked data service (the setting "melinked_data.lc_service"), found headings get their URI as $0 and the
+        // summary counts found and missing headings.
+        [Fact]
+        public void Validation_counts_found_and_missing_headings_and_embeds_their_uris()
+        {
+            string data = Path.Combine(Editor.Root, "lcauth");
+            Directory.CreateDirectory(data);
+            File.WriteAllText(Path.Combine(data, "authorities.xml"), "<collection xmlns=\"http://www.loc.gov/MARC21/slim\">" +
+                Authority + "<controlfield tag=\"001\">n79021164</controlfield><datafield tag=\"100\" ind1=\"1\" ind2=\" \"><subfield code=\"a\">Twain, Mark,</subfield>" +
+                "<subfield code=\"d\">1835-1910</subfield></datafield></record>" +
+                Authority + "<controlfield tag=\"001\">sh85031903</controlfield><datafield tag=\"150\" ind1=\" \" ind2=\" \"><subfield code=\"a\">Cookery</subfield></datafield></record>" +
+                "</collection>");
+            string mrk = Path.Combine(Editor.Root, "headings.mrk");
+            File.WriteAllText(mrk, "=LDR  00000nam  2200000 a 4500\r\n=100  1\\$aTwain, Mark,$d1835-1910.\r\n=245  10$aA tramp abroad.\r\n=650  \\0$aCookery.\r\n\r\n" +
+                                   "=LDR  00000nam  2200000 a 4500\r\n=100  1\\$aNobody, Nemo.\r\n=245  10$aNothing.\r\n\r\n", Editor.Utf8);
+            using (new Server("CatalogServices.exe", "18942 \"" + data + "\"", 18942))
+                Editor.Run(() =>
+                {
+                    var form = new frmValidateHeadings();
+                    form.Show();
+                    Editor.Field<TextBox>(form, "txt_Source").Text = mrk;
+                    Editor.Field<CheckBox>(form, "ckAddURIs").Checked = true;
+                    Editor.Call(form, "cmdProcess_Click", form, EventArgs.Empty);
+                    var results = Application.OpenForms.OfType<frmResults>().Last();
+                    string summary = Editor.Field<Control>(results, "rEdit").Text;
+                    results.Close();
+                    form.Close();
+                    Assert.Contains("1xx Headings Found: 1", summary);
+                    Assert.Contains("1xx Headings Not Found: 1", summary);
+                    Assert.Contains("6xx Headings Found: 1", summary);
+                    Assert.Contains("Heading not found for: Nobody, Nemo", summary);
+                });
+            string[] lines = File.ReadAllLines(mrk);
+            Assert.Contains("=100  1\\$aTwain, Mark,$d1835-1910.$0http://127.0.0.1:18942/authorities/names/n79021164", lines);
+            Assert.Contains("=650  \\0$aCookery.$0http://127.0.0.1:18942/authorities/subjects/sh85031903", lines);
+            Assert.Contains("=100  1\\$aNobody, Nemo.", lines);
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MarcEdit;
+using Xunit;
+
+namespace EditorNetwork.Tests
+{
+    public class QueryTests
+    {
+        // The Z39.50/SRU client's database list (mebatch_db.xml in the user's configs) with the selected database.
+        private static void Databases(string current, string services)
+        {
+            File.WriteAllText(Path.Combine(Editor.Configs, "mebatch_db.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><mebatch_db><config><current_id>" + current + "</current_id><limit>10</limit></config>" +
+                services + "</mebatch_db>", Editor.Utf8);
+        }
+
+        // The search window's Search button on the selected database: the rows listed and the records kept for download.
+        private static (List<string> records, string[] rows) Search(string keyword)
+        {
+            var form = new frmQueryLite();
+            form.Show();
+            Application.DoEvents();
+            Editor.Field<TextBox>(form, "txtKeyword").Text = keyword;
+            Editor.Call(form, "ScmdSingle_Click", form, EventArgs.Empty);
+            var rows = Editor.Field<ListView>(form, "SlstResults").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+            var records = Editor.Field<List<string>>(form, "_recordlist");
+            form.Close();
+            return (records, rows);
+        }
+
+        // yaz-ztest answers a numeric term with that many USMARC records.
+        [Fact]
+        public void Z3950_search_lists_and_keeps_the_records_of_the_target()
+        {
+            int port = Server.FreePort();
+            using (new Server("yaz-ztest", "-S -l /dev/null tcp:127.0.0.1:" + port, port))
+                Editor.Run(() =>
+                {
+                    Databases("1", "<service id=\"1\"><name>ztest</name><host>127.0.0.1</host><port>" + port + "</port><database>Default</database>" +
+                                   "<syntax>USMARC</syntax><type>z39.50</type></service>");
+                    var (records, rows) = Search("3");
+                    Assert.Equal(3, records.Count);
+                    Assert.All(records, r => Assert.Equal(int.Parse(r.Substring(0, 5)), r.Length));
+                    Assert.Equal(3, rows.Length);
+                });
+        }
+
+        [Fact]
+        public void Sru_search_lists_and_keeps_the_records_of_the_server()
+        {
+            using (var server = Server.OaiSru(Editor.Collection("The hobbit", "History of Rome", "Rome and Carthage")))
+                Editor.Run(() =>
+                {
+                    Databases("2", "<service id=\"2\"><name>local sru</name><host>127.0.0.1:" + server.Port + "/sru</host><syntax>marcxml</syntax>" +
+                                   "<type>sru</type><structure>1.1</structure></service>");
+                    var (records, rows) = Search("rome");
+                    Assert.Equal(new[] { "History of Rome", "Rome and Carthage" }, rows);
+                    Assert.Equal(2, records.Count);
+                    Assert.Contains("Rome and Carthage", records[1]);
+                });
+        }
+    }
+}
