@@ -92,10 +92,9 @@ namespace MarcEdit {
                     foreach (var m in args){
                         if(m.ToLower() != "-mac" && m.ToLower() != "-terminal" ) {a += m + " ";}
                     }
-                    // The quote after the file name closes a quote that AppPath() is expected to
-                    // open, so the executable path survives spaces.
-                    cglobal.mglobal.ExecuteExternalProgram(cglobal.mglobal.AppPath() + "cmarcedit.exe\" " + a, false);
+                    cglobal.mglobal.ExecuteExternalProgram(cglobal.mglobal.AppPath() + "cmarcedit.exe", a, false);
                     Application.Exit();
+                    return;
                 }
             }
 
@@ -443,8 +442,7 @@ namespace MarcEdit {
                                     TCPExport frm = new TCPExport();
                                     frm.Owner = new frmMain(false);
                                     frm.txtFile.Text = strOpenFile;
-                                    frm.Show();
-                                    Application.Run();
+                                    Application.Run(frm);
                                     return;
                                 }
                                 else {return;}
@@ -632,10 +630,9 @@ namespace MarcEdit {
                                     openfileformat.Filter = "MARC Files (*.mrc)|*.mrc|MARC Text Files (*.mrk)|*.mrk|MARC UTF-8 Text File (*.mrk8)|*.mrk8|XML File (*.xml)|*.xml|MARC21XML (*.mrcx)|*.mrcx|RDF Files (*.rdf)|*.rdf|Text Files (*.txt)|*.txt|All Files (*.*)|*.*";
                                     openfileformat.FilterIndex = 0;
 
-                                    // Cancelling calls Application.Exit but does not return, so
-                                    // the code below still runs with an empty destination.
                                     if (openfileformat.ShowDialog() != DialogResult.OK){
                                         Application.Exit();
+                                        return;
                                     }
                                     else
                                         strDstFile = openfileformat.FileName;
@@ -921,9 +918,8 @@ namespace MarcEdit {
                                     Application.Run(new frmMain(true));
                                     break;
                             }
-                            // Cases 0 and 1 only Show a form, so this loop keeps them running;
-                            // after the Run cases close it starts an extra loop with no form.
-                            Application.Run();
+                            // Cases 0 and 1 only Show a form, so this loop keeps them running.
+                            if (selection == "0" || selection == "1") Application.Run();
                             return;
                         }
                         #endregion

@@ -286,9 +286,8 @@ namespace MarcEdit
 		}
 		private void StartInstallerTrap()
 		{
-			foreach (Process p in Process.GetProcesses())
+			foreach (Process p in Process.GetProcessesByName("msiexec"))
 			{
-				if (p.ProcessName.ToLower() == "msiexec")
 				{
 					// Case-insensitive match: the msiexec window title must contain both
 					// "marcedit" and "installation".

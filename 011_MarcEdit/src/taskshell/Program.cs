@@ -13,9 +13,8 @@ namespace taskshell
         [STAThread]
         static void Main(string[] args)
         {
-            // The braced tokens are used literally in the path and the task argument; nothing in
-            // this method replaces them before launch.
-            string exepath = "{me_app_path}marcedit.exe";
+            // The braced tokens are filled in by the build (taskshell.csproj: MeAppPath, MeTaskFile).
+            string exepath = "{me_app_path}MarcEdit.exe";
             string arguments = @"/etask ""{me_taskfile}""";
             string file = "";
 
