@@ -151,6 +151,8 @@ namespace MarcEdit
             // picking it in the dialog.
             if (Directory.Exists(strSavePath) == false)
             { Directory.CreateDirectory(strSavePath); }
+            if (!strSavePath.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                strSavePath += Path.DirectorySeparatorChar;
             List<string> objExisting = new List<string>();
 
             // All input and output files are read and written as code page 1252, so the outputs

@@ -181,7 +181,7 @@ namespace MarcEdit
 				cglobal.mglobal.RaiseMessage(cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/output_undefined", "Destination/Output file cannot be left undefined."));
 				return;
 			}
-			if (ck_JoinIndividual.Checked == true & txtJoinFileExtension.Text.Trim().Length == 0)
+			if (ck_JoinIndividual.Checked == false & txtJoinFileExtension.Text.Trim().Length == 0)
 			{
 				cglobal.mglobal.RaiseMessage(MarcEdit.Resources.Messages.LoadMessage("joinmarc_1"));
 				return;

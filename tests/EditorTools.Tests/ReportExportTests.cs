@@ -1,0 +1,89 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MarcEdit.Tests
+{
+    public class ReportExportTests
+    {
+        private static void Text(Form f, string name, string value) => Editor.Field<TextBox>(f, name).Text = value;
+
+        // Reports > Field Count in the editor window, then the window's tab-delimited report.
+        [Fact]
+        public void Field_count_report_of_the_open_file()
+        {
+            Editor.OnUi(() =>
+            {
+                string dir = Editor.NewDir();
+                string mrk = Path.Combine(dir, "in.mrk"), report = Path.Combine(dir, "count.txt");
+                File.WriteAllText(mrk, Editor.Mrk, Editor.Utf8);
+                var editor = new meEditor(null);
+                editor.Show();
+                editor.LoadFile(mrk, false, true, false);
+                Editor.Click(editor, "mnuReportsField_Click");
+                var count = Editor.Open<Field_Count>();
+                Assert.Equal("Field Count completed.", Editor.Field<Label>(count, "lb_status").Text);
+                Editor.FileNames.Enqueue(report);
+                Editor.Click(count, "button1_Click");
+                editor.txt_change = false;
+                editor.Dispose();
+                string[] lines = File.ReadAllLines(report);
+                Assert.Contains("020\t\t2\t2", lines);
+                Assert.Contains("245\t\t3\t3", lines);
+                Assert.Contains("\t$a\t\t3", lines);
+            });
+        }
+
+        // File Characterization over a folder: one row per MARC or mnemonic file.
+        [Fact]
+        public void File_characterization_lists_record_counts_per_file()
+        {
+            Editor.OnUi(() =>
+            {
+                string dir = Editor.NewDir();
+                Editor.MakeMarc(dir, "a", Editor.Mrk);
+                File.WriteAllText(Path.Combine(dir, "notes.txt"), "not a record file");
+                string report = Path.Combine(Editor.NewDir(), "report.txt");
+                using (var frm = new frmFileCharacterizations())
+                {
+                    Editor.Field<CheckBox>(frm, "ckAllFiles").Checked = true;
+                    Text(frm, "txtSource", dir);
+                    Text(frm, "txtOutput", report);
+                    Editor.Click(frm, "cmdProcess_Click");
+                }
+                string[] rows = File.ReadAllLines(report).Select(l => string.Join("\t", l.Split('\t').Take(2))).ToArray();
+                Assert.Equal("Filename\tTotal Records", rows[0]);
+                Assert.Equal(new[] { "a.mrc\t3", "a.mrk\t3" }, rows.Skip(1).OrderBy(r => r).ToArray());
+            });
+        }
+
+        // Export Tab Delimited: 001 and 245$a of each record.
+        [Fact]
+        public void Export_tab_delimited_writes_chosen_fields()
+        {
+            Editor.OnUi(() =>
+            {
+                string dir = Editor.NewDir();
+                string mrc = Editor.MakeMarc(dir, "in", Editor.Mrk), output = Path.Combine(dir, "out.txt");
+                using (var frm = new frmExportTabDelimited())
+                {
+                    Text(frm, "txtTSource", mrc);
+                    Text(frm, "txtTDest", output);
+                    Editor.Click(frm, "cmdTNext_Click");
+                    foreach (var (field, sub) in new[] { ("001", ""), ("245", "a") })
+                    {
+                        Editor.Field<ComboBox>(frm, "cmbTMARC").Text = field;
+                        Text(frm, "txtTabSubfield", sub);
+                        Editor.Click(frm, "lnkAddField_LinkClicked", new LinkLabelLinkClickedEventArgs(null));
+                    }
+                    Editor.Click(frm, "cmdTExport_Click");
+                }
+                Assert.Equal(new[] { "001\t245$a", "rec1\tFirst title", "rec2\tSecond title", "rec3\tThird title" },
+                    File.ReadAllLines(output).Where(l => l.Length > 0).ToArray());
+            });
+        }
+    }
+}
