@@ -21,7 +21,8 @@ namespace mengine60
 
         /// <summary>Splits a MARC file into files of iGroups records in folder sDest, named
         /// [value of the prefix field]msplitNNNNNNNN.mrc from start_number on; at most iLimit
-        /// files when iLimit > 0. Returns the records written.</summary>
+        /// files when iLimit > 0. Returns the number of the last file written counted from 0 (the callers
+        /// show it plus one as the file count).</summary>
         public int Split_MARCFile(ref string sSource, ref string sDest, int iGroups, int iLimit = 0, string prefix = "", int start_number = 1)
         {
             if (!File.Exists(sSource)) return ERR_FILE_NOT_FOUND;
@@ -53,7 +54,7 @@ namespace mengine60
                 if (++inChunk == iGroups) { flush(); inChunk = 0; }
             }
             if (chunk.Length > 0 && !(iLimit > 0 && files >= iLimit)) flush();
-            return count;
+            return files - 1;
         }
 
         /// <summary>Joins the files listed in sFiles (separated by '|') into sDest; mnemonic files

@@ -183,12 +183,12 @@ namespace MarcEdit
             // loption holds one of the TextCompare codes that ReplaceAll writes into a task. It is
             // mapped back onto the checkboxes so that re-saving produces the same code. Any
             // unknown value falls back to match case.
-            if (loption == Convert.ToInt32(meedit60.meedit60.TextCompare.TextCompare))
+            if (loption == Convert.ToInt32(meedit60.meedit60.TextCompare.BinaryCompare))
             {
                 ck_R_Case.Checked = true;
                 ck_R_RegExp.Checked = false;
             }
-            else if (loption == Convert.ToInt32(meedit60.meedit60.TextCompare.BinaryCompare))
+            else if (loption == Convert.ToInt32(meedit60.meedit60.TextCompare.TextCompare))
             {
                 ck_R_Case.Checked = false;
                 ck_R_RegExp.Checked = false;
@@ -677,11 +677,11 @@ namespace MarcEdit
 
             if (ck_R_Case.Checked)
             {
-                Options = Convert.ToInt32(meedit60.meedit60.TextCompare.TextCompare);
+                Options = Convert.ToInt32(meedit60.meedit60.TextCompare.BinaryCompare);
             }
             else if (!ck_R_Case.Checked && !ck_R_RegExp.Checked)
             {
-                Options = Convert.ToInt32(meedit60.meedit60.TextCompare.BinaryCompare);
+                Options = Convert.ToInt32(meedit60.meedit60.TextCompare.TextCompare);
             }
             else if (ck_R_RegExp.Checked)
             {
@@ -1298,7 +1298,7 @@ namespace MarcEdit
                 // mode. The Click handlers normally keep only one of them checked.
                 if (ck_f_match_case.Checked == true)
                 {
-                    Options = Convert.ToInt32(meedit60.meedit60.TextCompare.TextCompare);
+                    Options = Convert.ToInt32(meedit60.meedit60.TextCompare.BinaryCompare);
                 }
                 else if (ck_find_ordinal.Checked == true)
                 {
@@ -1344,7 +1344,7 @@ namespace MarcEdit
                 }
                 else if (ck_f_match_case.Checked == false && ck_find_regex.Checked == false)
                 {
-                    Options = Convert.ToInt32(meedit60.meedit60.TextCompare.BinaryCompare);
+                    Options = Convert.ToInt32(meedit60.meedit60.TextCompare.TextCompare);
                 }
                 else if (ck_find_regex.Checked == true)
                 {

@@ -699,6 +699,10 @@ namespace MarcEdit
 				case "extractselected":
 					mnuToolsExtract_Click(sender, new System.EventArgs());
 				break;
+				// The XML editor is a plug-in: it starts as its Plug-ins menu entry does.
+				case "xmleditor":
+					item_Click(new ToolStripMenuItem { Tag = "xmleditor" }, e);
+				break;
 
 			}
 		}

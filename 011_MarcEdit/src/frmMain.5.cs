@@ -457,6 +457,13 @@ namespace MarcEdit
                         mnuToolsExtract_Click(sender, new System.EventArgs());
                         break;
                     }
+
+                case "xmleditor":
+                    {
+                        // The XML editor is a plug-in: it starts as its Plug-ins menu entry does.
+                        item_Click(new ToolStripMenuItem { Tag = "xmleditor" }, e);
+                        break;
+                    }
             }
         }
 

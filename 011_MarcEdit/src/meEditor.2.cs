@@ -1056,7 +1056,7 @@ public partial class meEditor : Form, Interfaces.IHost
 
     public void SaveFile(string sfilename)
     {
-        SaveFile(sfilename, true, true);
+        SaveFile(sfilename, true, false);
     }
 
     public void SaveFile(string sfilename, bool showstatus, bool setFileName)

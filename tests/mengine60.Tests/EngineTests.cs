@@ -115,7 +115,7 @@ namespace mengine60.Tests
             File.WriteAllText(F("in.mrc"), Rec1 + Rec2, Raw);
             string src = F("in.mrc"), parts = F("parts"), joined = F("joined.mrc");
             var e = Engine();
-            Assert.Equal(2, e.Split_MARCFile(ref src, ref parts, 1));
+            Assert.Equal(1, e.Split_MARCFile(ref src, ref parts, 1));
             string[] files = Directory.GetFiles(parts).OrderBy(f => f).ToArray();
             Assert.Equal(new[] { "msplit00000001.mrc", "msplit00000002.mrc" }, files.Select(Path.GetFileName));
 

@@ -1,0 +1,225 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MarcEdit.Tests
+{
+    // The editor keeps its state in statics, so these run one after another.
+    [Collection("editor")]
+    public class EditorTests : IDisposable
+    {
+        private static readonly Encoding Utf8 = new UTF8Encoding(false);
+        private const BindingFlags Any = BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic;
+        private readonly string _root = Path.Combine(Path.GetTempPath(), "meedit_" + Guid.NewGuid().ToString("N"));
+        private readonly string _oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+
+        public EditorTests()
+        {
+            // An already set-up user folder (no first-run wizard), online checks off, two records a page.
+            string user = Path.Combine(_root, "marcedit75");
+            Directory.CreateDirectory(Path.Combine(user, "configs"));
+            File.WriteAllText(Path.Combine(user, "configs", "config.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><appsettings><default><firstrun>false</firstrun></default>" +
+                "<settings><autoupdate>0</autoupdate><check4settingsonline>0</check4settingsonline>" +
+                "<recordsperpage>2</recordsperpage></settings></appsettings>", Utf8);
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _root);
+        }
+
+        public void Dispose()
+        {
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", _oldConfig);
+            try { Directory.Delete(_root, true); } catch (IOException) { }
+        }
+
+        private string Records(string name, int count)
+        {
+            string path = Path.Combine(_root, name);
+            var sb = new StringBuilder();
+            for (int i = 1; i <= count; i++)
+                sb.Append("=LDR  00000nam  2200000Ia 4500\r\n=001  rec" + i + "\r\n=245  10$aTitle number " + i + "\r\n\r\n");
+            File.WriteAllText(path, sb.ToString(), Utf8);
+            return path;
+        }
+
+        private static object Get(object o, string name)
+        {
+            var f = o.GetType().GetField(name, Any);
+            return f != null ? f.GetValue(o) : o.GetType().GetProperty(name, Any).GetValue(o);
+        }
+
+        private static void Set(object o, string name, object value)
+        {
+            object member = o.GetType().GetField(name, Any)?.GetValue(o);
+            if (member is CheckBox box) box.Checked = (bool)value;
+            else if (member is Control c) c.Text = (string)value;
+            else o.GetType().GetProperty(name, Any).SetValue(o, value);
+        }
+
+        private static object Call(object o, string name, params object[] args) =>
+            o.GetType().GetMethods(Any).First(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(o, args);
+
+        private static void Click(object form, string handler) => Call(form, handler, form, EventArgs.Empty);
+
+        private static string Text(meEditor ed) => ((RichTextBox)Get(ed, "rtxt_Edit")).Text;
+
+        // The window a menu item of the editor opened.
+        private static T Opened<T>() where T : Form => Application.OpenForms.OfType<T>().Last();
+
+        // The program as started by "MarcEdit.exe /e <file>": the editor window loads the file, then
+        // the steps run on its thread as the user's clicks would, and the user closes the window.
+        private static void RunEditor(string file, Action<meEditor> steps)
+        {
+            cglobal.hasLoaded = null;
+            Exception error = null;
+            MethodInfo main = typeof(SubMain).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+            var done = UiThread.Start(() =>
+            {
+                try { main.Invoke(null, new object[] { new[] { "/e", file } }); }
+                catch (Exception ex) { error = ex; }
+            });
+            try
+            {
+                meEditor ed = null;
+                var until = DateTime.Now.AddMinutes(1);
+                while (ed == null)
+                {
+                    Assert.True(DateTime.Now < until && !done.IsSet, "the editor did not load the file: " + error);
+                    Thread.Sleep(200);
+                    var e = cglobal.hasLoaded as meEditor;
+                    if (e != null && e.IsHandleCreated && (bool)e.Invoke((Func<bool>)(() =>
+                            e.Loaded_File == file && !Application.OpenForms.OfType<frmStatus>().Any())))
+                        ed = e;
+                }
+                ed.Invoke((MethodInvoker)(() => steps(ed)));
+            }
+            finally
+            {
+                if (cglobal.hasLoaded is meEditor e && e.IsHandleCreated)
+                    e.BeginInvoke((MethodInvoker)e.Close);
+                Assert.True(done.Wait(TimeSpan.FromSeconds(30)), "the editor did not close");
+            }
+            Assert.Null(error);
+        }
+
+        [Fact]
+        public void Open_page_edit_and_save_a_file_larger_than_a_page()
+        {
+            string file = Records("five.mrk", 5);
+            RunEditor(file, ed =>
+            {
+                // Page one holds two of the five records.
+                Assert.Equal(3L, (long)Get(ed, "MaxPage"));
+                Assert.Contains("=001  rec2", Text(ed));
+                Assert.DoesNotContain("=001  rec3", Text(ed));
+
+                Click(ed, "btnNext_Click");
+                Assert.Contains("=001  rec3", Text(ed));
+                Assert.DoesNotContain("=001  rec2", Text(ed));
+
+                Set(ed, "rtxt_Edit", Text(ed).Replace("Title number 4", "Edited title"));
+                Click(ed, "mnuFileSave_Click");
+            });
+
+            string[] saved = File.ReadAllLines(file, Utf8);
+            Assert.Equal(5, saved.Count(l => l.StartsWith("=LDR")));
+            Assert.Contains("=245  10$aEdited title", saved);
+            Assert.DoesNotContain("=245  10$aTitle number 4", saved);
+            Assert.Contains("=245  10$aTitle number 5", saved);
+        }
+
+        // Edit > Replace with "Match case": Replace All changes only the text written in that case.
+        [Fact]
+        public void Replace_all_with_match_case_keeps_other_cases()
+        {
+            string file = Records("three.mrk", 3);
+            RunEditor(file, ed =>
+            {
+                Click(ed, "mnuEditReplace_Click");
+                var frm = Opened<FindReplace>();
+                Set(frm, "SuppressMessages", true); // as a task run: the count goes to the editor, not a message box
+                Set(frm, "txt_R_Find", "number");
+                Set(frm, "txt_R_Replace", "no.");
+                Set(frm, "ck_R_Case", true);
+                Set(ed, "rtxt_Edit", Text(ed).Replace("Title number 1", "Title NUMBER 1"));
+                Click(frm, "cmd_R_All_Click");
+                frm.Close();
+                Click(ed, "mnuFileSave_Click");
+            });
+
+            string[] saved = File.ReadAllLines(file, Utf8);
+            Assert.Contains("=245  10$aTitle NUMBER 1", saved);
+            Assert.Contains("=245  10$aTitle no. 2", saved);
+            Assert.Contains("=245  10$aTitle no. 3", saved);
+        }
+
+        // Tools > Add/Delete field: the field is added to every record of the file, not only the page shown.
+        [Fact]
+        public void Add_field_window_adds_the_field_to_every_record()
+        {
+            string file = Records("three.mrk", 3);
+            RunEditor(file, ed =>
+            {
+                Click(ed, "mnuToolsAdd_Click");
+                var frm = Opened<frmBatchEdit>();
+                Set(frm, "SuppressMessages", true);
+                Set(frm, "cmd_A_Field", "500");
+                Set(frm, "txt_AddDelete", "\\\\$aLocal note");
+                Click(frm, "cmd_A_Add_Click");
+                frm.Close();
+                Click(ed, "mnuFileSave_Click");
+            });
+
+            string[] saved = File.ReadAllLines(file, Utf8);
+            Assert.Equal(3, saved.Count(l => l == "=500  \\\\$aLocal note"));
+            Assert.Equal(3, saved.Count(l => l.StartsWith("=245")));
+        }
+
+        // Plug-ins > Plug-in Manager: a plug-in library put in the user's plug-in folder is loaded at
+        // start, listed by the manager and started as its Plug-ins menu entry does (type <name>.Connection).
+        [Fact]
+        public void Plugin_manager_loads_and_starts_a_plugin_from_the_plugin_folder()
+        {
+            // The build puts the bundled plug-ins beside the program, where plugins75.txt names them.
+            string program = Path.GetDirectoryName(typeof(SubMain).Assembly.Location);
+            foreach (var name in new[] { "veltetia", "xmleditor", "ia2hathitrust", "homosaurus", "oclc_helper", "ris_to_marc" })
+                Assert.True(File.Exists(Path.Combine(program, name + ".dll")), name);
+
+            Exception error = null;
+            string listed = null, started = null;
+            var done = UiThread.Start(() =>
+            {
+                try
+                {
+                    cglobal.mglobal = new mglobal();
+                    cglobal.cxmlini = new cxmlini();
+                    Directory.CreateDirectory(cglobal.mglobal.PluginPath());
+                    File.Copy(Path.Combine(program, "ris_to_marc.dll"), cglobal.mglobal.PluginPath() + "ris_to_marc.dll");
+                    cglobal.mglobal.ReLoadPlugins();
+
+                    using (var manager = new frmPluginManager())
+                    {
+                        manager.Show();
+                        listed = string.Join(",", ((ListView)Get(manager, "lstInstalled")).Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text));
+                        Click(manager, "cmdClose_Click");
+                    }
+
+                    var plugin = (mglobal.plugin_funct)mglobal.domains["ris_to_marc"];
+                    Assert.True(cglobal.mglobal.RunPlugin(plugin.assembly));
+                    var window = Application.OpenForms.Cast<Form>().Single(f => f.GetType().FullName == "ris_to_marc.frmMain");
+                    started = window.GetType().Assembly.Location;
+                    window.Close();
+                }
+                catch (Exception ex) { error = ex; }
+            });
+            Assert.True(done.Wait(TimeSpan.FromMinutes(1)));
+            Assert.Null(error);
+            Assert.Equal("ris_to_marc", listed);
+            Assert.Equal(Path.Combine(_root, "marcedit75", "plugins75", "ris_to_marc.dll"), started);
+        }
+    }
+}
