@@ -61,14 +61,12 @@ namespace Microsoft.Graph
         internal static IEnumerable<Attachment> Attachments(string userId, string messageId)
         {
             var message = MimeMessage.Load(MessageFile(userId, messageId));
-            int index = 0;
             foreach (var part in message.Attachments.OfType<MimePart>())
             {
                 var content = new MemoryStream();
                 part.Content.DecodeTo(content);
                 yield return new FileAttachment
                 {
-                    Id = (index++).ToString(),
                     Name = part.FileName,
                     ContentType = part.ContentType.MimeType,
                     ContentBytes = content.ToArray(),

@@ -36,7 +36,6 @@ namespace Microsoft.Graph
 
     public class Attachment
     {
-        public string Id { get; set; }
         public string Name { get; set; }
         public string ContentType { get; set; }
         public int? Size { get; set; }

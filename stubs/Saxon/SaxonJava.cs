@@ -1,5 +1,5 @@
 // Stand-in for the Saxon-HE .NET packages (SaxonHE12s9api over IKVM): the work is handed on to Saxon-HE for Java
-// from Debian's libsaxonhe-java, run by the machine's java. Transform is the public way to run a stylesheet on a file.
+// from Debian's libsaxonhe-java, run by the machine's java.
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -7,7 +7,7 @@ using System.Text;
 
 namespace net.sf.saxon.s9api
 {
-    public static class SaxonJava
+    internal static class SaxonJava
     {
         private const string JarPath = "/usr/share/java/Saxon-HE.jar";
 

@@ -1,5 +1,5 @@
 <?xml version="1.0" encoding="UTF-8"?>
-<!-- CII (UN/CEFACT Cross Industry Invoice) -> the invoice XML read by xrechnung-html.xsl. -->
+<!-- Stand-in for the XRechnung visualization stylesheet of the same name (not at hand). CII (UN/CEFACT Cross Industry Invoice) -> the invoice XML read by xrechnung-html.xsl. -->
 <xsl:stylesheet version="3.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform"
     xmlns:rsm="urn:un:unece:uncefact:data:standard:CrossIndustryInvoice:100"
     xmlns:ram="urn:un:unece:uncefact:data:standard:ReusableAggregateBusinessInformationEntity:100"

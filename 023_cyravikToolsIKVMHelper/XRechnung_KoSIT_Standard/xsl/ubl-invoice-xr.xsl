@@ -1,5 +1,5 @@
 <?xml version="1.0" encoding="UTF-8"?>
-<!-- UBL 2.1 Invoice -> the invoice XML read by xrechnung-html.xsl. -->
+<!-- Stand-in for the XRechnung visualization stylesheet of the same name (not at hand). UBL 2.1 Invoice -> the invoice XML read by xrechnung-html.xsl. -->
 <xsl:stylesheet version="3.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform"
     xmlns:ubl="urn:oasis:names:specification:ubl:schema:xsd:Invoice-2"
     xmlns:cac="urn:oasis:names:specification:ubl:schema:xsd:CommonAggregateComponents-2"

@@ -1,5 +1,5 @@
 <?xml version="1.0" encoding="UTF-8"?>
-<!-- The invoice XML made by cii-xr.xsl or ubl-invoice-xr.xsl -> an HTML page. -->
+<!-- Stand-in for the XRechnung visualization stylesheet of the same name (not at hand). The invoice XML made by cii-xr.xsl or ubl-invoice-xr.xsl -> an HTML page. -->
 <xsl:stylesheet version="3.0" xmlns:xsl="http://www.w3.org/1999/XSL/Transform">
   <xsl:output method="html" version="5" indent="yes"/>
 
