@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
+using MarcEdit.Resources;
 
 namespace MarcEdit
 {

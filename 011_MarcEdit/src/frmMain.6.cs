@@ -1,3 +1,4 @@
+using MarcEdit.Resources;
 using System;
 using System.Collections;
 using System.Collections.Generic;

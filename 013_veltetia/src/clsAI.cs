@@ -1,5 +1,6 @@
 using Amazon.BedrockRuntime.Model;
 using Amazon.BedrockRuntime;
+using AutoGen;
 using AutoGen.Core;
 using AutoGen.Gemini;
 using AutoGen.Ollama.Extension;

@@ -1,9 +1,9 @@
-// Stand-in for the AI services the veltetia plug-in (013) talks to: Ollama (/api/chat, /api/tags, /), OpenAI
-// (/v1/chat/completions), Gemini (/v1beta/models/<model>:generateContent) and AWS Bedrock (/model/<id>/invoke).
-// No AI model can be had here: it is a plain HttpListener on the loopback that answers in each provider's reply
+// Stand-in for the AI service the veltetia plug-in (013) talks to on this machine: Ollama (/api/chat, /api/tags, /).
+// (Its OpenAI, Gemini and Bedrock clients call fixed outside hosts, so no stand-in here can answer them.)
+// No AI model can be had here: it is a plain HttpListener on the loopback that answers in Ollama's reply
 // format with a JSON description built from the request itself (title from the document's first words, abstract
 // from its first 250 characters, its three most frequent long words as keywords, the first year as date,
-// "by First Last" as author; for an image, its size and type).
+// "by First Last" as author; for an image, its size).
 // Usage: mono AIServices.exe [port]   (default 11434, Ollama's port, which the plug-in calls)
 using System;
 using System.Collections.Generic;
@@ -57,16 +57,6 @@ namespace AIServices
                 else if (path == "/api/chat")
                     reply = new JObject { ["model"] = request["model"], ["created_at"] = DateTime.UtcNow.ToString("o"), ["done"] = true,
                                           ["message"] = new JObject { ["role"] = "assistant", ["content"] = Describe(request) } }.ToString();
-                else if (path == "/v1/chat/completions")
-                    reply = new JObject { ["id"] = "chatcmpl-local", ["object"] = "chat.completion", ["created"] = DateTimeOffset.UtcNow.ToUnixTimeSeconds(), ["model"] = request["model"],
-                                          ["choices"] = new JArray(new JObject { ["index"] = 0, ["finish_reason"] = "stop",
-                                              ["message"] = new JObject { ["role"] = "assistant", ["content"] = Describe(request) } }) }.ToString();
-                else if (path.StartsWith("/v1beta/models/") && path.EndsWith(":generateContent"))
-                    reply = new JObject { ["candidates"] = new JArray(new JObject { ["finishReason"] = "STOP",
-                                              ["content"] = new JObject { ["role"] = "model", ["parts"] = new JArray(new JObject { ["text"] = Describe(request) }) } }) }.ToString();
-                else if (path.StartsWith("/model/") && path.EndsWith("/invoke"))
-                    reply = new JObject { ["stopReason"] = "end_turn",
-                                          ["output"] = new JObject { ["message"] = new JObject { ["role"] = "assistant", ["content"] = new JArray(new JObject { ["text"] = Describe(request) }) } } }.ToString();
                 else { status = 404; reply = "{\"error\":\"no such route\"}"; }
             }
             catch (Exception ex) { status = 400; reply = new JObject { ["error"] = ex.Message }.ToString(); }
@@ -79,14 +69,14 @@ namespace AIServices
             ctx.Response.Close();
         }
 
-        // Walks the request: prompt texts sit under "content"/"text", images under the providers' image keys.
+        // Walks the request: prompt texts sit under "content", images under "images".
         private static void Walk(JToken t, List<string> texts, List<string> images)
         {
             if (t is JObject o)
                 foreach (JProperty p in o.Properties())
                 {
-                    if ((p.Name == "content" || p.Name == "text") && p.Value.Type == JTokenType.String) texts.Add((string)p.Value);
-                    else if (p.Name == "images" || p.Name == "image_url" || p.Name == "inlineData" || p.Name == "image") images.Add(p.Value.ToString());
+                    if (p.Name == "content" && p.Value.Type == JTokenType.String) texts.Add((string)p.Value);
+                    else if (p.Name == "images") images.Add(p.Value.ToString());
                     else Walk(p.Value, texts, images);
                 }
             else if (t is JArray a)

@@ -8,13 +8,12 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Security.Cryptography;
 using System.Text;
-using System.Threading;
 using System.Threading.Tasks;
 using Amazon.BedrockRuntime.Model;
 
 namespace Amazon.BedrockRuntime
 {
-    public class AmazonBedrockRuntimeClient : IDisposable
+    public class AmazonBedrockRuntimeClient
     {
         private readonly string _key, _secret, _region;
         private readonly HttpClient _http = new HttpClient();
@@ -24,7 +23,7 @@ namespace Amazon.BedrockRuntime
             _key = awsAccessKeyId; _secret = awsSecretAccessKey; _region = region.SystemName;
         }
 
-        public async Task<InvokeModelResponse> InvokeModelAsync(InvokeModelRequest request, CancellationToken cancellationToken = default)
+        public async Task<InvokeModelResponse> InvokeModelAsync(InvokeModelRequest request)
         {
             byte[] body;
             using (var ms = new MemoryStream()) { request.Body.Position = 0; request.Body.CopyTo(ms); body = ms.ToArray(); }
@@ -52,22 +51,15 @@ namespace Amazon.BedrockRuntime
             msg.Headers.Add("X-Amz-Date", amzDate);
             msg.Headers.TryAddWithoutValidation("Authorization", "AWS4-HMAC-SHA256 Credential=" + _key + "/" + scope + ", SignedHeaders=" + signedHeaders + ", Signature=" + signature);
 
-            HttpResponseMessage response = await _http.SendAsync(msg, cancellationToken).ConfigureAwait(false);
+            HttpResponseMessage response = await _http.SendAsync(msg).ConfigureAwait(false);
             byte[] reply = await response.Content.ReadAsByteArrayAsync().ConfigureAwait(false);
             if (!response.IsSuccessStatusCode)
-                throw new AmazonBedrockRuntimeException("Bedrock replied " + (int)response.StatusCode + ": " + Encoding.UTF8.GetString(reply));
-            return new InvokeModelResponse { Body = new MemoryStream(reply), ContentType = response.Content.Headers.ContentType?.ToString() };
+                throw new HttpRequestException("Bedrock replied " + (int)response.StatusCode + ": " + Encoding.UTF8.GetString(reply));
+            return new InvokeModelResponse { Body = new MemoryStream(reply) };
         }
 
         private static byte[] Hmac(byte[] key, string data) => new HMACSHA256(key).ComputeHash(Encoding.UTF8.GetBytes(data));
         private static string Hex(byte[] b) => string.Concat(b.Select(x => x.ToString("x2")));
-
-        public void Dispose() => _http.Dispose();
-    }
-
-    public class AmazonBedrockRuntimeException : Exception
-    {
-        public AmazonBedrockRuntimeException(string message) : base(message) { }
     }
 }
 
@@ -84,6 +76,5 @@ namespace Amazon.BedrockRuntime.Model
     public class InvokeModelResponse
     {
         public MemoryStream Body { get; set; }
-        public string ContentType { get; set; }
     }
 }

@@ -41,7 +41,6 @@ namespace ICSharpCode.TextEditor.Document
         public int EndColumn { get; }
         public FoldType FoldType { get; }
         public string FoldText { get; }
-        public bool IsFolded { get; set; }
     }
 
     public interface IFoldingStrategy

@@ -1,6 +1,6 @@
 // Stand-in for the Windows API Code Pack taskbar jump list (Microsoft.WindowsAPICodePack.Taskbar
 // and .Shell), which no registry serves: only the members the editor's main window calls.
-// There is no Windows taskbar here, so the list of tasks is kept in memory by the program.
+// There is no Windows taskbar here, so the list of tasks is only kept in memory.
 using System.Collections.Generic;
 
 namespace Microsoft.WindowsAPICodePack.Shell
@@ -46,14 +46,11 @@ namespace Microsoft.WindowsAPICodePack.Taskbar
     public class JumpList
     {
         private readonly List<JumpListTask> userTasks = new List<JumpListTask>();
-        private readonly List<JumpListTask> committed = new List<JumpListTask>();
 
         public static JumpList CreateJumpList()
         {
             return new JumpList();
         }
-
-        public IReadOnlyList<JumpListTask> UserTasks => committed;
 
         public void AddUserTasks(params JumpListTask[] tasks)
         {
@@ -65,11 +62,9 @@ namespace Microsoft.WindowsAPICodePack.Taskbar
             userTasks.Clear();
         }
 
-        /// <summary>Makes the tasks added so far the current list.</summary>
+        /// <summary>Shows the tasks added so far; with no taskbar here there is nothing to show them on.</summary>
         public void Refresh()
         {
-            committed.Clear();
-            committed.AddRange(userTasks);
         }
     }
 }
