@@ -29,7 +29,7 @@ namespace meedit60
             RegularExpressionPreserveSubfieldCode = 5
         }
 
-        public enum RegexCacheType { DEFAULT = 0, COPY = 1 }
+        public enum RegexCacheType { COPY = 1 }
 
         public enum ReportType { Tab_Delimited, XML, HTML }
 

@@ -26,7 +26,6 @@ namespace check_url
         public string MARC_Title = "245";
         public bool IsMARC = false;
         public REPORT_TYPE reportType = REPORT_TYPE.XML_STYLESHEET;
-        public int TimeOut = 30000;
 
         /// <summary>
         /// Checks the URLs of the fields named in fields ("all": every field) and writes the report
@@ -113,7 +112,6 @@ namespace check_url
                 HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
                 request.Method = "HEAD";
                 request.AllowAutoRedirect = false;
-                request.Timeout = TimeOut;
                 using (HttpWebResponse response = (HttpWebResponse)request.GetResponse())
                 {
                     message = response.StatusDescription;

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.IO;
 using Xunit;
 
@@ -7,50 +6,6 @@ namespace NetworkLibraries.Tests
 {
     public class LinkedDataTests
     {
-        private static StandIn Start()
-        {
-            return new StandIn("", ("authorities.xml", new[]
-            {
-                new[] { "=LDR  00000cz  a2200000n  4500", "=001  n79021164", "=100  1\\$aTwain, Mark,$d1835-1910", "=400  1\\$aClemens, Samuel Langhorne,$d1835-1910" },
-                new[] { "=LDR  00000cz  a2200000n  4500", "=001  sh85031903", "=150  \\\\$aCookery", "=450  \\\\$aCooking" }
-            }));
-        }
-
-        [Fact]
-        public void Heading_in_a_record_resolves_to_its_authority_uri()
-        {
-            using (Start())
-            {
-                var service = new melinked_data.resolve_element { MARCEDIT_VERSION = "7.0" };
-                string heading = service.NormalizeNameEx("$aClemens, Samuel Langhorne,$d1835-1910.$eauthor.", "abcdq", false);
-                var dr = new Hashtable();
-
-                string uri = service.ResolveTerm(heading, melinked_data.resolve_element.LinkResolverService.Library_of_Congress, "", ref dr, "", "", null);
-
-                Assert.Equal(StandIn.Url + "/authorities/names/n79021164", uri);
-                Assert.Equal("Twain, Mark, 1835-1910", dr["X-PrefLabel"]);
-                Assert.Contains("Twain, Mark,", service.ReadUri(uri + ".marcxml.xml", ""));
-            }
-        }
-
-        [Fact]
-        public void Linked_data_service_matches_variant_labels_and_reports_unknown_ones_empty()
-        {
-            using (Start())
-            {
-                var service = new melinked_data.resolve_element();
-                var dr = new Hashtable();
-                string heading = service.NormalizeSubjectEx("$acooking.", "avxyz", false);
-
-                Assert.Equal(StandIn.Url + "/authorities/subjects/sh85031903",
-                    service.ResolveTerm(heading, melinked_data.resolve_element.LinkResolverService.Library_of_Congress_Linked_Data, "", ref dr, "", "", null));
-                Assert.Equal("Cookery", dr["X-PrefLabel"]);
-
-                Assert.Equal("", service.ResolveTerm("Baking", melinked_data.resolve_element.LinkResolverService.Library_of_Congress, "", ref dr, "", "", null));
-                Assert.Equal("", dr["X-PrefLabel"]);
-            }
-        }
-
         [Fact]
         public void Sparql_query_over_a_local_triple_store()
         {

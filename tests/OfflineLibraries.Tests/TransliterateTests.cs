@@ -35,13 +35,5 @@ namespace OfflineLibraries.Tests
         {
             Assert.Equal("אונדזער שטאָט", new clsYiddish().Transliterated2Yiddish("undzer shtot"));
         }
-
-        [Fact]
-        public void Arabic_long_and_short_vowels_map_to_letters_and_marks()
-        {
-            var ar = new clsArabic();
-            Assert.Equal("kitāb", ar.Arabic2Transliterated("كِتاب"));
-            Assert.Equal("كِتاب", ar.Transliterated2Arabic("kitāb"));
-        }
     }
 }

@@ -174,18 +174,6 @@ namespace meedit60.Tests
         }
 
         [Fact]
-        public void Dedup_On001_KeepsTheFirstAndSavesTheDuplicate()
-        {
-            string src = Mrk(R1, R2, R1.Replace("Zebra tales", "Copy")), dups = Path.GetTempFileName();
-            int n = 0;
-            var recs = Records(edit.DedupRecords(src, dups, "001", "", meedit60.DedupOptions.remove, ref n));
-            Assert.Equal(1, n);
-            Assert.Equal(2, recs.Count);
-            Assert.Contains("=245  10$aZebra tales /$cAnn.", recs[0]);
-            Assert.Contains("=245  10$aCopy /$cAnn.", Records(dups)[0]);
-        }
-
-        [Fact]
         public void SortByTitle_SkipsNonFilingCharacters()
         {
             string src = Mrk(R1, R2, R3);

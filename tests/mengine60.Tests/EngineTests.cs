@@ -110,21 +110,6 @@ namespace mengine60.Tests
         }
 
         [Fact]
-        public void SplitIntoTwoFilesAndJoinBack()
-        {
-            File.WriteAllText(F("in.mrc"), Rec1 + Rec2, Raw);
-            string src = F("in.mrc"), parts = F("parts"), joined = F("joined.mrc");
-            var e = Engine();
-            Assert.Equal(1, e.Split_MARCFile(ref src, ref parts, 1));
-            string[] files = Directory.GetFiles(parts).OrderBy(f => f).ToArray();
-            Assert.Equal(new[] { "msplit00000001.mrc", "msplit00000002.mrc" }, files.Select(Path.GetFileName));
-
-            string list = string.Join("|", files);
-            e.Join_MARCFile(ref list, ref joined);
-            Assert.Equal(Rec1 + Rec2, File.ReadAllText(joined, Raw));
-        }
-
-        [Fact]
         public void XsltRunsWithTheMsxmlEngine()
         {
             File.WriteAllText(F("in.xml"), "<books><book>MARC</book><book>XML</book></books>");

@@ -5,7 +5,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 
-namespace Z3950OaiSru.Tests
+namespace OaiSru.Tests
 {
     /// <summary>Starts and stops the stand-in servers on free ports of 127.0.0.1.</summary>
     internal sealed class Server : IDisposable
@@ -50,13 +50,6 @@ namespace Z3950OaiSru.Tests
             string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "OaiSruServer.exe");
             bool mono = Type.GetType("Mono.Runtime") != null;
             return new Server(mono ? "mono" : exe, (mono ? "\"" + exe + "\" " : "") + port + " \"" + file + "\" 2", port, file);
-        }
-
-        /// <summary>Debian's yaz-ztest Z39.50 target.</summary>
-        public static Server YazZtest()
-        {
-            int port = FreePort();
-            return new Server("yaz-ztest", "-S -l /dev/null tcp:127.0.0.1:" + port, port, null);
         }
 
         /// <summary>A port nothing listens on.</summary>
