@@ -1,3 +1,5 @@
+using net.liberty_development.SaxonHE11s9apiExtensions;
+using net.sf.saxon.s9api;
 using System;
 using System.Collections;
 using System.Diagnostics;
@@ -80,7 +82,9 @@ namespace mengine60 {
                         strParms += strKey + "=\"" + hashvars[strKey].ToString() + "\" ";
                     }
                 }
-                SaxonHE.Run("net.sf.saxon.Query", new string[] {
+                ikvm.runtime.Startup.addBootClassPathAssembly(System.Reflection.Assembly.Load("org.xmlresolver.xmlresolver"));
+                ikvm.runtime.Startup.addBootClassPathAssembly(System.Reflection.Assembly.Load("org.xmlresolver.xmlresolver_data"));
+                net.sf.saxon.Query.main(new string[] {
           "-s:" + sSource,
           "-q:" + sXQuery,
           "-o:" + sDest,
@@ -691,7 +695,13 @@ namespace mengine60 {
                             rFW = "";
 
                         try {
-                            SaxonHE.Run("net.sf.saxon.Transform", "-s:" + sSource, "-xsl:" + sXSLT, "-o:" + sDest);
+                            ikvm.runtime.Startup.addBootClassPathAssembly(System.Reflection.Assembly.Load("org.xmlresolver.xmlresolver"));
+                            ikvm.runtime.Startup.addBootClassPathAssembly(System.Reflection.Assembly.Load("org.xmlresolver.xmlresolver_data"));
+                            Processor processor = new Processor(false);
+                            var transformer = processor.newXsltCompiler().Compile(new FileInfo(sXSLT)).load30();
+                            Serializer serializer = processor.NewSerializer(new FileInfo(sDest));
+                            transformer.Transform(new FileInfo(sSource), serializer);
+                            serializer.close();
                         } catch (Exception XL2E) {
                             sXSLTError = XL2E.Message;
                             try {

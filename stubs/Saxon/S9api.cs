@@ -1,6 +1,6 @@
-// Stand-in for the s9api classes of Saxon-HE .NET (SaxonHE12s9api): only the members callers use. Compiling
-// keeps the stylesheet's file and building keeps the document's file; applyTemplates runs Saxon-HE for Java
-// (SaxonJava.Transform) with the global context item as source.
+// Stand-in for the s9api classes of Saxon-HE .NET (SaxonHE12s9api, and the SaxonHE11s9api calls): only the members callers use. Compiling
+// keeps the stylesheet's file and building keeps the document's file; applyTemplates and Transform run Saxon-HE for Java
+// (SaxonJava.Transform) with the global context item or the given file as source.
 using System.IO;
 
 namespace net.sf.saxon.s9api
@@ -41,8 +41,13 @@ namespace net.sf.saxon.s9api
     public class Serializer : Destination
     {
         internal readonly TextWriter Writer;
+        internal readonly string OutputPath;
 
         internal Serializer(TextWriter writer) { Writer = writer; }
+
+        internal Serializer(string outputPath) { OutputPath = outputPath; }
+
+        public void close() { Writer?.Flush(); }
     }
 
     public class Xslt30Transformer
@@ -57,7 +62,12 @@ namespace net.sf.saxon.s9api
         public void applyTemplates(XdmValue selection, Destination destination)
         {
             var source = (XdmNode)(selection ?? _globalContextItem);
-            SaxonJava.Transform(_executable.StylesheetPath, source.DocumentPath, ((Serializer)destination).Writer);
+            SaxonJava.Transform(_executable.StylesheetPath, source.DocumentPath, (Serializer)destination);
+        }
+
+        public void Transform(FileInfo source, Serializer destination)
+        {
+            SaxonJava.Transform(_executable.StylesheetPath, source.FullName, destination);
         }
     }
 }

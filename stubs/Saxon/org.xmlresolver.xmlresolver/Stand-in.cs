@@ -1,0 +1,2 @@
+// Stand-in for the org.xmlresolver.xmlresolver assembly (the XML Resolver classes under Saxon-HE .NET).
+// Callers only load it by name to hand it to ikvm.runtime.Startup; Saxon-HE for Java resolves on its own.
