@@ -473,16 +473,14 @@ namespace me_taskbroker
                 case "LCCUTTER":
                 case "SANBORNCUTTER":
                     {
-                        // LCCUTTER  call-field  title(0/1)  type+field  instring
+                        // LCCUTTER  call-field  title(0/1)  type(0/1)  field  instring
                         var type = name == "LCCUTTER" ? meedit60.meedit60.CutterTypes.LC : meedit60.meedit60.CutterTypes.Sanborn3;
-                        string option = Col(step, 3);
-                        if (option.StartsWith(type.ToString()))
-                            option = option.Substring(type.ToString().Length);
+                        string option = Col(step, 4);
                         var options = new Hashtable();
                         if (option.Length > 0)
                         {
                             options["FIELD"] = option;
-                            options["INSTRING"] = Col(step, 4);
+                            options["INSTRING"] = Col(step, 5);
                         }
                         result = objEdit.GenerateCutter(ref sFile, field, Col(step, 2) == "1", type, options);
                         break;

@@ -141,11 +141,11 @@ namespace MarcEdit
 				{
 					case meedit60.meedit60.CutterTypes.LC:
 						sTask = "lccutter\t" + sField + "\t" + Convert.ToInt32(rdTitle.Checked).ToString() + "\t" +
-						        myCutter_t.ToString() + hOptions["FIELD"] + "\t" + hOptions["INSTRING"]; 
+						        ((int)myCutter_t).ToString() + "\t" + hOptions["FIELD"] + "\t" + hOptions["INSTRING"]; 
 						break;
 					case meedit60.meedit60.CutterTypes.Sanborn3:
 						sTask = "sanborncutter\t" + sField + "\t" + Convert.ToInt32(rdTitle.Checked).ToString() + "\t" +
-						        myCutter_t.ToString() + hOptions["FIELD"] + "\t" + hOptions["INSTRING"]; 
+						        ((int)myCutter_t).ToString() + "\t" + hOptions["FIELD"] + "\t" + hOptions["INSTRING"]; 
 						break;
 				}
 				pTEdit.SetTask = sTask;
