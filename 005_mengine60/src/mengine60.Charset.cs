@@ -11,17 +11,17 @@ namespace mengine60
     // Character sets: MARC-8 <-> UTF-8, code pages, mnemonics for MARC-8 bytes, detection.
     public partial class mengine60
     {
-        // Mnemonic names of MARC-8 bytes, after the Unicode value CharacterMapper gives each byte.
+        // Mnemonic names of MARC-8 bytes (ANSEL).
         private static readonly string[] MnemonicTable = {
-            "1B esc", "A2 bdquo", "A6 dagger", "A8 prime", "A9 lsquo", "AA ldquo", "AC flat", "AE phono",
-            "AF reg", "B0 ayn", "B1 alif", "B2 sbquo", "B6 Dagger", "B8 Prime", "B9 rsquo", "BA rdquo",
-            "BC sharp", "BD softsign", "BE hardsign", "C0 hooka", "C1 grave", "C2 acute", "C3 circ",
-            "C4 tilde", "C5 macr", "C6 breve", "C7 dot", "C8 uml", "CA ring", "CB rcommaa", "CC commaa",
-            "CD dblac", "CE horn", "CF caron", "D0 cedil", "D1 lhalfringb", "D2 commab", "D3 ogon",
-            "D4 ringb", "D5 breveb", "D6 dotb", "D7 dbldotb", "D8 under", "D9 dblunder", "DA vlineb",
-            "DB circb", "DD llig", "DE rlig", "DF rdbltil", "E1 AElig", "E2 Dstrok", "E6 IJlig",
-            "E8 Lstrok", "E9 Ostrok", "EA OElig", "EC THORN", "F1 aelig", "F2 dstrok", "F3 eth",
-            "F5 inodot", "F6 ijlig", "F8 lstrok", "F9 ostrok", "FA oelig", "FB szlig", "FC thorn" };
+            "1B esc", "A1 Lstrok", "A2 Ostrok", "A3 Dstrok", "A4 THORN", "A5 AElig", "A6 OElig", "A7 softsign",
+            "A8 middot", "A9 flat", "AA reg", "AB plusmn", "AC Ohorn", "AD Uhorn", "AE alif", "B0 ayn",
+            "B1 lstrok", "B2 ostrok", "B3 dstrok", "B4 thorn", "B5 aelig", "B6 oelig", "B7 hardsign",
+            "B8 inodot", "B9 pound", "BA eth", "BC ohorn", "BD uhorn", "C0 deg", "C1 scriptl", "C2 phono",
+            "C3 copy", "C4 sharp", "C5 iquest", "C6 iexcl", "C7 szlig", "C8 euro", "E0 hooka", "E1 grave",
+            "E2 acute", "E3 circ", "E4 tilde", "E5 macr", "E6 breve", "E7 dot", "E8 uml", "E9 caron",
+            "EA ring", "EB llig", "EC rlig", "ED rcommaa", "EE dblac", "EF candra", "F0 cedil", "F1 ogon",
+            "F2 dotb", "F3 dbldotb", "F4 ringb", "F5 dblunder", "F6 under", "F7 commab", "F8 rcedil",
+            "F9 breveb", "FA ldbltil", "FB rdbltil", "FE commaa" };
 
         private static Dictionary<char, string> byteToName;
         private static Dictionary<string, char> nameToByte;
@@ -184,10 +184,11 @@ namespace mengine60
             return n;
         }
 
-        // Code page numbers of the callers: 0 MARC-8, 1 UTF-8, others Windows code pages.
+        // Code page numbers of the callers: 0 MARC-8, 1 UTF-8, 5426 ISO 5426 (bytes read as they
+        // are, then mapped by CharacterMapper), others Windows code pages.
         private static Encoding CodePage(int cp)
         {
-            return cp == 1 ? new UTF8Encoding(false) : cp == 0 ? RawEncoding : Encoding.GetEncoding(cp);
+            return cp == 1 ? new UTF8Encoding(false) : cp == 0 || cp == 5426 ? RawEncoding : Encoding.GetEncoding(cp);
         }
 
         /// <summary>Re-encodes a mnemonic file from UTF-8 to a code page, in place; returns its path.</summary>
@@ -204,6 +205,12 @@ namespace mengine60
         public string ConvertCustomEncodingEx(ref string sFile, int iCodepage, int iDestCodepage)
         {
             string text = File.ReadAllText(sFile, CodePage(iCodepage));
+            if (iCodepage == 5426)
+            {
+                var iso5426 = new CharacterMapper();
+                iso5426.FillArray();
+                text = string.Join("\n", Array.ConvertAll(text.Split('\n'), iso5426.ConvertString));
+            }
             text = Regex.Replace(text, "(?m)^(=LDR  .{9}).", "${1}" + (iDestCodepage == 1 ? "a" : "\\"));
             string dest = TempFile();
             File.WriteAllText(dest, text, CodePage(iDestCodepage));

@@ -66,8 +66,8 @@ namespace mengine60.Tests
         [Fact]
         public void Marc8CombiningDiacriticConvertsToUtf8AndBack()
         {
-            // MARC-8 puts the acute (0xC2) before its letter.
-            string marc8 = Record("00000nam  2200000 a 4500", "245", "00\u001FaCaf\xC2" + "e");
+            // MARC-8 puts the acute (0xE2) before its letter.
+            string marc8 = Record("00000nam  2200000 a 4500", "245", "00\u001FaCaf\xE2" + "e");
             File.WriteAllText(F("m8.mrc"), marc8, Raw);
             var e = Engine();
             e.CharacterConversion(F("m8.mrc"), F("u8.mrc"), 0);
@@ -77,6 +77,16 @@ namespace mengine60.Tests
 
             e.CharacterConversion(F("u8.mrc"), F("back.mrc"), 1);
             Assert.Equal(marc8, File.ReadAllText(F("back.mrc"), Raw));
+        }
+
+        [Fact]
+        public void Iso5426ConvertsOnItsOwnTable()
+        {
+            // ISO 5426 has the acute at 0xC2.
+            File.WriteAllText(F("iso.mrk"), "=245  00$aCaf\xC2" + "e\n", Raw);
+            string src = F("iso.mrk");
+            string utf8 = File.ReadAllText(Engine().ConvertCustomEncodingEx(ref src, 5426, 1), Encoding.UTF8);
+            Assert.Contains("Café", utf8.Normalize(NormalizationForm.FormC));
         }
 
         [Fact]
