@@ -116,7 +116,8 @@ namespace meedit60
             switch (type)
             {
                 case ReportType.XML:
-                    using (var xw = XmlWriter.Create(sb, new XmlWriterSettings { Indent = true }))
+                    // No declaration: it would name the string's UTF-16, and the file is written as UTF-8.
+                    using (var xw = XmlWriter.Create(sb, new XmlWriterSettings { Indent = true, OmitXmlDeclaration = true }))
                     {
                         xw.WriteStartElement("report");
                         xw.WriteAttributeString("records", total.ToString());
