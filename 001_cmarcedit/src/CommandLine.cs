@@ -272,7 +272,7 @@ namespace cmarcedit
                     }
                     else if (args[h] == "-ext")
                     {
-                        destination = args[h + 1];
+                        recursivefilter = args[h + 1];
                         h += 1;
                     }
                     else if (args[h] == "-clean")
@@ -910,7 +910,7 @@ namespace cmarcedit
                     {
                         iReturn =
                            obJ_Marc.BatchProcess(ref source, ref destination, ref sMXSLT,
-                                                  mengine60.mengine60.BATCH_FUNCTIONS.MARCXML, ref iStatus, false, "");
+                                                  mengine60.mengine60.BATCH_FUNCTIONS.MARCXML_TO_MARC, ref iStatus, false, "");
 
                         iEnd = DateTime.Now;
                         if (iReturn > 0)
@@ -1150,8 +1150,8 @@ namespace cmarcedit
                         filters = destination.Split(";".ToCharArray());
                         iStatus = 0;
 
-                        // Batch mode stops quietly when the -d value is not an existing folder.
-                        if (!System.IO.Directory.Exists(destination))
+                        // Batch mode stops quietly when the -s value is not an existing folder.
+                        if (!System.IO.Directory.Exists(source))
                         {
                             iReturn = -1;
                             return;
@@ -1193,8 +1193,8 @@ namespace cmarcedit
                             }
                             if (temp != "")
                             {
-                                destFile = source + "processed_files" + sdivider + System.IO.Path.GetFileNameWithoutExtension(f) + ".xml";
-                                iReturn = iReturn + obJ_Marc.ReadXMLtoMARC(ref source, ref destination, ref sXSLT,
+                                destFile = source + "processed_files" + sdivider + System.IO.Path.GetFileNameWithoutExtension(f) + ".mrc";
+                                iReturn = iReturn + obJ_Marc.ReadXMLtoMARC(ref temp, ref destFile, ref sXSLT,
                                                         ref sMXSLT, false, ref iStatus, buffer);
 
                             }
@@ -2156,7 +2156,7 @@ namespace cmarcedit
                     classHttp.MARC_Title = displayField;
                     classHttp.IsMARC = helpers.IsMARC(source);
 
-                    // The URL report is always transformed with the XSLT_SHARP engine.
+                    // The HTML report is transformed with the XSLT_SHARP engine.
                     mengine60.mengine60.XSLT_ENGINE engine = mengine60.mengine60.XSLT_ENGINE.XSLT_SHARP;
                     switch (url_report_type)
                     {
@@ -2183,7 +2183,10 @@ namespace cmarcedit
                             {
                                 // An empty error text means the transform succeeded. Only then is
                                 // a completion message printed.
-                                TransformDocument(engine, tempFile, destination, sMXSLT, out sErr);
+                                if (classHttp.reportType == check_url.HTTPClass.REPORT_TYPE.XML_VALIDATION_REPORT)
+                                    System.IO.File.Copy(tempFile, destination, true);
+                                else
+                                    TransformDocument(engine, tempFile, destination, sMXSLT, out sErr);
                                 if (sErr.Trim().Length == 0)
                                 {
                                     iEnd = DateTime.Now;

@@ -102,6 +102,19 @@ namespace cmarcedit.Tests
         }
 
         [Fact]
+        public void Xml_to_marc_batches_convert_each_file_of_the_folder()
+        {
+            string folder = PathOf("batch");
+            Directory.CreateDirectory(folder);
+            Run("-s", Make(Records), "-d", Path.Combine(folder, "a.xml"), "-marcxml");
+            File.Copy(Path.Combine(folder, "a.xml"), Path.Combine(folder, "b.xml"));
+            Run("-s", folder, "-d", "xml", "-xmlmarc", "-batch");
+            Assert.Contains("=245  10$aSecond title", Break(Path.Combine(folder, "b.mrc")));
+            Run("-s", folder, "-d", ".xml", "-xmltomarc", "-batch");
+            Assert.Contains("=245  10$aSecond title", Break(Path.Combine(folder, "processed_files", "b.mrc")));
+        }
+
+        [Fact]
         public void Bibframe_maps_title_creator_and_identifiers()
         {
             string mrc = Make(Records);
@@ -143,6 +156,18 @@ namespace cmarcedit.Tests
             string result = Break(PathOf("tasked.mrc"));
             Assert.Equal(3, result.Split('\n').Count(l => l.TrimEnd() == "=500  \\\\$aChecked"));
             Assert.Contains("=245  10$aSecond name", result);
+        }
+
+        [Fact]
+        public void Task_batch_takes_only_the_files_of_the_ext()
+        {
+            string folder = PathOf("tasks");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "a.mrk"), Records, Utf8);
+            File.Copy(Make(Records), Path.Combine(folder, "b.mrc"));
+            string task = Write("note.txt", "ADD\t500\t\\\\$aChecked\t0\t\n");
+            Run("-s", folder, "-d", PathOf("out") + Path.DirectorySeparatorChar, "-task", task, "-batch", "-ext", ".mrk");
+            Assert.Equal(new[] { "a.mrk" }, Directory.GetFiles(PathOf("out")).Select(Path.GetFileName));
         }
 
         [Fact]
@@ -193,6 +218,9 @@ namespace cmarcedit.Tests
             string report = File.ReadAllText(PathOf("fields.txt"));
             Assert.Contains("245", report);
             Assert.Contains("020", report);
+
+            Run("-s", mrc, "-d", PathOf("fields.xml"), "-fieldcount", "xml");
+            Assert.Equal("3", System.Xml.Linq.XDocument.Load(PathOf("fields.xml")).Root.Attribute("records").Value);
         }
 
         [Fact]
@@ -259,6 +287,9 @@ namespace cmarcedit.Tests
                 Assert.Contains(root + "gone", report);
                 // Only $u of the fields is a URL, not a control field's text.
                 Assert.DoesNotContain("<td>0</td>", report);
+
+                Run("-s", mrk, "-d", PathOf("urls.xml"), "-verify-url", "-verify-url-report-type", "xml");
+                Assert.Contains("status=\"404\"", File.ReadAllText(PathOf("urls.xml")));
             }
             finally
             {
