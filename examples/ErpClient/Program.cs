@@ -1,7 +1,10 @@
 // Example of an application using the ERP client library (025): signs in with user and password, prints the session
-// information and the user list, creates a user and signs out.
-// Usage: mono ErpClient.exe <server url> <user> <password>
+// information and the user list, creates a user, uploads a backup file and downloads it again (beside it, with
+// ".downloaded" added), and signs out.
+// Usage: mono ErpClient.exe <server url> <user> <password> [backup file]
 using System;
+using System.IO;
+using System.Linq;
 using System.Threading;
 using IxveNor.Client;
 
@@ -42,6 +45,22 @@ namespace ErpClient
             }, none).Result;
             Console.WriteLine($"Created user jdoe: {created.UserIdentifier}");
             PrintUsers(users);
+
+            if (args.Length > 3)
+            {
+                IBackupManagementServerClient backups = client;
+                BackupUploadResponseDto uploaded;
+                using (var file = File.OpenRead(args[3]))
+                    uploaded = backups.PostBackupFileByNameAsync(Path.GetFileNameWithoutExtension(args[3]), file, Path.GetFileName(args[3]), none).Result;
+                var backup = backups.GetBackupsAsync(none).Result.Single(x => x.Identifier == uploaded.Identifier);
+                Console.WriteLine($"Uploaded backup {backup.Name}: {backup.Identifier}, {backup.Size} bytes");
+                using (var download = backups.GetBackupsFileByIdentifierAsync(uploaded.Identifier, none).Result)
+                using (var output = File.Create(args[3] + ".downloaded"))
+                {
+                    download.ReadStreamAsync().Result.CopyTo(output);
+                    Console.WriteLine($"Downloaded {download.FileName} ({download.Length} bytes) to {output.Name}");
+                }
+            }
 
             sessions.PostSignOutAsync(none).Wait();
             sessionStore.SetSessionId(null);

@@ -5,15 +5,21 @@
 // against the users it keeps (given on the command line, and those posted to UserManagement/Users); every other route
 // is a store: POST adds an item with a new identifier, PUT keeps the body, GET returns it (or the items below it),
 // DELETE removes it. Licence routes always refuse with the licence error code.
+// Multipart uploads keep the file's bytes: a backup file becomes a backup of that name and size, a client's log file the
+// client log of its host, a column settings file (a setting a line, its column before the first ';') is merged into the
+// kept settings of the database and tenant, imports are kept as sent. File routes send the kept bytes as an attachment;
+// the setup file is this program's own file.
 // Usage: mono IxveNorServer.exe <port> [user:password ...]
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Net.Http.Headers;
 using System.Text;
 using System.Text.Json;
 using System.Text.Json.Nodes;
+using System.Text.RegularExpressions;
 
 namespace IxveNorServer
 {
@@ -37,6 +43,8 @@ namespace IxveNorServer
         static readonly Dictionary<string, JsonNode> Store = new Dictionary<string, JsonNode>(StringComparer.OrdinalIgnoreCase);
         static readonly Dictionary<string, JsonObject> Sessions = new Dictionary<string, JsonObject>();
         static readonly Dictionary<string, JsonObject> Tokens = new Dictionary<string, JsonObject>();
+        static readonly Dictionary<string, (string Name, byte[] Bytes)> Files =
+            new Dictionary<string, (string Name, byte[] Bytes)>(StringComparer.OrdinalIgnoreCase);
 
         public static void Main(string[] args)
         {
@@ -50,6 +58,9 @@ namespace IxveNorServer
                     ["Password"] = parts.Length > 1 ? parts[1] : "", ["Status"] = "Active"
                 };
             }
+
+            var self = typeof(Program).Assembly.Location;
+            Files["setup/file"] = (Path.GetFileName(self), File.ReadAllBytes(self));
 
             var listener = new HttpListener();
             listener.Prefixes.Add($"http://127.0.0.1:{int.Parse(args[0])}/");
@@ -86,6 +97,7 @@ namespace IxveNorServer
             }
             path = Uri.UnescapeDataString(path.Substring(4)).TrimEnd('/');
             var lower = path.ToLowerInvariant();
+            var file = (request.ContentType ?? "").StartsWith("multipart/form-data", StringComparison.OrdinalIgnoreCase) ? FilePart(request) : default;
             JsonNode body;
             using (var reader = new StreamReader(request.InputStream, Encoding.UTF8))
             {
@@ -154,6 +166,48 @@ namespace IxveNorServer
                     return;
             }
 
+            if (file.Bytes != null)
+            {
+                var key = path;
+                JsonNode reply = null;
+                if (lower.StartsWith("backupmanagement/backupfile/"))
+                {
+                    var id = Guid.NewGuid().ToString();
+                    key = "backupmanagement/backups/" + id;
+                    Store[key] = new JsonObject { ["Identifier"] = id, ["Name"] = path.Split('/')[2], ["Size"] = file.Bytes.Length };
+                    key += "/file";
+                    reply = new JsonObject { ["Identifier"] = id };
+                }
+                else if (lower.StartsWith("clientlogging/logfiles/"))
+                {
+                    var host = path.Split('/')[2];
+                    Store["logging/logs/" + host] = new JsonObject { ["Identifier"] = host, ["Type"] = "Client", ["LastActivityDate"] = DateTimeOffset.Now.ToString("o") };
+                    key = "logging/logs/client/" + host;
+                    reply = new JsonObject { ["HostName"] = host };
+                }
+                else if (lower == "toolbox/columnsettingsimport")
+                {
+                    key += "/" + request.QueryString["databaseName"] + "/" + request.QueryString["tenantNumber"];
+                    var kept = Settings(Files.TryGetValue(key, out var old) ? old.Bytes : new byte[0]);
+                    var settings = Settings(file.Bytes);
+                    bool.TryParse(request.QueryString["overrideSettings"], out var overrideSettings);
+                    reply = new JsonObject
+                    {
+                        ["TotalCount"] = settings.Count, ["InsertedCount"] = settings.Keys.Count(x => !kept.ContainsKey(x)),
+                        ["ChangedCount"] = overrideSettings ? settings.Count(x => kept.TryGetValue(x.Key, out var line) && line != x.Value) : 0
+                    };
+                    foreach (var setting in settings.Where(x => overrideSettings || !kept.ContainsKey(x.Key)))
+                        kept[setting.Key] = setting.Value;
+                    file.Bytes = Encoding.UTF8.GetBytes(string.Join("\n", kept.Values));
+                }
+                Files[key] = file;
+                if (reply != null)
+                    Json(response, reply);
+                else
+                    response.StatusCode = 204;
+                return;
+            }
+
             switch (method)
             {
                 case "POST":
@@ -169,12 +223,23 @@ namespace IxveNorServer
                     response.StatusCode = 204;
                     return;
                 case "DELETE":
-                    foreach (var key in Store.Keys.Where(k => k.Equals(path, StringComparison.OrdinalIgnoreCase) ||
+                    foreach (var key in Store.Keys.Concat(Files.Keys).Where(k => k.Equals(path, StringComparison.OrdinalIgnoreCase) ||
                                                               k.StartsWith(path + "/", StringComparison.OrdinalIgnoreCase)).ToList())
+                    {
                         Store.Remove(key);
+                        Files.Remove(key);
+                    }
                     response.StatusCode = 204;
                     return;
                 case "GET":
+                    if (Files.TryGetValue(path, out var kept))
+                    {
+                        response.ContentType = "application/octet-stream";
+                        response.AddHeader("Content-Disposition", new ContentDispositionHeaderValue("attachment") { FileName = kept.Name }.ToString());
+                        response.ContentLength64 = kept.Bytes.Length;
+                        response.OutputStream.Write(kept.Bytes, 0, kept.Bytes.Length);
+                        return;
+                    }
                     if (Store.TryGetValue(path, out var found))
                     {
                         Json(response, Reply(found));
@@ -197,6 +262,25 @@ namespace IxveNorServer
         static IEnumerable<JsonNode> Children(string path) =>
             Store.Where(x => x.Key.StartsWith(path + "/", StringComparison.OrdinalIgnoreCase) && x.Key.IndexOf('/', path.Length + 1) < 0)
                  .Select(x => x.Value);
+
+        /// <summary>The file part of a multipart/form-data request: its file name and bytes.</summary>
+        static (string Name, byte[] Bytes) FilePart(HttpListenerRequest request)
+        {
+            var boundary = request.ContentType.Split(new[] { "boundary=" }, 2, StringSplitOptions.None)[1].Trim('"');
+            var data = new MemoryStream();
+            request.InputStream.CopyTo(data);
+            var bytes = data.ToArray();
+            var text = Encoding.GetEncoding("iso-8859-1").GetString(bytes); // a char a byte: indexes are byte offsets
+            var start = text.IndexOf("\r\n\r\n", StringComparison.Ordinal) + 4;
+            var end = text.IndexOf("\r\n--" + boundary, start, StringComparison.Ordinal);
+            var disposition = Regex.Match(text.Substring(0, start), "Content-Disposition:(.*)", RegexOptions.IgnoreCase).Groups[1].Value;
+            return (ContentDispositionHeaderValue.Parse(disposition.Trim()).FileName.Trim('"'), bytes.Skip(start).Take(end - start).ToArray());
+        }
+
+        /// <summary>Column settings by column: the lines of a settings file keyed by their text before the first ';'.</summary>
+        static Dictionary<string, string> Settings(byte[] bytes) =>
+            Encoding.UTF8.GetString(bytes).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries)
+                .GroupBy(x => x.Split(';')[0]).ToDictionary(x => x.Key, x => x.Last());
 
         /// <summary>A stored item as replied: without its password and without null members (read models have no nulls there).</summary>
         static JsonNode Reply(JsonNode node)

@@ -42,6 +42,21 @@ namespace IxveNor.Tests
         }
 
         [Fact]
+        public void UploadedBackupFileDownloadsByteIdentical()
+        {
+            _sessionStore.SetSessionId(((ISessionManagementServerClient)_client).PostSignInAsync(new SignInCredentialsDto { ApplicationKey = ApplicationKeyDto.Erp, User = "admin", Password = "secret" }, CancellationToken.None).Result.SessionId);
+            IBackupManagementServerClient backups = _client;
+            var bytes = Enumerable.Range(0, 70000).Select(x => (byte)(x * 7)).ToArray();
+            var uploaded = backups.PostBackupFileByNameAsync("nightly", new MemoryStream(bytes), "nightly.bak", CancellationToken.None).Result;
+
+            using var download = backups.GetBackupsFileByIdentifierAsync(uploaded.Identifier, CancellationToken.None).Result;
+            var copy = new MemoryStream();
+            download.ReadStreamAsync().Result.CopyTo(copy);
+            Assert.Equal("nightly.bak", download.FileName);
+            Assert.Equal(bytes, copy.ToArray());
+        }
+
+        [Fact]
         public void LicenceRefusalSurfacesAsForbiddenWithItsIdentifier()
         {
             var refused = Assert.Throws<AggregateException>(() => ((ILicenceServerClient)_client).GetLicenceAsync(CancellationToken.None).Result);
