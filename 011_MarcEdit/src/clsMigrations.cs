@@ -265,6 +265,7 @@ namespace MarcEdit
             //This is basically to ensure that all of the resources in the application are available
             string app_folder = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             string app7_folder = "";
+            Directory.CreateDirectory(app_folder);
             if (cglobal.mglobal.IsDirectoryWritable(app_folder))
             { 
                 //Check if the ffolder has a back slash - we need that...
