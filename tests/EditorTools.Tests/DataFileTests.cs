@@ -1,0 +1,134 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace MarcEdit.Tests
+{
+    // The windows over the data files the editor ships beside MarcEdit.exe (configs/), copied into the user folder
+    // as the first start copies them.
+    public class DataFileTests
+    {
+        private static void Ship(params string[] names)
+        {
+            foreach (string name in names)
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "configs", name), cglobal.mglobal.ConfigDataPath() + name, true);
+        }
+
+        // Edit > Insert/Edit 008 > Edit in the record editor opens the 008/006 editor on the field under the caret.
+        [Fact]
+        public void Record_editor_opens_the_008_editor()
+        {
+            Editor.OnUi(() =>
+            {
+                string mrk = Path.Combine(Editor.NewDir(), "in.mrk");
+                File.WriteAllText(mrk, "=LDR  00000nam  2200000Ia 4500\r\n=008  200101s2020\\\\\\\\xxu\\\\\\\\\\\\\\\\\\\\\\\\000\\0\\eng\\d\r\n\r\n", Editor.Utf8);
+                var editor = new meEditor(null);
+                editor.Show();
+                editor.LoadFile(mrk, false, true, false);
+                var box = Editor.Field<RichTextBox>(editor, "rtxt_Edit");
+                box.WordWrap = false;
+                box.SelectionStart = box.GetFirstCharIndexFromLine(1);
+                string dtst = null;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var f = Application.OpenForms.OfType<frm008>().FirstOrDefault();
+                    if (f == null) return;
+                    timer.Stop();
+                    dtst = Editor.Field<TextBox>(f, "txtDtSt").Text;
+                    f.Close();
+                };
+                timer.Start();
+                Editor.Click(editor, "mnuEdit008Edit_Click");
+                editor.txt_change = false;
+                editor.Dispose();
+                Assert.Equal("s", dtst);
+            });
+        }
+
+        // XML Functions window: a new crosswalk is added to the shipped function list and saved.
+        [Fact]
+        public void Xml_function_list_saves_a_new_function()
+        {
+            Editor.OnUi(() =>
+            {
+                Ship("function_list.dat");
+                cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(), "configs", "xml_function_list", "function_list.dat");
+                // Opened as MARC Tools opens it (modal, over its window); filled in and saved once it shows.
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var frm = Application.OpenForms.OfType<frm_xmlfunctions>().FirstOrDefault();
+                    if (frm == null) return;
+                    timer.Stop();
+                    Editor.Field<TextBox>(frm, "txtFunctionName").Text = "MARC21XML=>Copy";
+                    Editor.Field<TextBox>(frm, "txtXSLTPath").Text = "copy.xsl";
+                    Editor.Field<ComboBox>(frm, "cmbOriginalFormat").SelectedIndex = 1;
+                    Editor.Field<ComboBox>(frm, "cmbFinalFormat").SelectedIndex = 2;
+                    Editor.Click(frm, "cmdSave_Click");
+                };
+                timer.Start();
+                using (var main = new Form())
+                {
+                    main.Show();
+                    new frm_xmlfunctions().ShowDialog(main);
+                }
+                string[] lines = File.ReadAllLines(cglobal.mglobal.ConfigDataPath() + "function_list.dat");
+                Assert.StartsWith("MARC21XML=>Dublin Core\tMARC21slim2OAIDC.xsl\t1\t2", lines[0]);
+                Assert.StartsWith("MARC21XML=>Copy\tcopy.xsl\t1\t2", lines[1]);
+            });
+        }
+
+        // RDA Helper from the main window on a file: the shipped abbreviations are spelled out.
+        [Fact]
+        public void Rda_helper_spells_out_the_shipped_abbreviations()
+        {
+            Editor.OnUi(() =>
+            {
+                Ship("rda_abbrev.txt");
+                string dir = Editor.NewDir(), src = Path.Combine(dir, "in.mrk"), dst = Path.Combine(dir, "out.mrk");
+                File.WriteAllText(src, "=LDR  00000nam  2200000Ia 4500\r\n=250  \\\\$a2nd ed.\r\n=300  \\\\$a123 p. :$bill.\r\n\r\n", Editor.Utf8);
+                using (var frm = new frmRDA())
+                {
+                    frm.Show();
+                    Editor.FileNames.Enqueue(src);
+                    Editor.FileNames.Enqueue(dst);
+                    Editor.Click(frm, "cmdProcess_Click");
+                }
+                string text = File.ReadAllText(dst);
+                Assert.Contains("=250  \\\\$a2nd edition", text);
+                Assert.Contains("=300  \\\\$a123 pages :$billustrations", text);
+            });
+        }
+
+        // MARC Validator: "Default MARC21" puts the shipped marcrules.txt in the Rules box; a repeated 245 $a is found.
+        [Fact]
+        public void Validator_opens_with_the_shipped_rules_and_finds_an_error()
+        {
+            Editor.OnUi(() =>
+            {
+                Ship("marcrules.txt");
+                string mrk = Path.Combine(Editor.NewDir(), "in.mrk");
+                File.WriteAllText(mrk, Editor.Mrk.Replace("=245  10$aThird title", "=245  10$aThird$aAgain"), Editor.Utf8);
+                using (var frm = new frmvalidator())
+                {
+                    frm.Show();
+                    var rules = Editor.Field<ComboBox>(frm, "txt_Rules");
+                    rules.SelectedIndex = 0;
+                    Application.DoEvents();
+                    Assert.Equal(cglobal.mglobal.ConfigDataPath() + "marcrules.txt", rules.Text);
+                    Editor.Field<TextBox>(frm, "txt_Source").Text = mrk;
+                    Editor.Field<RadioButton>(frm, "opt_validate").Checked = true;
+                    Editor.Click(frm, "cmd_Ok_Click");
+                    var results = Editor.Open<frmResults>();
+                    string report = Editor.Field<Control>(results, "rEdit").Text;
+                    results.Close();
+                    Assert.Contains("rec3", report);
+                    Assert.Contains("245-  $a:  Subfield cannot repeat.", report);
+                }
+            });
+        }
+    }
+}
