@@ -130,5 +130,87 @@ namespace MarcEdit.Tests
                 }
             });
         }
+        // Z39.50/SRU client, Actions > Add New Z39.50 Server: the server goes into the shipped server list under its id.
+        [Fact]
+        public void Z3950_client_adds_a_new_server()
+        {
+            Editor.OnUi(() =>
+            {
+                Ship("mebatch_db.xml");
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var pref = Application.OpenForms.OfType<frm_z3950_preferences>().FirstOrDefault();
+                    if (pref == null) return;
+                    timer.Stop();
+                    Editor.Field<TextBox>(pref, "txtName").Text = "Local catalogue";
+                    Editor.Field<TextBox>(pref, "txtHost").Text = "127.0.0.1";
+                    Editor.Field<TextBox>(pref, "txtPort").Text = "2100";
+                    Editor.Click(pref, "cmdSave_Click");
+                };
+                timer.Start();
+                using (var frm = new frmQueryLite())
+                {
+                    frm.Show();
+                    Editor.Click(frm, "addNewZ3950ServerToolStripMenuItem_Click");
+                }
+                var db = new System.Xml.XmlDocument();
+                db.Load(cglobal.mglobal.MEBatchPath());
+                Assert.Equal("2", db.SelectSingleNode("/mebatch_db/config/id").InnerText);
+                Assert.Equal("127.0.0.1", db.SelectSingleNode("/mebatch_db/service[@id='1']/host").InnerText);
+                Assert.DoesNotContain("Unable to create new databases.", Editor.Messages);
+            });
+        }
+        // MarcNext > BIBFRAME Testbed: the window opens over the shipped known-formats list and converts a MARC file.
+        [Fact]
+        public void Bibframe_window_opens_and_converts_a_marc_file()
+        {
+            Editor.OnUi(() =>
+            {
+                Ship("bibframeknownformats.txt");
+                string dir = Editor.NewDir(), mrc = Editor.MakeMarc(dir, "in", Editor.Mrk), rdf = Path.Combine(dir, "out.rdf");
+                using (var frm = new frmBibframe())
+                {
+                    frm.Show();
+                    Editor.Field<TextBox>(frm, "txtSource").Text = mrc;
+                    Editor.Field<TextBox>(frm, "txtSave").Text = rdf;
+                    Editor.Field<ComboBox>(frm, "cmbFileType").SelectedIndex = 0;
+                    // The stylesheet beside the program (the test runner is not the program's folder).
+                    Editor.Field<TextBox>(frm, "xqueryPath").Text = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xslt", "bibframe2", "marc2bibframe2.xsl");
+                    Editor.Click(frm, "cmdProcess_Click");
+                }
+                string text = File.ReadAllText(rdf);
+                Assert.Contains("<bf:Work rdf:about=\"http://www.example.com/rec2#Work\">", text);
+                Assert.Contains("<bf:mainTitle>Second title</bf:mainTitle>", text);
+            });
+        }
+
+        // Preferences > New theme: the theme builder saves into the shipped themes folder and the theme list shows it.
+        [Fact]
+        public void Theme_builder_saves_a_theme_that_the_theme_list_shows()
+        {
+            Editor.OnUi(() =>
+            {
+                Directory.CreateDirectory(cglobal.mglobal.ThemeDataPath());
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "themes", "dark.xml"), cglobal.mglobal.ThemeDataPath() + "dark.xml", true);
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var builder = Application.OpenForms.OfType<frmThemeBuilder>().FirstOrDefault();
+                    if (builder == null) return;
+                    timer.Stop();
+                    Editor.Field<TextBox>(builder, "txtName").Text = "Sea";
+                    Editor.Click(builder, "cmdSave_Click");
+                };
+                timer.Start();
+                using (var frm = new frmOptions())
+                {
+                    frm.Show();
+                    Editor.Click(frm, "lnkNewTheme_LinkClicked", new LinkLabelLinkClickedEventArgs(null));
+                    var themes = Editor.Field<ComboBox>(frm, "cmb_theme_picker").Items.Cast<string>();
+                    Assert.Equal(new[] { "Dark", "Sea" }, themes.OrderBy(t => t));
+                }
+            });
+        }
     }
 }
