@@ -212,5 +212,60 @@ namespace MarcEdit.Tests
                 }
             });
         }
+        // OAI Harvesting > Batch Harvester > Create Batch Job: the window lists the servers of the shipped harvester.txt
+        // (its note line is no server) and saves the chosen ones as a job.
+        [Fact]
+        public void Batch_harvester_creates_a_job_from_the_server_list()
+        {
+            Editor.OnUi(() =>
+            {
+                Ship("harvester.txt");
+                string server = "http://127.0.0.1:8160/oai\t\t3\toai2marcxml.xsl", job = Path.Combine(Editor.NewDir(), "job.oai");
+                File.AppendAllText(cglobal.mglobal.ConfigDataPath() + "harvester.txt", server + "\n");
+                using (var frm = new frmHarvestBatch())
+                {
+                    frm.Show();
+                    var list = Editor.Field<ListBox>(frm, "lst_collections");
+                    Assert.Equal(1, list.Items.Count);
+                    list.SelectedIndex = 0;
+                    Editor.FileNames.Enqueue(job);
+                    Editor.Click(frm, "cmdCreate_Click");
+                }
+                Assert.Equal(new[] { server }, File.ReadAllLines(job));
+            });
+        }
+        // MARC Tools, MARC21XML=>MARC21 through the stylesheet (marcxml_sax 0): the shipped MARCXML-to-mnemonic
+        // stylesheet makes the records, and no "Unable to locate" warning comes.
+        [Fact]
+        public void Marcxml_to_marc_runs_through_the_shipped_stylesheet()
+        {
+            Editor.OnUi(() =>
+            {
+                string dir = Editor.NewDir(), mrc = Editor.MakeMarc(dir, "in", Editor.Mrk.Replace("A note", "Costs {dollar}5")), xml = Path.Combine(dir, "in.xml"), back = Path.Combine(dir, "back.mrc");
+                int status = 0;
+                cglobal.mglobal.CreateMARCEngine().ReadMARCXML(ref mrc, ref xml, true, ref status);
+                cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(), "settings", "marcxml_sax", "0");
+                cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(), "xslt", "marcxml", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xslt", "MARC21slim2Mnemonic.xsl"));
+                try
+                {
+                    using (var tools = new frmTools())
+                    {
+                        tools.Show();
+                        Editor.Field<ComboBox>(tools, "lst_XML").SelectedIndex = 3;
+                        Editor.Field<TextBox>(tools, "txt_Source").Text = xml;
+                        Editor.Field<TextBox>(tools, "txt_Dest").Text = back;
+                        Editor.Click(tools, "cmdExecute_Click");
+                    }
+                }
+                finally { cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(), "settings", "marcxml_sax", "1"); }
+                Assert.DoesNotContain(Editor.Messages, m => m.StartsWith("Unable to locate"));
+                string mrk = back + ".mrk";
+                cglobal.mglobal.CreateMARCEngine().ReadMarc(ref back, ref mrk, ref status, 4);
+                string[] lines = File.ReadAllLines(mrk, Editor.Utf8);
+                Assert.Equal(3, lines.Count(l => l.StartsWith("=LDR  ")));
+                Assert.Contains("=245  10$aSecond title", lines);
+                Assert.Contains("=500  \\\\$aCosts {dollar}5", lines);
+            });
+        }
     }
 }
