@@ -311,6 +311,10 @@ namespace MarcEdit
                         //We're going to test making this more efficient
                         string[] lines = new string[objRich.Lines.Length];
                         objRich.Lines.CopyTo(lines, 0);
+                        // A text that ends in a line break gives an empty last entry, which is no
+                        // line of its own; writing it would add a blank line on each save.
+                        if (lines.Length > 0 && lines[lines.Length - 1] == "")
+                            Array.Resize(ref lines, lines.Length - 1);
                         int i = 1;
                         foreach (string s in lines)
                         {
@@ -911,12 +915,13 @@ namespace MarcEdit
                 lb_bytes.Text = val_preview;
             }
 
+            // The undo history is cleared, so neither the load nor an edit of the file before
+            // can be undone.
+            objRich.ClearUndo();
             if (cglobal.IsWindows)
             {
-                // Formatting and the undo history are cleared, so the load itself cannot be
-                // undone.
+                // Formatting is cleared.
                 RichTextExtensions.ClearAllFormatting(objRich, objRich.Font);
-                objRich.ClearUndo();
                 SetMenus();
             }
         }

@@ -221,5 +221,23 @@ namespace MarcEdit.Tests
             Assert.Equal("ris_to_marc", listed);
             Assert.Equal(Path.Combine(_root, "marcedit75", "plugins75", "ris_to_marc.dll"), started);
         }
+
+        // File > Save five times (one page, saved from the text box) writes the same file as one Save.
+        [Fact]
+        public void Saving_five_times_writes_the_same_file_as_saving_once()
+        {
+            string file = Records("two.mrk", 2);
+            var saves = new System.Collections.Generic.List<string>();
+            RunEditor(file, ed =>
+            {
+                for (int i = 0; i < 5; i++)
+                {
+                    ed.txt_change = true;
+                    Click(ed, "mnuFileSave_Click");
+                    saves.Add(File.ReadAllText(file, Utf8));
+                }
+            });
+            Assert.Equal(saves[0], saves[4]);
+        }
     }
 }
