@@ -398,13 +398,14 @@ namespace MarcEdit
 
 
             //Ok - Let's see how long this takes with RichTextBox Extensions!
+            // The undo history is cleared after loading, so neither the load nor an edit of the
+            // file before can be undone.
+            objRich.ClearUndo();
             if (cglobal.IsWindows)
             {
                 
-                // Formatting and undo history are cleared after loading, so the load itself cannot
-                // be undone.
+                // Formatting is cleared after loading.
                 objRich.ClearAllFormatting(objRich.Font);
-                objRich.ClearUndo();
                 
                 SetMenus();
             }

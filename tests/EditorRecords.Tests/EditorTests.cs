@@ -239,5 +239,25 @@ namespace MarcEdit.Tests
             });
             Assert.Equal(saves[0], saves[4]);
         }
+
+        // Edit > Undo after opening another file leaves that file as it was loaded.
+        [Fact]
+        public void Undo_after_opening_another_file_changes_nothing_in_it()
+        {
+            string first = Records("first.mrk", 2), second = Records("second.mrk", 2);
+            RunEditor(first, ed =>
+            {
+                var box = (RichTextBox)Get(ed, "rtxt_Edit");
+                box.Select(box.Text.IndexOf("Title number 2"), 5);
+                box.SelectedText = "Edited";
+                Click(ed, "mnuFileClose_Click");
+                ed.txt_change = false; // "No" to saving the changes
+                ed.LoadFile(second); // File > Open with the second file picked
+                string loaded = Text(ed);
+                Click(ed, "mnuEditUndo_Click");
+                ed.txt_change = false;
+                Assert.Equal(loaded, Text(ed));
+            });
+        }
     }
 }
