@@ -230,7 +230,7 @@ namespace MarcEdit
 											controlnumb = "";
 										else
 										{
-											tempblock = tempblock + controlnumb;
+											tempblock = tempblock + System.Environment.NewLine + controlnumb;
 											b_containsfield = true;
 										}
 									}

@@ -259,5 +259,30 @@ namespace MarcEdit.Tests
                 Assert.Equal(loaded, Text(ed));
             });
         }
+
+        // Tools > Generate Control Numbers with "Always insert": a record that holds a 001 gets the new one on a line of its own.
+        [Fact]
+        public void Always_inserted_control_number_goes_on_its_own_line()
+        {
+            string file = Records("three.mrk", 3);
+            RunEditor(file, ed =>
+            {
+                var frm = new frmControlNumb { pCaller = ed }; // what mnuToolsControlNumber_Click shows
+                frm.Show();
+                Set(frm, "ckgenerate", true);
+                Set(frm, "ck_repeat", true);
+                Set(frm, "txt_prefix", "ctl");
+                Set(frm, "txt_digit", "7");
+                Set(frm, "txt_length", "3");
+                Click(frm, "button1_Click");
+                frm.Close();
+                Click(ed, "mnuFileSave_Click");
+            });
+
+            string[] saved = File.ReadAllLines(file, Utf8);
+            Assert.Contains("=001  rec1", saved);
+            Assert.Contains("=001  ctl007", saved);
+            Assert.Contains("=001  ctl009", saved);
+        }
     }
 }
