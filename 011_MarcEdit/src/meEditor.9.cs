@@ -926,9 +926,8 @@ namespace MarcEdit
         {
             frmTaskManager ptr = new frmTaskManager();
             ptr.ShowDialog();
-            // Task data is refreshed on a background thread after the manager dialog closes.
-            Thread thread1 = new Thread(new ThreadStart(this.SetTaskData));
-            thread1.Start();
+            // Task data is refreshed on the window's thread after the manager dialog closes.
+            this.SetTaskData();
         }
 
         private void CaptureMods()

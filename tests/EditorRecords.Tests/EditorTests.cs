@@ -284,5 +284,29 @@ namespace MarcEdit.Tests
             Assert.Contains("=001  ctl007", saved);
             Assert.Contains("=001  ctl009", saved);
         }
+
+        // Tools > Manage Tasks: a task the manager saved is listed under Tools > Assigned Tasks once the manager closes.
+        [Fact]
+        public void Task_saved_in_the_task_manager_shows_in_assigned_tasks()
+        {
+            string file = Records("three.mrk", 3);
+            RunEditor(file, ed =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var manager = Application.OpenForms.OfType<frmTaskManager>().FirstOrDefault();
+                    if (manager == null) return;
+                    timer.Stop();
+                    Directory.CreateDirectory(cglobal.mglobal.TaskDataPath(false));
+                    File.WriteAllText(cglobal.mglobal.TaskDataPath(false) + "_tasks.txt", "New task\ttasksfile-1.txt\t\n", Utf8); // as the manager saves it
+                    manager.Close();
+                };
+                timer.Start();
+                Click(ed, "mnutoolmanageAutomate_Click");
+                var tasks = ((ToolStripMenuItem)Get(ed, "mnuToolsAssignedTasks")).DropDownItems[0] as ToolStripMenuItem;
+                Assert.Contains("New task", tasks.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+            });
+        }
     }
 }
