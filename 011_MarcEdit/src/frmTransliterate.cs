@@ -260,6 +260,14 @@ namespace MarcEdit
                                 fileline = Regex.Replace(fileline, "\\$6[^$]*", "");
                             }
 
+                            // From Russian: a field with no Cyrillic letter is copied unchanged
+                            // and gets no 880, so records without Cyrillic stay as they are.
+                            if (this.gTranType == Transliterate_Type.russian2latin && !Regex.IsMatch(fileline, "\\p{IsCyrillic}"))
+                            {
+                                line = line + fileline + newline;
+                                continue;
+                            }
+
                             // Every case follows the same layout, and only the converter method
                             // differs. latin2arabic and latin2greek also append fixed text after
                             // the link number in the 880's $6.

@@ -308,5 +308,29 @@ namespace MarcEdit.Tests
                 Assert.Contains("New task", tasks.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
             });
         }
+
+        // Tools > Transliteration > From Russian over the whole file: only the record with Cyrillic gets an 880.
+        [Fact]
+        public void From_russian_adds_880_fields_only_to_records_with_cyrillic()
+        {
+            string file = Records("two.mrk", 2);
+            File.WriteAllText(file, File.ReadAllText(file, Utf8).Replace("Title number 1", "Война и мир"), Utf8);
+            RunEditor(file, ed =>
+            {
+                var ok = new System.Windows.Forms.Timer { Interval = 200 }; // answers "Updated file has been loaded."
+                ok.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
+                ok.Start();
+                Click(ed, "fromRussianToolStripMenuItem1_Click");
+                var frm = Opened<frmTransliterate>();
+                Set(frm, "ckProcessFile", true);
+                Click(frm, "button1_Click");
+                ok.Stop();
+                Click(ed, "mnuFileSave_Click");
+            });
+
+            string[] saved = File.ReadAllLines(file, Utf8);
+            Assert.Contains("=880  10$6245-01$aVoĭna i mir", saved);
+            Assert.Single(saved, l => l.StartsWith("=880"));
+        }
     }
 }
