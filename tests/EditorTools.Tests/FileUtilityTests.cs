@@ -144,5 +144,29 @@ namespace MarcEdit.Tests
                 Assert.Equal(new[] { "rec2", "rec3" }, File.ReadAllLines(Path.Combine(save, "deleted.txt")));
             });
         }
+
+        // MARC Merge of two .mrc files on 001: the merge file's 500 goes into the source record with the same 001.
+        [Fact]
+        public void Merge_marc_files_on_001()
+        {
+            Editor.OnUi(() =>
+            {
+                string dir = Editor.NewDir();
+                string source = Editor.MakeMarc(dir, "source", Editor.Mrk);
+                string merge = Editor.MakeMarc(dir, "merge", "=LDR  00000nam  2200000Ia 4500\r\n=001  rec3\r\n=500  \\\\$aMerged note\r\n\r\n");
+                string save = Path.Combine(dir, "merged.mrc");
+                using (var frm = new frmUtilities())
+                {
+                    Text(frm, "txt_merge_Source", source);
+                    Text(frm, "txt_merge_merge", merge);
+                    Text(frm, "txt_merge_save", save);
+                    Editor.Field<ComboBox>(frm, "cmb_merge_id").Text = "001";
+                    Editor.Click(frm, "button2_Click");
+                }
+                string[] merged = Break(save);
+                Assert.Equal(3, merged.Count(l => l.StartsWith("=LDR")));
+                Assert.Equal("=500  \\\\$aMerged note", merged.SkipWhile(l => l != "=001  rec3").Skip(3).First());
+            });
+        }
     }
 }
