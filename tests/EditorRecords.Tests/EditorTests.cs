@@ -221,5 +221,116 @@ namespace MarcEdit.Tests
             Assert.Equal("ris_to_marc", listed);
             Assert.Equal(Path.Combine(_root, "marcedit75", "plugins75", "ris_to_marc.dll"), started);
         }
+
+        // File > Save five times (one page, saved from the text box) writes the same file as one Save.
+        [Fact]
+        public void Saving_five_times_writes_the_same_file_as_saving_once()
+        {
+            string file = Records("two.mrk", 2);
+            var saves = new System.Collections.Generic.List<string>();
+            RunEditor(file, ed =>
+            {
+                for (int i = 0; i < 5; i++)
+                {
+                    ed.txt_change = true;
+                    Click(ed, "mnuFileSave_Click");
+                    saves.Add(File.ReadAllText(file, Utf8));
+                }
+            });
+            Assert.Equal(saves[0], saves[4]);
+        }
+
+        // Edit > Undo after opening another file leaves that file as it was loaded.
+        [Fact]
+        public void Undo_after_opening_another_file_changes_nothing_in_it()
+        {
+            string first = Records("first.mrk", 2), second = Records("second.mrk", 2);
+            RunEditor(first, ed =>
+            {
+                var box = (RichTextBox)Get(ed, "rtxt_Edit");
+                box.Select(box.Text.IndexOf("Title number 2"), 5);
+                box.SelectedText = "Edited";
+                Click(ed, "mnuFileClose_Click");
+                ed.txt_change = false; // "No" to saving the changes
+                ed.LoadFile(second); // File > Open with the second file picked
+                string loaded = Text(ed);
+                Click(ed, "mnuEditUndo_Click");
+                ed.txt_change = false;
+                Assert.Equal(loaded, Text(ed));
+            });
+        }
+
+        // Tools > Generate Control Numbers with "Always insert": a record that holds a 001 gets the new one on a line of its own.
+        [Fact]
+        public void Always_inserted_control_number_goes_on_its_own_line()
+        {
+            string file = Records("three.mrk", 3);
+            RunEditor(file, ed =>
+            {
+                var frm = new frmControlNumb { pCaller = ed }; // what mnuToolsControlNumber_Click shows
+                frm.Show();
+                Set(frm, "ckgenerate", true);
+                Set(frm, "ck_repeat", true);
+                Set(frm, "txt_prefix", "ctl");
+                Set(frm, "txt_digit", "7");
+                Set(frm, "txt_length", "3");
+                Click(frm, "button1_Click");
+                frm.Close();
+                Click(ed, "mnuFileSave_Click");
+            });
+
+            string[] saved = File.ReadAllLines(file, Utf8);
+            Assert.Contains("=001  rec1", saved);
+            Assert.Contains("=001  ctl007", saved);
+            Assert.Contains("=001  ctl009", saved);
+        }
+
+        // Tools > Manage Tasks: a task the manager saved is listed under Tools > Assigned Tasks once the manager closes.
+        [Fact]
+        public void Task_saved_in_the_task_manager_shows_in_assigned_tasks()
+        {
+            string file = Records("three.mrk", 3);
+            RunEditor(file, ed =>
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var manager = Application.OpenForms.OfType<frmTaskManager>().FirstOrDefault();
+                    if (manager == null) return;
+                    timer.Stop();
+                    Directory.CreateDirectory(cglobal.mglobal.TaskDataPath(false));
+                    File.WriteAllText(cglobal.mglobal.TaskDataPath(false) + "_tasks.txt", "New task\ttasksfile-1.txt\t\n", Utf8); // as the manager saves it
+                    manager.Close();
+                };
+                timer.Start();
+                Click(ed, "mnutoolmanageAutomate_Click");
+                var tasks = ((ToolStripMenuItem)Get(ed, "mnuToolsAssignedTasks")).DropDownItems[0] as ToolStripMenuItem;
+                Assert.Contains("New task", tasks.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
+            });
+        }
+
+        // Tools > Transliteration > From Russian over the whole file: only the record with Cyrillic gets an 880.
+        [Fact]
+        public void From_russian_adds_880_fields_only_to_records_with_cyrillic()
+        {
+            string file = Records("two.mrk", 2);
+            File.WriteAllText(file, File.ReadAllText(file, Utf8).Replace("Title number 1", "Война и мир"), Utf8);
+            RunEditor(file, ed =>
+            {
+                var ok = new System.Windows.Forms.Timer { Interval = 200 }; // answers "Updated file has been loaded."
+                ok.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
+                ok.Start();
+                Click(ed, "fromRussianToolStripMenuItem1_Click");
+                var frm = Opened<frmTransliterate>();
+                Set(frm, "ckProcessFile", true);
+                Click(frm, "button1_Click");
+                ok.Stop();
+                Click(ed, "mnuFileSave_Click");
+            });
+
+            string[] saved = File.ReadAllLines(file, Utf8);
+            Assert.Contains("=880  10$6245-01$aVoĭna i mir", saved);
+            Assert.Single(saved, l => l.StartsWith("=880"));
+        }
     }
 }
