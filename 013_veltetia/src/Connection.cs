@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Windows.Forms;
+[assembly: System.Reflection.AssemblyTitle("Generate Metadata -- AI Derived Metadata")]
 
 namespace veltetia
 {

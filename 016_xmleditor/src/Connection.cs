@@ -1,4 +1,5 @@
 using System.Text;
+[assembly: System.Reflection.AssemblyTitle("XML Editor")]
 
 namespace xmleditor
 {

@@ -6,6 +6,7 @@ using System.Text;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using Interfaces;
+[assembly: System.Reflection.AssemblyTitle("Internet Archive => HathiTrust Packager")]
 
 namespace ia2hathitrust
 {

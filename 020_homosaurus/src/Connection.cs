@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Web;
 using System.Net.Http;
 using Interfaces;
+[assembly: System.Reflection.AssemblyTitle("Homosaurus Vocabulary Processor")]
 
 namespace homosaurus
 {

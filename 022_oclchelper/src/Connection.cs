@@ -1,6 +1,7 @@
 using System.Text;
 using System.Windows.Forms;
 using System.Data.Odbc;
+[assembly: System.Reflection.AssemblyTitle("OCLC Connexion Bib File Reader")]
 
 namespace oclc_helper
 {

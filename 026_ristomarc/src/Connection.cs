@@ -1,4 +1,5 @@
 using System.Text;
+[assembly: System.Reflection.AssemblyTitle("RIS => MARC Plugin")]
 
 namespace ris_to_marc
 {

@@ -221,5 +221,21 @@ namespace MarcEdit.Tests
             Assert.Equal("ris_to_marc", listed);
             Assert.Equal(Path.Combine(_root, "marcedit75", "plugins75", "ris_to_marc.dll"), started);
         }
+
+        [Fact]
+        public void Bundled_plugins_listed_by_the_plugin_manager_get_their_menu_names()
+        {
+            cglobal.mglobal = new mglobal();
+            cglobal.cxmlini = new cxmlini();
+            // plugins75.txt as the plug-in manager's Save writes it for the six bundled plug-ins, relative to the
+            // program folder (here the test runner's, so the path leads to the build's copies).
+            string rel = new Uri(cglobal.mglobal.AppPath()).MakeRelativeUri(new Uri(Path.GetDirectoryName(typeof(SubMain).Assembly.Location) + "/")).ToString();
+            File.WriteAllText(cglobal.mglobal.ConfigDataPath() + "plugins75.txt", string.Concat(new[] { "veltetia", "xmleditor", "homosaurus",
+                "ris_to_marc", "oclc_helper", "ia2hathitrust" }.Select(n => "ck\t" + rel + n + ".dll\n")), Utf8);
+            cglobal.mglobal.ReLoadPlugins();
+            Assert.Equal("Generate Metadata -- AI Derived Metadata,Homosaurus Vocabulary Processor,Internet Archive => HathiTrust Packager," +
+                "OCLC Connexion Bib File Reader,RIS => MARC Plugin,XML Editor",
+                string.Join(",", mglobal.domains.Values.Cast<mglobal.plugin_funct>().Select(p => p.name).OrderBy(n => n, StringComparer.Ordinal)));
+        }
     }
 }
