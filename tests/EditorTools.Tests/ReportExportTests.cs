@@ -85,5 +85,23 @@ namespace MarcEdit.Tests
                     File.ReadAllLines(output).Where(l => l.Length > 0).ToArray());
             });
         }
+
+        // Help > Maintenance > Share Settings > Export Settings: the configuration is zipped (SharpZipLib, with the
+        // code-page provider registered as SubMain registers it).
+        [Fact]
+        public void Export_settings_zips_the_configuration()
+        {
+            Editor.OnUi(() =>
+            {
+                string file = Path.Combine(Editor.NewDir(), "settings.export");
+                using (var frm = new frmExportSettings())
+                {
+                    Text(frm, "txtSave", file);
+                    Editor.Click(frm, "cmdExport_Click");
+                }
+                using (var zip = new ICSharpCode.SharpZipLib.Zip.ZipFile(file))
+                    Assert.True(zip.FindEntry("configs/config.xml", true) >= 0);
+            });
+        }
     }
 }
