@@ -2203,19 +2203,8 @@ namespace MarcEdit
 
         private void lstItems_DrawItem(object sender, DrawListViewItemEventArgs e)
         {
-            bool bSaveCheckedValue = e.Item.Checked;
-
             e.DrawDefault = true;
 
-            // Setting Checked on and then off again before restoring it forces the item state to
-            // refresh before the box is drawn by hand.
-            if (e.Item.Checked == false)
-            {
-                e.Item.Checked = true;
-                e.Item.Checked = false;
-            }
-
-            e.Item.Checked = bSaveCheckedValue;
             Rectangle lvs_item = lstItems.GetItemRect(e.ItemIndex, ItemBoundsPortion.Entire);
             Rectangle lv_Cb_box = lstItems.GetItemRect(e.ItemIndex, ItemBoundsPortion.ItemOnly);
 

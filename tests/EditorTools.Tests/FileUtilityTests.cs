@@ -80,6 +80,7 @@ namespace MarcEdit.Tests
                 string picked = Path.Combine(dir, "picked.mrk"), rest = Path.Combine(dir, "rest.mrk");
                 using (var select = new frmSelectMARCRecords())
                 {
+                    select.Show(); // shown, so its list draws its check boxes while exporting and deleting
                     Text(select, "txtSource", mrc);
                     Editor.Click(select, "cmdImport_Click");
                     Text(select, "txt_Find", "Second");
