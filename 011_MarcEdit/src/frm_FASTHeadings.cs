@@ -46,8 +46,8 @@ namespace MarcEdit
 		}
 
 		/// <summary>
-		/// Runs on its own thread and shows a status window until the processing thread ends. The
-		/// local pThread is the status form, and this.pThread is the worker.
+		/// Runs on its own thread (this.pThread) and shows a status window until the click handler
+		/// interrupts that thread. The local pThread is the status form.
 		/// </summary>
 		private void Working()
 		{
@@ -55,16 +55,21 @@ namespace MarcEdit
 			((Control) pThread.lbCaption).Text = "Processing Records...Please wait.";
 			pThread.ShowInTaskbar = true;
 			((Form) pThread).Show();
-			do
+			try
 			{
-				if (pbringtofront)
-				{ pThread.TopMost = true; }
+				do
+				{
+					if (pbringtofront)
+					{ pThread.TopMost = true; }
 
-				((Control) pThread.lbCaption).Text = "Records Processed: " + processed;
-				Application.DoEvents();
-				Thread.Sleep(500);
+					((Control) pThread.lbCaption).Text = "Records Processed: " + processed;
+					Application.DoEvents();
+					Thread.Sleep(500);
+				}
+				while (this.pThread.IsAlive);
 			}
-			while (this.pThread.IsAlive);
+			catch (ThreadInterruptedException)
+			{ pThread.Close(); }
 		}
 
 		private void button1_Click(object sender, EventArgs e)

@@ -15,7 +15,7 @@ namespace MarcEdit.Tests
     // Drives the editor's windows the way the program opens them: on an STA thread, with the editor's
     // globals set up as SubMain sets them, in a temporary user folder (XDG_CONFIG_HOME/marcedit75).
     // A message box the code shows is closed as a user would (a Yes/No question so gets "No") and its text kept;
-    // an open/save dialog gets the next name from FileNames typed in and Open/Save pressed.
+    // an open/save dialog gets the next name from FileNames typed in and Open/Save pressed (Cancel for a null name).
     internal static class Editor
     {
         internal static readonly Encoding Utf8 = new UTF8Encoding(false);
@@ -117,8 +117,10 @@ namespace MarcEdit.Tests
                 var dialog = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as FileDialog;
                 if (dialog != null && FileNames.Count > 0)
                 {
-                    Field<ComboBox>(dialog, "fileNameComboBox").Text = FileNames.Dequeue();
-                    typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic)
+                    // A null name is the user pressing Cancel.
+                    string name = FileNames.Dequeue();
+                    if (name != null) Field<ComboBox>(dialog, "fileNameComboBox").Text = name;
+                    typeof(FileDialog).GetMethod(name == null ? "OnClickCancelButton" : "OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(dialog, new object[] { null, EventArgs.Empty });
                     continue;
                 }

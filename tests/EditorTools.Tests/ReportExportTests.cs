@@ -103,5 +103,25 @@ namespace MarcEdit.Tests
                     Assert.True(zip.FindEntry("configs/config.xml", true) >= 0);
             });
         }
+    
+
+        // FAST headings with the open-file dialog cancelled: the run stops with its message, its status window
+        // (on a thread of its own) closes, and the program goes on.
+        [Fact]
+        public void Fast_headings_stops_when_the_file_dialog_is_cancelled()
+        {
+            Editor.OnUi(() =>
+            {
+                using (var fast = new frm_FASTHeadings())
+                {
+                    fast.Show();
+                    Editor.FileNames.Enqueue(null);
+                    Editor.Click(fast, "button1_Click");
+                }
+            });
+            System.Threading.Thread.Sleep(1500);
+            Assert.Contains("File to process left blank.  Cancelled.", Editor.Messages);
+            Editor.OnUi(() => Assert.Empty(Application.OpenForms.OfType<frmStatus>()));
+        }
     }
 }
