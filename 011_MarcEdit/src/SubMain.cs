@@ -925,6 +925,8 @@ namespace MarcEdit {
                         #endregion
                         case "/headless":{
                             try{
+                                // The pid lets the editor find this watcher (mglobal.WatcherProcesses).
+                                System.IO.File.WriteAllText(cglobal.mglobal.UserDataPath() + "watcher.pid", System.Diagnostics.Process.GetCurrentProcess().Id.ToString());
                                 Application.Run(new frmHeadless());
                             }catch{}
                             break;

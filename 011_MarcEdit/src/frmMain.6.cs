@@ -251,14 +251,10 @@ namespace MarcEdit
         private void endWatcherToolStripMenuItem_Click(object sender, EventArgs e)
         {
             int processid = -1;
-            // The watcher is started headless and so has no main window. The last MarcEdit process
-            // with an empty title is taken as the watcher. If there is none, processid stays -1
-            // and GetProcessById throws.
-            foreach (Process p in Process.GetProcessesByName("MarcEdit"))
-            {
-                if (String.IsNullOrEmpty(p.MainWindowTitle))
-                    processid = p.Id;
-            }
+            // The watcher is started headless and so has no main window; it records its process id.
+            // If there is none, processid stays -1 and GetProcessById throws.
+            foreach (Process p in cglobal.mglobal.WatcherProcesses())
+                processid = p.Id;
 
             if (MessageBox.Show("Are you sure you want to close the Watcher (id: " + processid.ToString() + ")", "Close MarcEdit Watcher", MessageBoxButtons.YesNo) == DialogResult.Yes)
             {

@@ -30,6 +30,7 @@ namespace MarcEdit
             // If no notification choice is selected (SelectedIndex is -1), index 0 is stored, so
             // the key always holds a non-negative index.
             int nIndex = 0;
+            bool startWatcher = false;
 
             if (cmbNotifications.SelectedIndex >= 0)
                 nIndex = cmbNotifications.SelectedIndex;
@@ -38,8 +39,8 @@ namespace MarcEdit
                                          "settings",
                                          "notification_settings",
                                          nIndex.ToString());
-            // The setting is written before the watcher is started or stopped, so the file already
-            // shows the new state when the process checks it.
+            // The setting is written before the watcher is stopped; a watcher is started only at the
+            // end, once every setting is written, so it never reads a half-written settings file.
             if (ckEnableWatcher.Checked)
             {
                 cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(),
@@ -52,7 +53,7 @@ namespace MarcEdit
                 // existing entry is left alone.
                 if (cglobal.mglobal.IsWatcherRunning() == false)
                 {
-                    cglobal.mglobal.ExecuteExternalProgram(Application.ExecutablePath, "/headless", false);
+                    startWatcher = true;
                     CreateStartUp();
                 }
             }
@@ -1215,6 +1216,8 @@ namespace MarcEdit
                                          "0");
             }
 
+            if (startWatcher)
+                cglobal.mglobal.ExecuteExternalProgram(Application.ExecutablePath, "/headless", false);
             // This is reached only if no save above threw.
             cglobal.mglobal.RaiseMessage("Settings have been saved.");
         }

@@ -2332,29 +2332,29 @@ namespace MarcEdit
       return sPath;
     }
 
+    /// <summary>The process whose id the watcher recorded at its start, when it still runs this program's main module (mono under Mono).</summary>
+    public Process[] WatcherProcesses()
+    {
+      try
+      {
+        Process p = Process.GetProcessById(int.Parse(File.ReadAllText(UserDataPath() + "watcher.pid")));
+        if (p.MainModule.FileName == Process.GetCurrentProcess().MainModule.FileName)
+          return new Process[] { p };
+      }
+      catch { }
+      return new Process[0];
+    }
+
     public bool IsWatcherRunning()
     {
-
-      foreach (Process proc in Process.GetProcessesByName("MarcEdit"))
-      {
-        if (String.IsNullOrEmpty(proc.MainWindowTitle))
-        {
-          return true;
-        }
-      }
-      return false;
+      return WatcherProcesses().Length > 0;
     }
 
     public void ShutDownWatcher()
     {
-      foreach (Process proc in Process.GetProcessesByName("MarcEdit"))
+      foreach (Process proc in WatcherProcesses())
       {
-        if (String.IsNullOrEmpty(proc.MainWindowTitle))
-        {
-          int processId = proc.Id;
-          Process p = Process.GetProcessById(processId);
-          p.Kill();
-        }
+        proc.Kill();
       }
     }
 

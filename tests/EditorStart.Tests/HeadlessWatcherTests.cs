@@ -80,6 +80,37 @@ namespace EditorStart.Tests
             Assert.Contains("=500  \\\\$aNote added", saved);
         }
 
+        // Options off / End Watcher: the running "MarcEdit.exe /headless" process is found through the process id
+        // it records, and ended; afterwards no watcher counts as running, so the options may start a new one.
+        [Fact]
+        public void Running_watcher_is_found_and_shut_down()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "mewatchstop_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(root, "marcedit75", "configs"));
+            File.WriteAllText(Path.Combine(root, "marcedit75", "configs", "config.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><appsettings><default><firstrun>false</firstrun></default>" +
+                "<settings><autoupdate>0</autoupdate><check4settingsonline>0</check4settingsonline></settings></appsettings>", Utf8);
+            var start = new ProcessStartInfo("mono", "\"" + typeof(SubMain).Assembly.Location + "\" /headless") { UseShellExecute = false };
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = root;
+            string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", root);
+            cglobal.mglobal = new mglobal();
+            var watcher = Process.Start(start);
+            try
+            {
+                for (int i = 0; i < 300 && !cglobal.mglobal.IsWatcherRunning(); i++) Thread.Sleep(100);
+                Assert.True(cglobal.mglobal.IsWatcherRunning());
+                cglobal.mglobal.ShutDownWatcher();
+                Assert.True(watcher.WaitForExit(10000));
+                Assert.False(cglobal.mglobal.IsWatcherRunning());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+                if (!watcher.HasExited) watcher.Kill();
+            }
+        }
+
         private static int FreePort()
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
