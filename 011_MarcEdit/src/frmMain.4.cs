@@ -446,7 +446,7 @@ namespace MarcEdit
 
                 if (s_PW.Trim().Length > 0)
                 {
-                    s_PW = cglobal.mglobal.Decrypt(s_PW, "DECRYPTION_KEY_PLACEHOLDER");
+                    s_PW = cglobal.mglobal.Decrypt(s_PW, "ENCRYPTION_KEY_PLACEHOLDER");
                 }
 
                 var ss = new System.Security.SecureString();

@@ -495,7 +495,7 @@ namespace MarcEdit {
             if (path_ini.Trim().Length > 0) {
                 // The stored password is decrypted with a fixed key before it is shown. An empty
                 // stored value leaves the box untouched.
-                txt_password_install.Text = cglobal.mglobal.Decrypt(path_ini, "YOUR_ENCRYPTION_KEY");
+                txt_password_install.Text = cglobal.mglobal.Decrypt(path_ini, "ENCRYPTION_KEY_PLACEHOLDER");
             }
 
             cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "update_domain", "", ref path_ini);

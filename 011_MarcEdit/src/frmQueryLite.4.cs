@@ -907,7 +907,7 @@ namespace MarcEdit
 
 			// The password is stored encrypted in the integration config and decrypted just before
 			// use.
-			password = cglobal.mglobal.Decrypt(password, "DECRYPTION_KEY_PLACEHOLDER");
+			password = cglobal.mglobal.Decrypt(password, "ENCRYPTION_KEY_PLACEHOLDER");
 
 			//Spin the Alma database API
 			objAss.Host = host;

@@ -257,7 +257,7 @@ namespace MarcEdit
 
                             // The stored password is kept encrypted and is decrypted only here,
                             // just before it is used.
-                            alma_pass = cglobal.mglobal.Decrypt(alma_pass, "<ENCRYPTION_KEY>");
+                            alma_pass = cglobal.mglobal.Decrypt(alma_pass, "ENCRYPTION_KEY_PLACEHOLDER");
 
                             withBlock.Host = alma_host;
                             if (alma_ignore_ssl == "1")
@@ -486,7 +486,7 @@ namespace MarcEdit
 
                         var _update_item_data = false;
 
-                        koha_pass = cglobal.mglobal.Decrypt(koha_pass, "<ENCRYPTION_KEY>");
+                        koha_pass = cglobal.mglobal.Decrypt(koha_pass, "ENCRYPTION_KEY_PLACEHOLDER");
 
                         string msg = "Should item data be updated if present within the records";
                         if (MessageBox.Show(msg, "Update item data", MessageBoxButtons.YesNo) == DialogResult.Yes)

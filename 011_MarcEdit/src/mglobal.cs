@@ -1458,23 +1458,23 @@ namespace MarcEdit
 
 
       cglobal.cxmlini.GetSettings(IntegrationConfigPath(), "oclcapi", profile_set + "metadatakey", "", ref strVal);
-      string search_key = Decrypt(strVal, PASSWORD_CIPHER);
+      string search_key = Decrypt(strVal, "ENCRYPTION_KEY_PLACEHOLDER");
       mp.search_key = search_key;
 
       cglobal.cxmlini.GetSettings(IntegrationConfigPath(), "oclcapi", profile_set + "metadatakey", "", ref strVal);
-      string metadataKey = Decrypt(strVal, PASSWORD_CIPHER);
+      string metadataKey = Decrypt(strVal, "ENCRYPTION_KEY_PLACEHOLDER");
       mp.metadata_key = metadataKey;
 
       cglobal.cxmlini.GetSettings(IntegrationConfigPath(), "oclcapi", profile_set + "secretkey", "", ref strVal);
-      string webSecretKey = Decrypt(strVal, PASSWORD_CIPHER); 
+      string webSecretKey = Decrypt(strVal, "ENCRYPTION_KEY_PLACEHOLDER"); 
       mp.secret_key = webSecretKey;
 
       cglobal.cxmlini.GetSettings(IntegrationConfigPath(), "oclcapi", profile_set + "principalID", "", ref strVal);
-      string principalID = Decrypt(strVal, PASSWORD_CIPHER);
+      string principalID = Decrypt(strVal, "ENCRYPTION_KEY_PLACEHOLDER");
       mp.principalID = principalID;
 
       cglobal.cxmlini.GetSettings(IntegrationConfigPath(), "oclcapi", profile_set + "principalIDNS", "", ref strVal);
-      string principalDNS = Decrypt(strVal, PASSWORD_CIPHER);
+      string principalDNS = Decrypt(strVal, "ENCRYPTION_KEY_PLACEHOLDER");
       mp.principalDNS = principalDNS;
 
       cglobal.cxmlini.GetSettings(IntegrationConfigPath(), "oclcapi", profile_set + "instcode", "", ref strVal);
