@@ -82,10 +82,12 @@ namespace mengine60
             return xml;
         }
 
-        /// <summary>One binary record to its MARCXML record element.</summary>
+        /// <summary>One binary record to its MARCXML record element, in the MARC 21 slim namespace.</summary>
         public string SingleMARC2MARCXMLStream(string sRecord, ref int lChars)
         {
-            return SingleRecordXml(NewMarcXml(), sRecord, ref lChars);
+            gstem = "";
+            string xml = SingleRecordXml(NewMarcXml(), sRecord, ref lChars);
+            return xml.Length == 0 ? xml : xml.Insert("<record".Length, " xmlns=\"" + MARCXML_NS + "\"");
         }
 
         /// <summary>MARC to MARCXML, then through an XSLT when one is given.</summary>
