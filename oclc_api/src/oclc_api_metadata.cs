@@ -3,8 +3,8 @@ using System;
 namespace oclc_api
 {
     /// <summary>
-    /// WorldCat Metadata API: adds, replaces and validates WorldCat records and keeps local bibliographic data
-    /// (MARCXML in and out). Service: setting "oclc_api.metadata_url"; tokens from oclc_api_authentication.
+    /// WorldCat Metadata API: reads, adds, replaces and validates WorldCat records, sets and unsets the institution's
+    /// holdings and keeps local bibliographic data (MARCXML in and out). Service: setting "oclc_api.metadata_url"; tokens from oclc_api_authentication.
     /// </summary>
     public class oclc_api_metadata
     {
@@ -52,6 +52,24 @@ namespace oclc_api
         public bool WorldCatDeleteLocalBibRecord(string controlNumber)
         {
             return Send("DELETE", "/lbd/data/" + Uri.EscapeDataString(controlNumber), null, "");
+        }
+
+        /// <summary>The WorldCat record with that OCLC number (its MARCXML in LastResponseCode).</summary>
+        public bool WorldCatGetRecord(string oclcNumber, string instCode)
+        {
+            return Send("GET", "/bib/data/" + Uri.EscapeDataString(oclcNumber), null, instCode);
+        }
+
+        /// <summary>Sets the institution's holding on the WorldCat record with that OCLC number.</summary>
+        public bool WorldCatSetHoldings(string oclcNumber, string instCode, string schema, string holdingsCode)
+        {
+            return Send("POST", "/ih/data" + Query(instCode, schema, holdingsCode) + "&oclcNumber=" + Uri.EscapeDataString(oclcNumber), "", instCode);
+        }
+
+        /// <summary>Removes the institution's holding from the WorldCat record with that OCLC number.</summary>
+        public bool WorldCatUnsetHoldings(string oclcNumber, string instCode, string schema, string holdingsCode)
+        {
+            return Send("DELETE", "/ih/data" + Query(instCode, schema, holdingsCode) + "&oclcNumber=" + Uri.EscapeDataString(oclcNumber) + "&cascade=1", null, instCode);
         }
 
         private static string Query(string instCode, string schema, string holdingsCode)

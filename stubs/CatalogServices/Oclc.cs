@@ -32,11 +32,12 @@ namespace CatalogServices
             Reply(res, status, "application/xml", error.ToString());
         }
 
-        /// <summary>/bib/data[/n], /bib/validateFull, /lbd/data[/n]: WorldCat records in worldcat.xml, local bibliographic data in lbd.xml.</summary>
+        /// <summary>/bib/data[/n], /bib/validateFull, /ih/data, /lbd/data[/n]: WorldCat records in worldcat.xml, local bibliographic data in lbd.xml.</summary>
         static void Metadata(HttpListenerRequest req, HttpListenerResponse res, string path, string body)
         {
             if (!HasToken(req)) { OclcError(res, 401, "AUTHENTICATION_FAILURE", "The access token is missing or not valid"); return; }
             var parts = path.Trim('/').Split('/');
+            if (parts[0] == "ih") { Holdings(req, res); return; }
             if (parts[1] == "validateFull")
             {
                 var problems = Problems(ParseRecord(body));
@@ -85,6 +86,20 @@ namespace CatalogServices
                     Reply(res, 200, "application/xml", existing.ToString());
                     return;
             }
+        }
+
+        /// <summary>/ih/data?oclcNumber=n&amp;inst=x: POST sets x's holding on WorldCat record n, DELETE unsets it (holdings.txt).</summary>
+        static void Holdings(HttpListenerRequest req, HttpListenerResponse res)
+        {
+            string number = req.QueryString["oclcNumber"] ?? "", inst = req.QueryString["inst"] ?? "";
+            if (!Load("worldcat.xml").Any(r => Control(r, "001") == number)) { OclcError(res, 404, "RECORD_NOT_FOUND", "Record " + number + " does not exist"); return; }
+            string file = System.IO.Path.Combine(_data, "holdings.txt"), line = number + " " + inst;
+            var lines = System.IO.File.Exists(file) ? System.IO.File.ReadAllLines(file).ToList() : new List<string>();
+            if (req.HttpMethod == "DELETE" && !lines.Remove(line)) { OclcError(res, 409, "HOLDING_NOT_FOUND", inst + " does not hold record " + number); return; }
+            if (req.HttpMethod == "POST" && !lines.Contains(line)) lines.Add(line);
+            System.IO.File.WriteAllLines(file, lines);
+            Reply(res, req.HttpMethod == "POST" ? 201 : 200, "application/xml", new XElement("holdings", new XElement("oclcNumber", number), new XElement("institution", inst),
+                new XElement("holdingLibraryCode", req.QueryString["holdingLibraryCode"] ?? ""), new XElement("held", req.HttpMethod == "POST")).ToString());
         }
 
         static List<string> Problems(XElement rec)

@@ -1,10 +1,11 @@
 // Stand-in for the outside catalogue services the editor's network libraries call (oclc_api, alma_api, koha_api, melinked_data):
-// the OCLC token service, WorldCat Metadata API (/bib/data, /bib/validateFull, /lbd/data), WorldCat Search SRU, Classify,
+// the OCLC token service, WorldCat Metadata API (/bib/data, /bib/validateFull, /ih/data, /lbd/data), WorldCat Search SRU, Classify,
 // FAST records, the LC linked data service (known-label lookup, authority MARCXML, SPARQL endpoint), Alma's bibs/holdings API
 // and Koha's biblios API. An HttpListener on 127.0.0.1:<port> working over the files of a data folder:
 //   keys.txt             one line per client: "oclc <wskey> <secret>", "alma <apikey>", "koha <client_id> <secret>"
 //   worldcat.xml, lbd.xml, alma.xml, alma_holdings.xml, koha.xml   MARCXML collections, written back on every change
 //   authorities.xml      MARCXML authority records (001 n... = names, sh... = subjects, fst... = FAST)
+//   holdings.txt         WorldCat holdings, one line per held record: "<oclc number> <institution symbol>"
 // A key, token or password not in keys.txt is refused.
 // Usage: mono CatalogServices.exe <port> <data folder>
 using System;
@@ -54,7 +55,7 @@ namespace CatalogServices
                 using (var reader = new StreamReader(req.InputStream, Encoding.UTF8)) body = reader.ReadToEnd();
 
             if (path == "/token") OclcToken(req, res);
-            else if (path.StartsWith("/bib/") || path.StartsWith("/lbd/")) Metadata(req, res, path, body);
+            else if (path.StartsWith("/bib/") || path.StartsWith("/lbd/") || path.StartsWith("/ih/")) Metadata(req, res, path, body);
             else if (path.StartsWith("/webservices/catalog/search/")) Sru(req, res);
             else if (path == "/classify2/Classify") Classify(req, res);
             else if (path.StartsWith("/fast/")) Fast(res, path);
