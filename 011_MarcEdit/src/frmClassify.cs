@@ -11,7 +11,9 @@ namespace MarcEdit
     /// </summary>
     public class frmClassify : Form
     {
-        private const string CONST_URL = "http://classify.oclc.org/classify2/Classify?{type}={number}&summary={summary}";
+        // The service's address: setting "oclc_api.classify_url" of the program's configuration.
+        private static readonly string CONST_URL = (System.Configuration.ConfigurationManager.AppSettings["oclc_api.classify_url"] ?? "http://classify.oclc.org").TrimEnd('/') +
+            "/classify2/Classify?{type}={number}&summary={summary}";
 
         private readonly meEditor pEditor = null;
         private ComboBox cboType;
