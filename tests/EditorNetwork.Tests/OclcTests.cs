@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using MarcEdit;
@@ -11,13 +10,18 @@ namespace EditorNetwork.Tests
 {
     public class OclcTests
     {
-        // The OCLC profile as the options window keeps it (integrations.xml, keys encrypted).
+        // The OCLC profile saved by the options window (integrations.xml, keys encrypted).
         internal static void Profile(string key, string secret)
         {
-            string cipher = (string)typeof(mglobal).GetField("PASSWORD_CIPHER", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            File.WriteAllText(Path.Combine(Editor.Configs, "integrations.xml"),
-                "<?xml version=\"1.0\" encoding=\"utf-8\"?><appsettings><oclcapi><metadatakey>" + cglobal.mglobal.Encrypt(key, cipher) + "</metadatakey>" +
-                "<secretkey>" + cglobal.mglobal.Encrypt(secret, cipher) + "</secretkey><instcode>TSTLB</instcode><holdingscode>MAIN</holdingscode></oclcapi></appsettings>", Editor.Utf8);
+            if (!File.Exists(Path.Combine(Editor.Configs, "integrations.xml")))
+                File.WriteAllText(Path.Combine(Editor.Configs, "integrations.xml"), "<?xml version=\"1.0\" encoding=\"utf-8\"?><appsettings></appsettings>", Editor.Utf8);
+            var options = new frmOptions();
+            Editor.Field<TextBox>(options, "txtOCLCMetadataKey").Text = key;
+            Editor.Field<TextBox>(options, "txtOCLCSecretKey").Text = secret;
+            Editor.Field<TextBox>(options, "txt_InstCode").Text = "TSTLB";
+            Editor.Field<ComboBox>(options, "txt_HoldingCode").Text = "MAIN";
+            Editor.Call(options, "SaveOCLCProfile", "default");
+            options.Dispose();
         }
 
         private static string Send(string records)
@@ -47,13 +51,101 @@ namespace EditorNetwork.Tests
                 {
                     Profile("wskey1", "secret1");
                     Assert.Contains("Record {A new book} has processed successfully {oclc number: 1}", Send(mrk));
+                    // A record with an OCLC number replaces that record.
+                    File.WriteAllText(mrk, "=LDR  00000nam  2200000 a 4500\r\n=001  ocm1\r\n=008  240105s2024    xxu           000 0 eng d\r\n=245  10$aThe book changed\r\n\r\n", Editor.Utf8);
+                    Assert.Contains("Record {The book changed} has processed successfully {oclc number: 1}", Send(mrk));
                     // A key the service refuses: each record's line gives the service's answer.
                     Profile("wskey1", "wrong");
                     Assert.Contains("WSKey or secret is not valid", Send(mrk));
                 });
             XNamespace marc = "http://www.loc.gov/MARC21/slim";
             var stored = XElement.Load(Path.Combine(data, "worldcat.xml")).Elements(marc + "record").Single();
-            Assert.Equal("A new book", stored.Descendants(marc + "subfield").First().Value);
+            Assert.Equal("The book changed", stored.Descendants(marc + "subfield").First().Value);
+        }
+
+        private static string Catalog(string name)
+        {
+            string data = Path.Combine(Editor.Root, name);
+            Directory.CreateDirectory(data);
+            File.WriteAllText(Path.Combine(data, "keys.txt"), "oclc wskey1 secret1\n");
+            File.WriteAllText(Path.Combine(data, "worldcat.xml"), Editor.Collection("A held book").Replace("</record>",
+                "<datafield tag=\"020\" ind1=\" \" ind2=\" \"><subfield code=\"a\">9780140449136</subfield></datafield>" +
+                "<datafield tag=\"050\" ind1=\"0\" ind2=\"0\"><subfield code=\"a\">PA4025.A1</subfield></datafield></record>"));
+            return data;
+        }
+
+        // Download tab: the records of the OCLC numbers go to a MARC file; Holdings tab: holdings set and unset on the file's records.
+        [Fact]
+        public void Downloaded_records_get_holdings_set_and_unset()
+        {
+            string data = Catalog("holdings"), mrc = Path.Combine(Editor.Root, "downloaded.mrc"), held = Path.Combine(data, "holdings.txt");
+            using (new Server("CatalogServices.exe", "18942 \"" + data + "\"", 18942))
+                Editor.Run(() =>
+                {
+                    Profile("wskey1", "secret1");
+                    var form = new frmOCLCActions();
+                    form.Show();
+                    Editor.Field<TextBox>(form, "txt_Numbers").Text = "1";
+                    Editor.Field<TextBox>(form, "txt_SaveFile").Text = mrc;
+                    Editor.Call(form, "RunDownload");
+                    Assert.Contains("A held book", File.ReadAllText(mrc));
+                    Editor.Field<TextBox>(form, "txt_Records_Holdings").Text = mrc;
+                    Editor.Call(form, "RunHoldings", true);
+                    Assert.Equal("1 TSTLB", File.ReadAllText(held).Trim());
+                    Editor.Call(form, "RunHoldings", false);
+                    Assert.Equal("", File.ReadAllText(held).Trim());
+                    foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f is frmResults || f is frmOCLCActions).ToList()) f.Close();
+                });
+        }
+
+        // Local bibliographic data from the record editor: the editor closes, the actions window sends its records.
+        [Fact]
+        public void Local_bib_data_is_sent_from_the_record_editor()
+        {
+            string data = Catalog("lbd"), mrk = Path.Combine(Editor.Root, "local.mrk");
+            File.WriteAllText(mrk, "=LDR  00000nam  2200000 a 4500\r\n=008  240105s2024    xxu           000 0 eng d\r\n=245  10$aLocal notes\r\n\r\n", Editor.Utf8);
+            using (new Server("CatalogServices.exe", "18942 \"" + data + "\"", 18942))
+                Editor.Run(() =>
+                {
+                    Profile("wskey1", "secret1");
+                    var editor = new meEditor(null);
+                    editor.Show();
+                    editor.LoadFile(mrk, false, true, false);
+                    var other = new meEditor(null); // another window stays open, as the main window does
+                    other.Show();
+                    Editor.Call(editor, "mnuOCLCLocalBibData_Click", editor, EventArgs.Empty);
+                    Assert.True(editor.IsDisposed);
+                    var form = Application.OpenForms.OfType<frmOCLCActions>().Last();
+                    Editor.Call(form, "RunBib", false);
+                    foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f is frmResults || f is frmOCLCActions).ToList()) f.Close();
+                    other.Close();
+                });
+            Assert.Contains("Local notes", File.ReadAllText(Path.Combine(data, "lbd.xml")));
+        }
+
+        // Classify from the record editor, at the address the program's settings give: the class number goes into the record.
+        [Fact]
+        public void Classify_puts_the_class_number_into_the_record()
+        {
+            string data = Catalog("classify"), mrk = Path.Combine(Editor.Root, "classify.mrk");
+            File.WriteAllText(mrk, "=LDR  00000nam  2200000 a 4500\r\n=020  \\\\$a9780140449136\r\n=245  10$aThe Odyssey\r\n\r\n", Editor.Utf8);
+            using (new Server("CatalogServices.exe", "18942 \"" + data + "\"", 18942))
+                Editor.Run(() =>
+                {
+                    Profile("wskey1", "secret1");
+                    var editor = new meEditor(null);
+                    editor.Show();
+                    editor.LoadFile(mrk, false, true, false);
+                    var form = new frmClassify(editor);
+                    form.Show();
+                    Editor.Field<TextBox>(form, "txtNumber").Text = "9780140449136";
+                    Editor.Call(form, "cmdSearch_Click", form, EventArgs.Empty);
+                    Editor.Call(form, "cmdInsert_Click", form, EventArgs.Empty);
+                    Assert.Contains("=050  \\4$aPA4025.A1", Editor.Field<Control>(editor, "rtxt_Edit").Text);
+                    form.Close();
+                    editor.txt_change = false;
+                    editor.Close();
+                });
         }
     }
 }
