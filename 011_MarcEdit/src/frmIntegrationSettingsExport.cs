@@ -71,7 +71,11 @@ namespace MarcEdit
                 if (oclc != null) sb.Append(oclc.OuterXml);
             }
             sb.Append("</integration_package>");
-            File.WriteAllText(txtSave.Text, sb.ToString(), new UTF8Encoding(false));
+            // Indented, as the importer reads it: each element it takes is followed by whitespace.
+            XmlDocument package = new XmlDocument();
+            package.LoadXml(sb.ToString());
+            using (XmlWriter writer = XmlWriter.Create(txtSave.Text, new XmlWriterSettings { Indent = true, Encoding = new UTF8Encoding(false) }))
+                package.Save(writer);
             cglobal.mglobal.RaiseMessage("Files have been generated");
             this.Close();
         }

@@ -85,5 +85,32 @@ namespace MarcEdit.Tests
                     File.ReadAllLines(output).Where(l => l.Length > 0).ToArray());
             });
         }
+
+        // Tools > Export Integration Settings, then Import Integration Settings into a user folder without them:
+        // the ILS section (default profile included) and the OCLC section come back whole.
+        [Fact]
+        public void Integration_settings_exported_are_imported_whole()
+        {
+            Editor.OnUi(() =>
+            {
+                string package = Path.Combine(Editor.NewDir(), "package.xml"), config = cglobal.mglobal.IntegrationConfigPath();
+                File.WriteAllText(config, "<appsettings><integrations><ils_service>alma</ils_service><ils_alma_host>http://alma</ils_alma_host>" +
+                    "<ils_default_profile>alma</ils_default_profile></integrations><oclcapi><instcode>TSTLB</instcode></oclcapi></appsettings>", Editor.Utf8);
+                var export = new frmIntegrationSettingsExport();
+                export.Show();
+                Text(export, "txtSave", package);
+                Editor.Click(export, "cmdExport_Click");
+                File.WriteAllText(config, "<appsettings></appsettings>", Editor.Utf8);
+                var main = new frmMain(false);
+                Editor.FileNames.Enqueue(package);
+                Editor.Click(main, "importIntegrationSettingsToolStripMenuItem_Click");
+                main.Dispose();
+                cglobal.gfrmMain = null;
+                var imported = System.Xml.Linq.XElement.Load(config);
+                Assert.Equal("alma", (string)imported.Element("integrations").Element("ils_default_profile"));
+                Assert.Equal("http://alma", (string)imported.Element("integrations").Element("ils_alma_host"));
+                Assert.Equal("TSTLB", (string)imported.Element("oclcapi").Element("instcode"));
+            });
+        }
     }
 }
