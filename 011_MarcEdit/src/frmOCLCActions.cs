@@ -241,12 +241,12 @@ namespace MarcEdit
                 string file = cglobal.mglobal.OpenFile(cglobal.mglobal.UserDataPath(), "MARC Files (*.mrc)|*.mrc|MARC Text Files (*.mrk)|*.mrk|All Files (*.*)|*.*", ".mrc", "Records to process");
                 if (file != "") txt_Records_Holdings.Text = file;
             };
-            this.cmdSetHoldings.Location = new Point(302, 135);
-            this.cmdSetHoldings.Size = new Size(90, 23);
+            this.cmdSetHoldings.Location = new Point(268, 135);
+            this.cmdSetHoldings.Size = new Size(107, 23);
             this.cmdSetHoldings.Text = "Set Holdings";
             this.cmdSetHoldings.Click += (s, e) => RunHoldings(true);
-            this.cmdUnsetHoldings.Location = new Point(398, 135);
-            this.cmdUnsetHoldings.Size = new Size(90, 23);
+            this.cmdUnsetHoldings.Location = new Point(381, 135);
+            this.cmdUnsetHoldings.Size = new Size(107, 23);
             this.cmdUnsetHoldings.Text = "Delete Holdings";
             this.cmdUnsetHoldings.Click += (s, e) => RunHoldings(false);
             tabHoldings.Controls.AddRange(new Control[] { this.txt_Records_Holdings, this.cmdBrowseHoldings, this.cmdSetHoldings, this.cmdUnsetHoldings });
