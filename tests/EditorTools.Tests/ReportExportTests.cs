@@ -101,11 +101,9 @@ namespace MarcEdit.Tests
                 Text(export, "txtSave", package);
                 Editor.Click(export, "cmdExport_Click");
                 File.WriteAllText(config, "<appsettings></appsettings>", Editor.Utf8);
-                var main = new frmMain(false);
+                // The main window's menu handler, without opening the main window.
                 Editor.FileNames.Enqueue(package);
-                Editor.Click(main, "importIntegrationSettingsToolStripMenuItem_Click");
-                main.Dispose();
-                cglobal.gfrmMain = null;
+                Editor.Click(System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmMain)), "importIntegrationSettingsToolStripMenuItem_Click");
                 var imported = System.Xml.Linq.XElement.Load(config);
                 Assert.Equal("alma", (string)imported.Element("integrations").Element("ils_default_profile"));
                 Assert.Equal("http://alma", (string)imported.Element("integrations").Element("ils_alma_host"));
