@@ -2337,8 +2337,10 @@ namespace MarcEdit
     {
       try
       {
-        Process p = Process.GetProcessById(int.Parse(File.ReadAllText(UserDataPath() + "watcher.pid")));
-        if (p.MainModule.FileName == Process.GetCurrentProcess().MainModule.FileName)
+        string pidFile = UserDataPath() + "watcher.pid";
+        Process p = Process.GetProcessById(int.Parse(File.ReadAllText(pidFile)));
+        // A process started after the id was recorded was only given the id of a watcher that has ended.
+        if (p.MainModule.FileName == Process.GetCurrentProcess().MainModule.FileName && p.StartTime <= File.GetLastWriteTime(pidFile))
           return new Process[] { p };
       }
       catch { }
