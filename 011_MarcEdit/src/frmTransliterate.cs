@@ -252,20 +252,20 @@ namespace MarcEdit
                         }
                         else
                         {
-                            if (fileline.IndexOf("$6") > -1)
-                            {
-                                // Any existing $6 is removed up to the next '$'. For example,
-                                // '=245  10$6880-01$aT' becomes '=245  10$aT', so the link numbers
-                                // assigned below are the only ones in the field.
-                                fileline = Regex.Replace(fileline, "\\$6[^$]*", "");
-                            }
-
                             // From Russian: a field with no Cyrillic letter is copied unchanged
                             // and gets no 880, so records without Cyrillic stay as they are.
                             if (this.gTranType == Transliterate_Type.russian2latin && !Regex.IsMatch(fileline, "\\p{IsCyrillic}"))
                             {
                                 line = line + fileline + newline;
                                 continue;
+                            }
+
+                            if (fileline.IndexOf("$6") > -1)
+                            {
+                                // Any existing $6 is removed up to the next '$'. For example,
+                                // '=245  10$6880-01$aT' becomes '=245  10$aT', so the link numbers
+                                // assigned below are the only ones in the field.
+                                fileline = Regex.Replace(fileline, "\\$6[^$]*", "");
                             }
 
                             // Every case follows the same layout, and only the converter method
