@@ -267,5 +267,39 @@ namespace MarcEdit.Tests
                 Assert.Contains("=500  \\\\$aCosts {dollar}5", lines);
             });
         }
+
+        // Record editor, Edit > Clean ISBD Punctuation (answering No to updating the list): the shipped rules take
+        // the ISBD punctuation off the subfields.
+        [Fact]
+        public void Record_editor_cleans_isbd_punctuation_by_the_shipped_rules()
+        {
+            Assert.Equal("=245  10$aTitle$cby X", EditorMenu("remove_isbd_punc.txt", "mnuEditShortCutFieldEditCleanISBDPunct_Click", "=245  10$aTitle /$cby X."));
+        }
+
+        // Record editor, Edit > Clean Smart Characters: the shipped list puts plain quotes for curly ones.
+        [Fact]
+        public void Record_editor_cleans_smart_characters_by_the_shipped_list()
+        {
+            Assert.Equal("=500  \\\\$a\"Quoted\" it's", EditorMenu("smartlist.txt", "mnuEditShortcutFieldEditCleanSmartChars_Click", "=500  \\\\$a\u201cQuoted\u201d it\u2019s"));
+        }
+
+        private static string EditorMenu(string file, string handler, string field)
+        {
+            string line = null;
+            Editor.OnUi(() =>
+            {
+                Ship(file);
+                string mrk = Path.Combine(Editor.NewDir(), "in.mrk");
+                File.WriteAllText(mrk, "=LDR  00000nam  2200000Ia 4500\r\n" + field + "\r\n\r\n", Editor.Utf8);
+                var editor = new meEditor(null);
+                editor.Show();
+                editor.LoadFile(mrk, false, true, false);
+                Editor.Click(editor, handler);
+                line = Editor.Field<RichTextBox>(editor, "rtxt_Edit").Lines[1];
+                editor.txt_change = false;
+                editor.Dispose();
+            });
+            return line;
+        }
     }
 }

@@ -127,7 +127,8 @@ namespace MarcEdit.Tests
                 if (f.GetType().Name != "MessageBoxForm") continue;
                 var text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                 lock (Messages) Messages.Add(text?.GetValue(f) as string ?? f.Text);
-                f.Close();
+                var no = f.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "No");
+                if (no != null) no.PerformClick(); else f.Close();
             }
         }
     }
