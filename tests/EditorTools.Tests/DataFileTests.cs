@@ -283,6 +283,35 @@ namespace MarcEdit.Tests
             Assert.Equal("=500  \\\\$a\"Quoted\" it's", EditorMenu("smartlist.txt", "mnuEditShortcutFieldEditCleanSmartChars_Click", "=500  \\\\$a\u201cQuoted\u201d it\u2019s"));
         }
 
+        // MARC Tools over an XML profile (as the XML profiler wizard registers it) that asks for nonfiling characters:
+        // the shipped article list sets the 245's second indicator.
+        [Fact]
+        public void Xml_profile_sets_nonfiling_indicators_by_the_shipped_articles()
+        {
+            Editor.OnUi(() =>
+            {
+                Ship("function_list.dat", "delimited_filing_chars.txt");
+                cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(), "configs", "xml_function_list", "function_list.dat");
+                string dir = Editor.NewDir(), xml = Path.Combine(dir, "in.xml"), profile = Path.Combine(dir, "p.xprofile"), mrc = Path.Combine(dir, "out.mrc");
+                File.WriteAllText(xml, "<items><item><title>The sea</title></item></items>");
+                File.WriteAllText(profile, "#CALC_NONFILING\n#RECORD_NODE=item\n" + string.Join("\u001E", "0", "10", "245$a", "", "0", "0") + "\n");
+                File.AppendAllText(cglobal.mglobal.ConfigDataPath() + "function_list.dat", "Items=>MARC\t" + profile + "\t2\t4\n");
+                using (var tools = new frmTools())
+                {
+                    tools.Show();
+                    var list = Editor.Field<ComboBox>(tools, "lst_XML");
+                    list.SelectedIndex = list.Items.IndexOf("Items=>MARC");
+                    Editor.Field<TextBox>(tools, "txt_Source").Text = xml;
+                    Editor.Field<TextBox>(tools, "txt_Dest").Text = mrc;
+                    Editor.Click(tools, "cmdExecute_Click");
+                }
+                string mrk = mrc + ".mrk";
+                int status = 0;
+                cglobal.mglobal.CreateMARCEngine().ReadMarc(ref mrc, ref mrk, ref status, 4);
+                Assert.Contains("=245  14$aThe sea", File.ReadAllLines(mrk, Editor.Utf8));
+            });
+        }
+
         private static string EditorMenu(string file, string handler, string field)
         {
             string line = null;
