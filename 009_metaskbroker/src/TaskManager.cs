@@ -438,6 +438,7 @@ namespace me_taskbroker
                         break;
                     }
                 case "REMOVEISBD":
+                case "CLEANISBDCHARACTERS": // the record editor's ISBD clean-up, recorded from a task
                     {
                         bool changed = false;
                         result = objEdit.CleanISBDCharaters(sFile, LoadISBDRules(RemoveISBDFile), ref changed, ref n, true);
