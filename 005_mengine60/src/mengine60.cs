@@ -61,6 +61,7 @@ namespace mengine60
         static mengine60()
         {
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+            Encoding.RegisterProvider(new ISO5426Provider());
             RawEncoding = Encoding.GetEncoding(1252);
         }
 

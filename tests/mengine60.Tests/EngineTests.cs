@@ -90,6 +90,19 @@ namespace mengine60.Tests
         }
 
         [Fact]
+        public void Iso5426ChoiceBreaksOnItsOwnTable()
+        {
+            // As MARC Tools' break with "5426" chosen does.
+            File.WriteAllText(F("iso.mrc"), Record("00000nam  2200000 a 4500", "100", "1 \u001FaRen\xC2" + "ee"), Raw);
+            string src = F("iso.mrc"), mrk = F("iso.mrk");
+            int status = 0;
+            var e = Engine();
+            e.UserDefined_Encoding = Encoding.GetEncoding(5426);
+            Assert.Equal(1, e.ReadMarc(ref src, ref mrk, ref status, 4));
+            Assert.Contains("$aRenée", File.ReadAllText(mrk, Encoding.UTF8));
+        }
+
+        [Fact]
         public void MarcToMarcXmlAndBackKeepsTheRecord()
         {
             File.WriteAllText(F("in.mrc"), Rec1, Raw);
