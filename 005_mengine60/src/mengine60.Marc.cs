@@ -268,8 +268,6 @@ namespace mengine60
             MARCEngine_Corrected_Record_List = "";
             string text = File.ReadAllText(sSource, RawEncoding);
             int count = 0, recno = 0;
-            if (UserDefined_Encoding != null && BreakMode(iFlag) == CharMode.ToUTF8)
-                text = RawEncoding.GetString(Encoding.UTF8.GetBytes(UserDefined_Encoding.GetString(RawEncoding.GetBytes(text))));
             using (var w = new StreamWriter(sDest, false, RawEncoding))
             {
                 int pos = 0;

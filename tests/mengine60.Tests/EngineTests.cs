@@ -100,6 +100,7 @@ namespace mengine60.Tests
             e.UserDefined_Encoding = Encoding.GetEncoding(5426);
             Assert.Equal(1, e.ReadMarc(ref src, ref mrk, ref status, 4));
             Assert.Contains("$aRenée", File.ReadAllText(mrk, Encoding.UTF8));
+            Assert.False(e.UsedErrorHander);
         }
 
         [Fact]
