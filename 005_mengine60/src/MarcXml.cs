@@ -208,7 +208,7 @@ namespace mengine60 {
                     }
                 }
 
-                Input_Length = ProcessRawMARC("=" + Rec_leader + "  " + Input_Length, indicator, null);
+                Input_Length = ProcessRawMARC("=" + Rec_leader + "  " + Input_Length, indicator, custom_encoding);
                 tmp_String.Append("<" + mengine60.gstem + "record><" + mengine60.gstem + "leader>" + ReplaceEntities(ConvertUTF8(Header,
                                      custom_encoding)) + "</" + mengine60.gstem + "leader>\n" + Input_Length + "\n");
 
@@ -344,7 +344,7 @@ namespace mengine60 {
                     m8Tool = new marc82utf8.MARCDictionary();
 
                 m8Tool.UTFNormalize = UTFNormalization;
-                s = m8Tool.MARC8UTF8(s);
+                s = custom_encoding != null ? custom_encoding.GetString(Encoding.GetEncoding(1252).GetBytes(s)).Normalize(UTFNormalization) : m8Tool.MARC8UTF8(s);
 
                 byte[] arr = new byte[s.Length];
                 arr = Encoding.UTF8.GetBytes(s);

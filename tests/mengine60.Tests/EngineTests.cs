@@ -92,7 +92,7 @@ namespace mengine60.Tests
         [Fact]
         public void Iso5426ChoiceBreaksOnItsOwnTable()
         {
-            // As MARC Tools' break with "5426" chosen does.
+            // As MARC Tools' break and MARC to MARCXML with "5426" chosen do.
             File.WriteAllText(F("iso.mrc"), Record("00000nam  2200000 a 4500", "100", "1 \u001FaRen\xC2" + "ee"), Raw);
             string src = F("iso.mrc"), mrk = F("iso.mrk");
             int status = 0;
@@ -101,6 +101,9 @@ namespace mengine60.Tests
             Assert.Equal(1, e.ReadMarc(ref src, ref mrk, ref status, 4));
             Assert.Contains("$aRenée", File.ReadAllText(mrk, Encoding.UTF8));
             Assert.False(e.UsedErrorHander);
+            string xml = F("iso.xml");
+            Assert.Equal(1, e.ReadMARCXML(ref src, ref xml, true, ref status));
+            Assert.Contains(">Renée<", File.ReadAllText(xml, Encoding.UTF8));
         }
 
         [Fact]
