@@ -6,7 +6,7 @@ cd "$(dirname "$0")"
 export MONO_IOMAP=all DOTNET_CLI_TELEMETRY_OPTOUT=1 DOTNET_NOLOGO=1
 
 # Debian packages the build, the tests and the stand-ins need.
-APT_PACKAGES="mono-devel xvfb xauth libsaxonhe-java ocrmypdf tesseract-ocr tesseract-ocr-eng fonts-dejavu-core openssl vsftpd libyaz5 yaz"
+APT_PACKAGES="mono-devel xvfb xauth libsaxonhe-java ocrmypdf tesseract-ocr tesseract-ocr-eng fonts-dejavu-core openssl vsftpd libyaz5 yaz idzebra-2.0"
 missing=""
 for p in $APT_PACKAGES; do dpkg -s "$p" >/dev/null 2>&1 || missing="$missing $p"; done
 if [ -n "$missing" ]; then

@@ -317,7 +317,10 @@ namespace mengine60
             // Text holding chars outside code page 1252 is Unicode: it is taken as UTF-8 bytes.
             if (RawEncoding.GetString(RawEncoding.GetBytes(sRecord)) != sRecord)
                 sRecord = FromUnicode(sRecord);
-            return MakeRecords(sRecord, iFlag, ref iError, ref count);
+            string recs = MakeRecords(sRecord, iFlag, ref iError, ref count);
+            // The records go back as text: UTF-8 bytes as the characters they spell.
+            try { return StrictUTF8.GetString(RawEncoding.GetBytes(recs)); }
+            catch (DecoderFallbackException) { return recs; }
         }
 
         /// <summary>Non-ASCII MARC-8 bytes (and $) in text to mnemonics.</summary>

@@ -453,7 +453,7 @@ namespace MarcEdit {
                                 int count2 = 0;
                                 string data2 = "";
                                 try {
-                                    data2 = oData.MarcBreak(System.Text.Encoding.GetEncoding(System.Convert.ToInt32(strEncode)).GetString(bytedata), 1, ref count2);
+                                    data2 = oData.MarcBreak(System.Text.Encoding.GetEncoding(System.Convert.ToInt32(strEncode)).GetString(bytedata), 2, ref count2);
                                 } catch (Exception ex) {
                                     if (!b_batch) {
                                         MessageBox.Show("Error Processing returned record...stopping.\nException: \n" + ex.ToString());
@@ -464,7 +464,7 @@ namespace MarcEdit {
 
                                 byte[] diacriticsData = System.Text.Encoding.GetEncoding(System.Convert.ToInt32(strEncode)).GetBytes(data2);
                                 byte[] utf8data = System.Text.Encoding.Convert(System.Text.Encoding.GetEncoding(System.Convert.ToInt32(strEncode)), System.Text.Encoding.UTF8, diacriticsData);
-                                data1 = System.Text.Encoding.GetEncoding(System.Convert.ToInt32(strEncode)).GetString(utf8data);
+                                data1 = System.Text.Encoding.GetEncoding(1252).GetString(utf8data);
                                 data1 = oData.ReadMnemonicString(data1, ref iMessage, 2);
                             }
 

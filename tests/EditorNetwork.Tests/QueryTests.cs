@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using MarcEdit;
 using Xunit;
@@ -46,6 +48,32 @@ namespace EditorNetwork.Tests
                     Assert.Equal(3, records.Count);
                     Assert.All(records, r => Assert.Equal(int.Parse(r.Substring(0, 5)), r.Length));
                     Assert.Equal(3, rows.Length);
+                });
+        }
+
+        // Zebra (Debian's idzebra-2.0) with a profile that calls its records UTF-8 hands their bytes on unconverted:
+        // "Ren", MARC-8 acute, "ee" and the code page 1252 "Renée" both come in as the UTF-8 "Renée" (decomposed, the editor's default form).
+        [Theory]
+        [InlineData("MARC8", "Ren\u00E2ee")]
+        [InlineData("1252 (US/Western European)", "Ren\u00E9e")]
+        public void Z3950_search_decodes_the_records_by_the_chosen_character_set(string charset, string title)
+        {
+            string dir = Path.Combine(Editor.Root, "zebra_" + Guid.NewGuid().ToString("N")), f = "10\u001FaSample " + title + "\u001E";
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "zebra.cfg"), "profilePath: " + dir + ":/usr/share/idzebra-2.0/tab\nrecordType: grs.marc.usmarc\nattset: bib1.att\n");
+            File.WriteAllText(Path.Combine(dir, "usmarc.abs"), "encoding utf-8\n" + File.ReadAllText("/usr/share/idzebra-2.0/tab/usmarc.abs"));
+            File.WriteAllBytes(Path.Combine(dir, "r.mrc"), Encoding.GetEncoding(1252).GetBytes(
+                (38 + f.Length).ToString("00000") + "nam  2200037 a 4500245" + f.Length.ToString("0000") + "00000\u001E" + f + "\u001D"));
+            Process.Start(new ProcessStartInfo("zebraidx", "-c zebra.cfg -l /dev/null update r.mrc") { WorkingDirectory = dir, UseShellExecute = false }).WaitForExit();
+            int port = Server.FreePort();
+            using (new Server("zebrasrv", "-S -l /dev/null -w " + dir + " -c " + dir + "/zebra.cfg tcp:127.0.0.1:" + port, port))
+                Editor.Run(() =>
+                {
+                    Databases("3", "<service id=\"3\"><name>zebra</name><host>127.0.0.1</host><port>" + port + "</port><database>Default</database>" +
+                                   "<syntax>USMARC</syntax><type>z39.50</type><toUTF8>1</toUTF8><ilscharset>" + charset + "</ilscharset></service>");
+                    var (records, rows) = Search("sample");
+                    Assert.Equal(new[] { "Sample Rene\u0301e" }, rows);
+                    Assert.Contains("aSample Rene\u0301e\u001E", Encoding.UTF8.GetString(Encoding.GetEncoding(1252).GetBytes(records[0])));
                 });
         }
 
