@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace mengine60
 {
@@ -20,8 +21,8 @@ namespace mengine60
         {
             var map = new CharacterMapper();
             map.FillArray();
-            // Field by field, as the mapper builds its result by adding to a string.
-            return string.Join("\u001E", Array.ConvertAll(mengine60.RawEncoding.GetString(bytes, index, count).Split('\u001E'), map.ConvertString));
+            // Field by field (or line by line in mnemonic text), as the mapper builds its result by adding to a string.
+            return Regex.Replace(mengine60.RawEncoding.GetString(bytes, index, count), "[^\n\u001E]+", m => map.ConvertString(m.Value));
         }
 
         public override int GetCharCount(byte[] bytes, int index, int count) { return GetString(bytes, index, count).Length; }

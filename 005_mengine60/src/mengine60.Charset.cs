@@ -184,8 +184,8 @@ namespace mengine60
             return n;
         }
 
-        // Code page numbers of the callers: 0 MARC-8, 1 UTF-8, 5426 ISO 5426 (bytes read as they
-        // are, then mapped by CharacterMapper), others Windows code pages.
+        // Code page numbers of the callers: 0 MARC-8, 1 UTF-8, 5426 ISO 5426 (written as the bytes
+        // they are; read through the engine's ISO 5426 encoding), others Windows code pages.
         private static Encoding CodePage(int cp)
         {
             return cp == 1 ? new UTF8Encoding(false) : cp == 0 || cp == 5426 ? RawEncoding : Encoding.GetEncoding(cp);
@@ -204,13 +204,7 @@ namespace mengine60
         /// is returned); the leader's character coding position follows the target.</summary>
         public string ConvertCustomEncodingEx(ref string sFile, int iCodepage, int iDestCodepage)
         {
-            string text = File.ReadAllText(sFile, CodePage(iCodepage));
-            if (iCodepage == 5426)
-            {
-                var iso5426 = new CharacterMapper();
-                iso5426.FillArray();
-                text = string.Join("\n", Array.ConvertAll(text.Split('\n'), iso5426.ConvertString));
-            }
+            string text = iCodepage == 5426 ? Encoding.GetEncoding(5426).GetString(File.ReadAllBytes(sFile)) : File.ReadAllText(sFile, CodePage(iCodepage));
             text = Regex.Replace(text, "(?m)^(=LDR  .{9}).", "${1}" + (iDestCodepage == 1 ? "a" : "\\"));
             string dest = TempFile();
             File.WriteAllText(dest, text, CodePage(iDestCodepage));
