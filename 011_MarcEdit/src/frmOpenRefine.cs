@@ -61,11 +61,7 @@ namespace MarcEdit
             if (rdExport.Checked)
             {
                 if (cglobal.mglobal.IsMARC(source))
-                {
-                    string mnemonic = cglobal.mglobal.GenerateTempFile("");
-                    cglobal.mglobal.CreateMARCEngine().ReadMarc(ref source, ref mnemonic, ref status);
-                    source = mnemonic;
-                }
+                    source = cglobal.mglobal.BreakToTempFile(source);
                 refine.ExportData(source, dest, out err,
                     cmbFormat.SelectedIndex == 0 ? FormatHandler.OpenRefine.ExportFormats.TSV : FormatHandler.OpenRefine.ExportFormats.JSON);
             }

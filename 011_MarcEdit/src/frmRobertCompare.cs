@@ -34,12 +34,7 @@ namespace MarcEdit
         {
             string source = sFile;
             if (cglobal.mglobal.IsMARC(sFile))
-            {
-                string mnemonic = cglobal.mglobal.GenerateTempFile("");
-                int status = 0;
-                cglobal.mglobal.CreateMARCEngine().ReadMarc(ref source, ref mnemonic, ref status);
-                source = mnemonic;
-            }
+                source = cglobal.mglobal.BreakToTempFile(sFile);
             List<List<string>> records = new List<List<string>>();
             List<string> rec = new List<string>();
             foreach (string line in File.ReadAllLines(source, Encoding.UTF8))

@@ -1498,13 +1498,7 @@ public partial class frmUtilities : Form
         // .mrc files are read as the other tools read them: broken into a mnemonic temp file
         // first. A .mrc save file is made from the merged mnemonic records at the end.
         int iStatus = 0;
-        string Break(string f)
-        {
-            if (!f.ToLower().EndsWith(".mrc")) return f;
-            string t = cglobal.mglobal.GenerateTempFile("");
-            objMARC.ReadMarc(ref f, ref t, ref iStatus);
-            return t;
-        }
+        string Break(string f) => f.ToLower().EndsWith(".mrc") ? cglobal.mglobal.BreakToTempFile(f) : f;
         string saveFile = txt_merge_save.Text.ToLower().EndsWith(".mrc") ? cglobal.mglobal.GenerateTempFile("") : txt_merge_save.Text;
         int retval = objEdit.Merge_MARC21_Records(Break(txt_merge_Source.Text), saveFile, Break(txt_merge_merge.Text), "=marc21", g_merge_position, mergeFields, ck_mergeUnique.Checked, mergeID, scoreval, ck_overlayexisting.Checked, ck_merge_subfields.Checked);
         if (saveFile != txt_merge_save.Text)

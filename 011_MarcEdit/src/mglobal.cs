@@ -2464,6 +2464,15 @@ namespace MarcEdit
       }
     }
 
+    /// <summary>A MARC file broken into a new temp mnemonic file, whose path is returned.</summary>
+    public string BreakToTempFile(string sSource)
+    {
+      string mnemonic = GenerateTempFile("");
+      int status = 0;
+      CreateMARCEngine().ReadMarc(ref sSource, ref mnemonic, ref status);
+      return mnemonic;
+    }
+
     public bool IsMARC(string sSource)
     {
       char[] strBuffer = new char[1024];
