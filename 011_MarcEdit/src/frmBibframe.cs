@@ -462,9 +462,9 @@ namespace MarcEdit
             frmTools tls = new frmTools();
             tls.Show();
             System.Windows.Forms.Application.DoEvents();
-            // Selects entry 7 in the tools list after the new form has processed pending messages,
-            // then closes this form.
-            tls.lst_XML.SelectedIndex = 7;
+            // Selects entry 8 ("BIBFrame RDF=>MARC") in the tools list after the new form has
+            // processed pending messages, then closes this form.
+            tls.lst_XML.SelectedIndex = 8;
             this.Close();
         }
 

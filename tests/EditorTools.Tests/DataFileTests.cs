@@ -184,6 +184,42 @@ namespace MarcEdit.Tests
                 Assert.Contains("<bf:mainTitle>Second title</bf:mainTitle>", text);
             });
         }
+        // BIBFRAME window converts a record, its "Convert BIBFrame 2 MARC" link opens MARC Tools on "BIBFrame RDF=>MARC",
+        // which makes the record again through the shipped bibframe2marc.xsl.
+        [Fact]
+        public void Bibframe_record_comes_back_to_marc_through_the_shipped_stylesheet()
+        {
+            Editor.OnUi(() =>
+            {
+                string dir = Editor.NewDir(), rdf = Path.Combine(dir, "out.rdf"), back = Path.Combine(dir, "back.mrc"), xslt = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "xslt");
+                string mrc = Editor.MakeMarc(dir, "in", "=LDR  00000nam  2200000Ia 4500\r\n=001  bf1\r\n=020  \\\\$a9780306406157\r\n=100  1\\$aHolm, Ingrid.\r\n" +
+                    "=245  10$aRiver charts :$ba guide /$cIngrid Holm.\r\n=264  \\1$aNew York :$bBrook Press,$c2020.\r\n=300  \\\\$a212 pages ;$c24 cm\r\n" +
+                    "=650  \\0$aStreams$vGuides.\r\n=700  1\\$aLund, Per.\r\n\r\n");
+                cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(), "settings", "bibframe_marc2xslt", Path.Combine(xslt, "bibframe2marc.xsl"));
+                var frm = new frmBibframe();
+                Editor.Field<TextBox>(frm, "txtSource").Text = mrc;
+                Editor.Field<TextBox>(frm, "txtSave").Text = rdf;
+                Editor.Field<ComboBox>(frm, "cmbFileType").SelectedIndex = 0;
+                Editor.Field<TextBox>(frm, "txt_idfield").Text = "001";
+                Editor.Field<TextBox>(frm, "xqueryPath").Text = Path.Combine(xslt, "bibframe2", "marc2bibframe2.xsl");
+                Editor.Click(frm, "cmdProcess_Click");
+                Editor.Click(frm, "lnkBibFrame_LinkClicked", new LinkLabelLinkClickedEventArgs(null));
+                using (var tools = Editor.Open<frmTools>())
+                {
+                    Assert.Equal("BIBFrame RDF=>MARC", Editor.Field<ComboBox>(tools, "lst_XML").Text);
+                    Editor.Field<TextBox>(tools, "txt_Source").Text = rdf;
+                    Editor.Field<TextBox>(tools, "txt_Dest").Text = back;
+                    Editor.Click(tools, "cmdExecute_Click");
+                }
+                string mrk = back + ".mrk";
+                int status = 0;
+                cglobal.mglobal.CreateMARCEngine().ReadMarc(ref back, ref mrk, ref status, 4);
+                string[] lines = File.ReadAllLines(mrk, Editor.Utf8);
+                Assert.Equal(new[] { "=001  bf1", "=020  \\\\$a9780306406157", "=100  1\\$aHolm, Ingrid.", "=245  10$aRiver charts :$ba guide /$cIngrid Holm.",
+                    "=264  \\1$aNew York :$bBrook Press,$c2020.", "=300  \\\\$a212 pages ;$c24 cm", "=650  \\0$aStreams$vGuides.", "=700  1\\$aLund, Per." },
+                    lines.Skip(1).Where(l => l.Length > 0));
+            });
+        }
 
         // Preferences > New theme: the theme builder saves into the shipped themes folder and the theme list shows it.
         [Fact]
