@@ -200,6 +200,8 @@ namespace MarcEdit.Tests
                 Editor.Field<TextBox>(frm, "txtSource").Text = mrc;
                 Editor.Field<TextBox>(frm, "txtSave").Text = rdf;
                 Editor.Field<ComboBox>(frm, "cmbFileType").SelectedIndex = 0;
+                // The base URI and id field the window shows on first start (Process saves them).
+                Editor.Field<TextBox>(frm, "txtbaseuri").Text = "http://www.example.com";
                 Editor.Field<TextBox>(frm, "txt_idfield").Text = "001";
                 Editor.Field<TextBox>(frm, "xqueryPath").Text = Path.Combine(xslt, "bibframe2", "marc2bibframe2.xsl");
                 Editor.Click(frm, "cmdProcess_Click");
