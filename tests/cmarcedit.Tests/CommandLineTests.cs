@@ -193,6 +193,28 @@ namespace cmarcedit.Tests
         }
 
         [Fact]
+        public void Collections_lists_the_shipped_linked_data_profile_in_the_config_folder()
+        {
+            // No -rules: the profile the editor ships and copies into marcedit75/configs (under XDG_CONFIG_HOME).
+            Directory.CreateDirectory(PathOf("marcedit75/configs"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "configs", "linked_data_profile.xml"), PathOf("marcedit75/configs/linked_data_profile.xml"));
+            string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+            string output;
+            try
+            {
+                output = Run("-collections");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+            }
+
+            Assert.Contains("Collection Name: Library of Congress Subject Headings", output);
+            Assert.Contains("Collection Identifier: lcsh", output);
+        }
+
+        [Fact]
         public void Validate_with_a_rules_file_reports_rule_breaks()
         {
             string mrk = Write("v.mrk", Ldr + "=001  rec1\n=245  10$bNo title proper\n\n" + Ldr + "=001  rec2\n=245  10$aFine\n\n");
