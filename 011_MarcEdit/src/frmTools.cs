@@ -1808,8 +1808,8 @@ public class frmTools : Form
         {
             var temp2 = "";
             var MARC = cglobal.mglobal.CreateMARCEngine();
-            // End types other than none and xmlmarc leave numforsent at 0 and only report timing.
-            if (myfunct.end == mglobal.xml_type.none)
+            // End types other than marc, none and xmlmarc leave numforsent at 0 and only report timing.
+            if (myfunct.end == mglobal.xml_type.marc || myfunct.end == mglobal.xml_type.none)
                 numforsent = MARC.ReadMnemonic(ref temp, ref d2, ref prot);
 
             if (myfunct.end == mglobal.xml_type.xmlmarc)

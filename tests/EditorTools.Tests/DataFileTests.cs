@@ -312,6 +312,39 @@ namespace MarcEdit.Tests
             });
         }
 
+        // MARC Tools over an XML profile the XML profiler wizard registered with final format MARC (end type 0):
+        // the MARC file is written, one record a book with its mapped title and author.
+        [Fact]
+        public void Xml_profile_with_final_format_marc_writes_the_marc_file()
+        {
+            Editor.OnUi(() =>
+            {
+                Ship("function_list.dat");
+                cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(), "configs", "xml_function_list", "function_list.dat");
+                string dir = Editor.NewDir(), xml = Path.Combine(dir, "books.xml"), profile = Path.Combine(dir, "b.xprofile"), mrc = Path.Combine(dir, "out.mrc");
+                File.WriteAllText(xml, "<books><book><title>Sea</title><author>Writer, Ann</author></book><book><title>Hills</title><author>Poet, Bo</author></book>" +
+                    "<book><title>Rivers</title><author>Maker, Cy</author></book></books>");
+                File.WriteAllText(profile, "#RECORD_NODE=book\n" + string.Join("\u001E", "0", "10", "245$a", "", "0", "0") + "\n" + string.Join("\u001E", "1", "1\\", "100$a", "", "0", "0") + "\n");
+                File.AppendAllText(cglobal.mglobal.ConfigDataPath() + "function_list.dat", "Books=>MARC\t" + profile + "\t2\t0\n");
+                using (var tools = new frmTools())
+                {
+                    tools.Show();
+                    var list = Editor.Field<ComboBox>(tools, "lst_XML");
+                    list.SelectedIndex = list.Items.IndexOf("Books=>MARC");
+                    Editor.Field<TextBox>(tools, "txt_Source").Text = xml;
+                    Editor.Field<TextBox>(tools, "txt_Dest").Text = mrc;
+                    Editor.Click(tools, "cmdExecute_Click");
+                }
+                string mrk = mrc + ".mrk";
+                int status = 0;
+                cglobal.mglobal.CreateMARCEngine().ReadMarc(ref mrc, ref mrk, ref status, 4);
+                string[] lines = File.ReadAllLines(mrk, Editor.Utf8);
+                Assert.Equal(3, lines.Count(l => l.StartsWith("=LDR  ")));
+                Assert.Contains("=245  10$aRivers", lines);
+                Assert.Contains("=100  1\\$aMaker, Cy", lines);
+            });
+        }
+
         private static string EditorMenu(string file, string handler, string field)
         {
             string line = null;
