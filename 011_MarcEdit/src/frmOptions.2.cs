@@ -141,6 +141,14 @@ namespace MarcEdit {
             // state.
             LoadWatcher();
 
+            // A scheduled watcher (run type "1") keeps its time of day as "HH:mm" in watcher_interval.
+            cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "watcher_run_type", "0", ref sflag);
+            if (sflag == "1") {
+                rdScheduleMonitor.Checked = true;
+                cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "watcher_interval", "00:00", ref sflag);
+                timepicker.Value = DateTime.ParseExact(sflag, "HH:mm", System.Globalization.CultureInfo.InvariantCulture);
+            }
+
             cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "check4settingsonline", "1", ref sflag);
             if (sflag == "1") {
                 ckForSettingsUpdatesOnline.Checked = true;
@@ -322,12 +330,12 @@ namespace MarcEdit {
             }
             ck880Infile.Checked = System.Convert.ToBoolean(Convert.ToInt32(path_ini));
 
-            // The default is the root of the system folder's drive. If working out that path or
-            // reading it throws, the box is left empty.
+            // The default is the root of the system folder's drive. Where that folder has no path
+            // (Mono), the root of the Documents folder is the default, as in frmTools.
             try {
                 cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "marctools_drive", Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.System)), ref path_ini);
             } catch {
-                path_ini = "";
+                cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "marctools_drive", Path.GetPathRoot(Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments)), ref path_ini);
             }
 
             txtMARCToolsDrive.Text = path_ini;
