@@ -251,6 +251,7 @@ namespace MarcEdit {
 
 
                 /* Plugin stuff */
+                cglobal.mglobal.UnInstallPlugins();
                 if (System.IO.Directory.Exists(cglobal.mglobal.PluginPath() + "tmp" + mglobal.gslash) && 
                     System.IO.Directory.GetFiles(cglobal.mglobal.PluginPath() + mglobal.gslash + "tmp" + mglobal.gslash).Length > 0){
                         cglobal.mglobal.InstallPlugins();

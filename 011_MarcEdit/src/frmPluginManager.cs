@@ -19,6 +19,7 @@ namespace MarcEdit
         private IContainer components;
         private Button cmddownload;
         private Button cmdClose;
+        private Button cmdRemove;
         private ListView lstInstalled;
         private ColumnHeader columnHeader2;
         private ColumnHeader columnHeader3;
@@ -118,9 +119,9 @@ namespace MarcEdit
             // first entry wins.
             Hashtable removeVals = new Hashtable();
             this.lstInstalled.Items.Clear();
-            if (File.Exists(cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "_remove.txt"))
+            if (File.Exists(cglobal.mglobal.PluginPath() + "_remove.txt"))
             {
-                StreamReader sr = new StreamReader(cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "_remove.txt");
+                StreamReader sr = new StreamReader(cglobal.mglobal.PluginPath() + "_remove.txt");
                 while (sr.Peek() > -1)
                 {
                     string line = sr.ReadLine();
@@ -259,7 +260,7 @@ namespace MarcEdit
         /// </summary>
         private void cmdRemove_Click(object sender, EventArgs e)
         {
-            StreamWriter sw = new StreamWriter(cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "_remove.txt");
+            StreamWriter sw = new StreamWriter(cglobal.mglobal.PluginPath() + "_remove.txt");
             foreach (ListViewItem vw in this.lstInstalled.Items)
             {
                 if (vw.Checked)
@@ -293,6 +294,7 @@ namespace MarcEdit
         {
             this.cmddownload = new Button();
             this.cmdClose = new Button();
+            this.cmdRemove = new Button();
             this.lstInstalled = new ListView();
             this.columnHeader2 = new ColumnHeader();
             this.columnHeader3 = new ColumnHeader();
@@ -334,6 +336,17 @@ namespace MarcEdit
             this.cmdClose.Text = "Close";
             this.cmdClose.UseVisualStyleBackColor = true;
             this.cmdClose.Click += new EventHandler(this.cmdClose_Click);
+            // 
+            // cmdRemove
+            // 
+            this.cmdRemove.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            this.cmdRemove.Location = new Point(15, 350);
+            this.cmdRemove.Name = "cmdRemove";
+            this.cmdRemove.Size = new Size(102, 31);
+            this.cmdRemove.TabIndex = 6;
+            this.cmdRemove.Text = "Remove";
+            this.cmdRemove.UseVisualStyleBackColor = true;
+            this.cmdRemove.Click += new EventHandler(this.cmdRemove_Click);
             // 
             // lstInstalled
             // 
@@ -532,6 +545,7 @@ namespace MarcEdit
             this.Controls.Add(this.lstInstalled);
             this.Controls.Add(this.label2);
             this.Controls.Add(this.cmdClose);
+            this.Controls.Add(this.cmdRemove);
             this.Controls.Add(this.cmddownload);
             this.Font = new Font("Microsoft Sans Serif", 9.75f);
             this.Margin = new Padding(4);

@@ -4198,7 +4198,7 @@ namespace MarcEdit
         //Clears out the files for removal list...
         try
         {
-          StreamReader sr = new StreamReader(cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "_remove.txt");
+          StreamReader sr = new StreamReader(PluginPath() + "_remove.txt");
 
           while (sr.Peek() > -1)
           {
@@ -4225,14 +4225,14 @@ namespace MarcEdit
 
     public void InstallPlugins()
     {
-      foreach (string file in Directory.GetFiles(cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "tmp" + mglobal.gslash))
+      foreach (string file in Directory.GetFiles(PluginPath() + "tmp" + mglobal.gslash))
       {
         if (file != "")
         {
           try
           {
             FastZip f1 = new FastZip();
-            f1.ExtractZip(file, cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash, "");
+            f1.ExtractZip(file, PluginPath(), "");
             File.Delete(file);
           }
           catch
@@ -4250,14 +4250,14 @@ namespace MarcEdit
       try
       {
         string plugin_location = objConnect.DownloadFile(s, "MarcEdit 7.7").Result;
-        if (Directory.Exists(cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "tmp" + mglobal.gslash) == false)
+        if (Directory.Exists(PluginPath() + "tmp" + mglobal.gslash) == false)
         {
-          Directory.CreateDirectory(cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "tmp" + mglobal.gslash);
+          Directory.CreateDirectory(PluginPath() + "tmp" + mglobal.gslash);
         }
-        string dl_location = cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "tmp" + mglobal.gslash;
+        string dl_location = PluginPath() + "tmp" + mglobal.gslash;
 
         s = s.Substring(s.LastIndexOf("/") + 1);
-        string p = cglobal.mglobal.UserDataPath() + "plugins" + mglobal.gslash + "tmp" + mglobal.gslash + s;
+        string p = PluginPath() + "tmp" + mglobal.gslash + s;
         try
         {
           File.Copy(plugin_location, p, true);
