@@ -27,7 +27,9 @@ namespace MarcEdit
 		private int processed;
 		private int inserted;
 		private bool pbringtofront;
-		private string CONST_URL = "http://classify.oclc.org/classify2/Classify?{type}={number}&summary={summary}";
+		// The service's address: setting "oclc_api.classify_url" of the program's configuration, as in frmClassify.
+		private string CONST_URL = (System.Configuration.ConfigurationManager.AppSettings["oclc_api.classify_url"] ?? "http://classify.oclc.org").TrimEnd('/') +
+			"/classify2/Classify?{type}={number}&summary={summary}";
 
 		private void frm_FASTHeadings_Load(object sender, EventArgs e)
 		{
@@ -525,10 +527,8 @@ namespace MarcEdit
 			lccnZ = lccnZ.Trim("; ".ToCharArray());
 			oclcZ = oclcZ.Trim("; ".ToCharArray());
 
-			// oclc, isbn and issn are now joined with no ";" between them, so the values just at
-			// the joins run together. Those values are searched again as standard numbers later
-			// on.
-			otherNo = otherNo + oclc + isbn + issn;
+			// oclc, isbn and issn are searched again as standard numbers later on.
+			otherNo = otherNo + oclc + ";" + isbn + ";" + issn;
 			otherNo = otherNo.Trim("; ".ToCharArray());
 
 			string[] fastHeadings = null;
@@ -686,7 +686,8 @@ namespace MarcEdit
 				string fastSubjects = "";
 
 				// Basically the idea is to get the xml data, find the appropriate fields, then generate the appropriate data.
-				string harvestURI_Template = "http://id.worldcat.org/fast/{id}/marc21.xml";
+				// The records' address: setting "oclc_api.fast_url" of the program's configuration.
+				string harvestURI_Template = (System.Configuration.ConfigurationManager.AppSettings["oclc_api.fast_url"] ?? "http://id.worldcat.org").TrimEnd('/') + "/fast/{id}/marc21.xml";
 				oclc_api.oclc_api_fast objFast = new oclc_api.oclc_api_fast();
 				objFast.SetProxy = cglobal.PublicProxy;
 
