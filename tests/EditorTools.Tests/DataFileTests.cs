@@ -213,7 +213,7 @@ namespace MarcEdit.Tests
             });
         }
         // OAI Harvesting > Batch Harvester > Create Batch Job: the window lists the servers of the shipped harvester.txt
-        // (its note line is no server) and saves the chosen ones as a job.
+        // (shipped empty) and saves the chosen ones as a job.
         [Fact]
         public void Batch_harvester_creates_a_job_from_the_server_list()
         {
