@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
 using MarcEdit;
@@ -146,6 +148,66 @@ namespace EditorNetwork.Tests
                     editor.txt_change = false;
                     editor.Close();
                 });
+        }
+
+        private static string Field(string tag, string ind2, params string[] subfields) =>
+            "<datafield tag=\"" + tag + "\" ind1=\" \" ind2=\"" + ind2 + "\">" +
+            string.Concat(subfields.Select(s => "<subfield code=\"" + s[0] + "\">" + s.Substring(1) + "</subfield>")) + "</datafield>";
+
+        private static string Record(string id, params string[] fields) =>
+            "<record><leader>00000nam a2200000 a 4500</leader><controlfield tag=\"001\">" + id + "</controlfield>" + string.Concat(fields) + "</record>";
+
+        // Generate > FAST Headings over a MARC text file, at the addresses the program's settings give: a record found by its
+        // OCLC number, and one whose ISBN the work holds as another standard number (024) next to an unknown 035 number,
+        // get the work's FAST headings.
+        [Fact]
+        public void Fast_headings_are_added_to_records_found_by_oclc_number_or_standard_number()
+        {
+            string data = Catalog("fast"), mrk = Path.Combine(Editor.Root, "fast.mrk"), saved = Path.Combine(Editor.Root, "fast_out.mrk");
+            const string Marc = "<collection xmlns=\"http://www.loc.gov/MARC21/slim\">";
+            File.WriteAllText(Path.Combine(data, "worldcat.xml"), Marc +
+                Record("1001", Field("050", "4", "aPA4025.A1"), Field("245", "0", "aThe Odyssey"), Field("650", "7", "aHeroes", "0(OCoLC)fst00955163", "2fast")) +
+                Record("1003", Field("024", " ", "a9780000000011"), Field("050", "4", "aSF523"), Field("245", "0", "aKeeping bees"), Field("650", "7", "aBees", "0(OCoLC)fst00830000", "2fast")) +
+                "</collection>");
+            File.WriteAllText(Path.Combine(data, "authorities.xml"), Marc +
+                Record("fst00955163", Field("150", " ", "aHeroes")) + Record("fst00830000", Field("150", " ", "aBees")) + "</collection>");
+            File.WriteAllText(mrk, "=LDR  00000nam  2200000 a 4500\r\n=001  ocm1001\r\n=245  10$aThe Odyssey.\r\n=700  1\\$aFagles, Robert.\r\n\r\n" +
+                "=LDR  00000nam  2200000 a 4500\r\n=035  \\\\$a(OCoLC)70000\r\n=020  \\\\$a9780000000011\r\n=245  10$aKeeping bees.\r\n=700  1\\$aKeeper, Cy.\r\n\r\n");
+            var names = new Queue<string>(new[] { mrk, saved });
+            var messages = new List<string>();
+            using (new Server("CatalogServices.exe", "18942 \"" + data + "\"", 18942))
+                Editor.Run(() =>
+                {
+                    Profile("wskey1", "secret1");
+                    // The open and save dialogs get the file names typed in; message boxes are closed and their text kept.
+                    var timer = new Timer { Interval = 200 };
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                        {
+                            var dialog = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as FileDialog;
+                            if (dialog != null && names.Count > 0)
+                            {
+                                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = names.Dequeue();
+                                typeof(FileDialog).GetMethod("OnClickOpenSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                            }
+                            else if (f.GetType().Name == "MessageBoxForm")
+                            {
+                                messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(f));
+                                f.Close();
+                            }
+                        }
+                    };
+                    timer.Start();
+                    var form = new frm_FASTHeadings();
+                    form.Show();
+                    Editor.Call(form, "button1_Click", form, EventArgs.Empty);
+                    timer.Stop();
+                });
+            Assert.Equal(new[] { "Call numbers found and inserted: 2" }, messages);
+            string[] lines = File.ReadAllLines(saved);
+            Assert.Contains("=650  \\7$aHeroes$0(OCoLC)fst00955163$2fast", lines);
+            Assert.Contains("=650  \\7$aBees$0(OCoLC)fst00830000$2fast", lines);
         }
     }
 }

@@ -103,6 +103,32 @@ namespace MarcEdit.Tests
                     Assert.True(zip.FindEntry("configs/config.xml", true) >= 0);
             });
         }
+
+        // Share Settings > Import Settings of an export of the shipped data files (configs/ and macros/, as the first
+        // start copies them): the paths in the imported files are fixed up with no error box.
+        [Fact]
+        public void Settings_exported_with_the_shipped_files_import_without_an_error()
+        {
+            Editor.OnUi(() =>
+            {
+                string exe = AppDomain.CurrentDomain.BaseDirectory;
+                foreach (string f in Directory.GetFiles(Path.Combine(exe, "configs")).Where(f => Path.GetFileName(f) != "config.xml"))
+                    File.Copy(f, cglobal.mglobal.ConfigDataPath() + Path.GetFileName(f), true);
+                Directory.CreateDirectory(cglobal.mglobal.TaskDataPath(false));
+                foreach (string f in Directory.GetFiles(Path.Combine(exe, "macros")))
+                    File.Copy(f, cglobal.mglobal.TaskDataPath(false) + Path.GetFileName(f), true);
+                string file = Path.Combine(Editor.NewDir(), "settings.export");
+                using (var frm = new frmExportSettings())
+                {
+                    Text(frm, "txtSave", file);
+                    Editor.Click(frm, "cmdExport_Click");
+                }
+                lock (Editor.Messages) Editor.Messages.Clear();
+                Editor.FileNames.Enqueue(file);
+                Editor.Click(System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmMain)), "importSettingsToolStripMenuItem1_Click");
+            });
+            Assert.Equal(new[] { "Your settings have been imported." }, Editor.Messages);
+        }
     
 
         // FAST headings with the open-file dialog cancelled: the run stops with its message, its status window
