@@ -346,8 +346,7 @@ namespace MarcEdit
 							int tmpint = Convert.ToInt32(alfs[0].ToString().Substring(1, 3));
 							int lint = Convert.ToInt32(l.Substring(1, 3));
 							// When the list empties, tmpint becomes 9999, so the loop ends without
-							// reading a removed entry. Headings with a higher tag than every
-							// record line are never added to finalrec.
+							// reading a removed entry.
 							while (alfs.Count > 0 && tmpint < lint)
 							{
 								finalrec.Add(alfs[0].ToString());
@@ -366,7 +365,7 @@ namespace MarcEdit
 					{ finalrec.Add(l); }
 				}
 				else
-				{ finalrec.Add(""); }
+				{ finalrec.AddRange(alfs); alfs.Clear(); finalrec.Add(""); }
 			}
 
 

@@ -361,7 +361,7 @@ namespace MarcEdit
 
         /// <summary>
         /// Same rewrite as FixXSLTPaths, but for harvester.txt, where the stylesheet path is the
-        /// third tab field.
+        /// fourth tab field.
         /// </summary>
         private void FixHarvesterPaths(bool bsilent = false)
         {
@@ -382,16 +382,16 @@ namespace MarcEdit
                     {
                         arr = temp.Split("\t".ToCharArray());
 
-                        if (arr[2].IndexOf(sep) == -1)
-                            if (arr[2].IndexOf("/") > -1)
+                        if (arr[3].IndexOf(sep) == -1)
+                            if (arr[3].IndexOf("/") > -1)
                                 sep = "/";
-                            else if (arr[2].IndexOf("\\") > -1)
+                            else if (arr[3].IndexOf("\\") > -1)
                                 sep = "\\";
 
-                        file_name = arr[2].Substring(arr[2].LastIndexOf(sep) + 1);
+                        file_name = arr[3].Substring(arr[3].LastIndexOf(sep) + 1);
                         if (File.Exists(cglobal.mglobal.XSLTPath() + file_name))
                         {
-                            arr[2] = cglobal.mglobal.XSLTPath() + file_name;
+                            arr[3] = cglobal.mglobal.XSLTPath() + file_name;
                         }
 
                         temp2 += String.Join("\t", arr) + System.Environment.NewLine;

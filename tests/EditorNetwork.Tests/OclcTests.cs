@@ -159,7 +159,7 @@ namespace EditorNetwork.Tests
 
         // Generate > FAST Headings over a MARC text file, at the addresses the program's settings give: a record found by its
         // OCLC number, and one whose ISBN the work holds as another standard number (024) next to an unknown 035 number,
-        // get the work's FAST headings.
+        // get the work's FAST headings, the first at the end of a record with no later field.
         [Fact]
         public void Fast_headings_are_added_to_records_found_by_oclc_number_or_standard_number()
         {
@@ -171,7 +171,7 @@ namespace EditorNetwork.Tests
                 "</collection>");
             File.WriteAllText(Path.Combine(data, "authorities.xml"), Marc +
                 Record("fst00955163", Field("150", " ", "aHeroes")) + Record("fst00830000", Field("150", " ", "aBees")) + "</collection>");
-            File.WriteAllText(mrk, "=LDR  00000nam  2200000 a 4500\r\n=001  ocm1001\r\n=245  10$aThe Odyssey.\r\n=700  1\\$aFagles, Robert.\r\n\r\n" +
+            File.WriteAllText(mrk, "=LDR  00000nam  2200000 a 4500\r\n=001  ocm1001\r\n=245  10$aThe Odyssey.\r\n\r\n" +
                 "=LDR  00000nam  2200000 a 4500\r\n=035  \\\\$a(OCoLC)70000\r\n=020  \\\\$a9780000000011\r\n=245  10$aKeeping bees.\r\n=700  1\\$aKeeper, Cy.\r\n\r\n");
             var names = new Queue<string>(new[] { mrk, saved });
             var messages = new List<string>();
