@@ -232,6 +232,11 @@ namespace me_taskbroker
             objEdit.MARC21Rules = MARC21Rules;
             objEdit.g880SpecialRules = g880SpecialRules;
             objEdit.LogFileHandle = LogFileHandle;
+            // A step's find and replace text is compared in the form the file is in: a file in
+            // UseNormalization form (as the edits write it when normalization is enforced) gets
+            // the step's text in that form too.
+            if (File.ReadAllText(sFile, FileEncoding).IsNormalized(UseNormalization))
+                step = Array.ConvertAll(step, s => s.Normalize(UseNormalization));
 
             string name = step[0].Trim().ToUpper();
             string field = Col(step, 1);

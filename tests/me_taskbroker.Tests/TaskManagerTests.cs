@@ -63,6 +63,27 @@ namespace me_taskbroker.Tests
         }
 
         [Fact]
+        public void RunTaskBroker_finds_non_ascii_text_after_a_step_wrote_the_file_decomposed()
+        {
+            string source = Path.GetTempFileName();
+            File.WriteAllText(source,
+                "=LDR  00000nam a2200000Ia 4500\n=001  rec1\n=245  10$aOne /$cAnn J\u00fcrgen M\u00fcller.\n\n" +
+                "=LDR  00000nam a2200000Ia 4500\n=001  rec2\n=245  10$aTwo /$cJ\u00fcrgen M\u00fcller.\n\n", Utf8);
+            var tm = new TaskManager { FileEncoding = Utf8, EnforceNormalization = true, UseNormalization = NormalizationForm.FormD };
+            string outFile = "", errors = "";
+            int count = 0;
+
+            bool ok = tm.RunTaskBroker(source, Steps(
+                "SUBFIELD_EDIT\t245\tc\tAnn\tA.\t0|0",
+                "REPLACE\tM\u00fcller\tMILLER\t0"), ref outFile, ref errors, ref count);
+
+            Assert.True(ok);
+            Assert.Contains("SUBFIELD_EDIT Results: 1 modifications were made.", errors);
+            Assert.Contains("REPLACE Results: 2 modifications were made.", errors);
+            Assert.Contains("=245  10$aOne /$cA. Ju\u0308rgen MILLER.", File.ReadAllText(outFile, Utf8));
+        }
+
+        [Fact]
         public void RunTaskBroker_reports_an_unknown_step_and_runs_the_others_by_file()
         {
             var tm = new TaskManager { FileEncoding = Utf8, OverrideBroker = true };
