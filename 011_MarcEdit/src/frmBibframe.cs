@@ -337,12 +337,16 @@ namespace MarcEdit
         }
 
         /// <summary>
-        /// Runs on the background thread started in frmBibframe_Load, not on the UI thread, yet
-        /// sets control properties directly.
+        /// Runs on the background thread started in frmBibframe_Load; the controls are set on the
+        /// UI thread, so the window's layout (and its link labels' text regions) is never redone
+        /// from this thread while the UI thread paints.
         /// </summary>
         private void IsOnLine(object obj)
         {
-            if (!cglobal.mglobal.CheckForInternetConnection())
+            bool online = cglobal.mglobal.CheckForInternetConnection();
+            this.BeginInvoke((MethodInvoker)delegate
+            {
+            if (!online)
             {
                 pictwarning.Visible = true;
                 lbStatus.ForeColor = Color.Red;
@@ -354,7 +358,7 @@ namespace MarcEdit
                 lbStatus.Text = "";
                 lbStatus.ForeColor = System.Drawing.Color.Black;
             }
-            Application.DoEvents();
+            });
         }
 
         private void xqueryPath_TextChanged(object sender, System.EventArgs e)

@@ -3588,11 +3588,35 @@ namespace MarcEdit
       return new Tuple<bool, FontFamily>(false, null);
     }
 
+    /// <summary>
+    /// The theme's colours on a window and its controls, as SizeLabels lays them, without its font
+    /// and size changes: under Mono the windows keep their designed fonts and sizes.
+    /// </summary>
+    private void ThemeColors(Control ctr)
+    {
+      Hashtable global = cglobal.Theme_Settings.global ?? new Hashtable();
+      Hashtable colors = ctr is RichTextBox && cglobal.Theme_Settings.marceditor != null ? cglobal.Theme_Settings.marceditor : global;
+      Hashtable links = (cglobal.Theme_Settings.overrides != null ? cglobal.Theme_Settings.overrides["links"] as Hashtable : null) ?? global;
+      string back = ctr is GroupBox && global.ContainsKey("group_color") ? "group_color" : "background_color";
+      if (colors.ContainsKey("font_color"))
+        ctr.ForeColor = ColorTranslator.FromHtml(colors["font_color"].ToString());
+      if (colors.ContainsKey(back))
+        ctr.BackColor = ColorTranslator.FromHtml(colors[back].ToString());
+      if (ctr is LinkLabel link)
+      {
+        if (links.ContainsKey("font_color"))
+          link.LinkColor = link.VisitedLinkColor = ColorTranslator.FromHtml(links["font_color"].ToString());
+        if (links.ContainsKey("visited_font_color"))
+          link.VisitedLinkColor = ColorTranslator.FromHtml(links["visited_font_color"].ToString());
+        if (links["behavior"] is LinkBehavior behavior)
+          link.LinkBehavior = behavior;
+      }
+      foreach (Control c in ctr.Controls)
+        ThemeColors(c);
+    }
+
     public void SizeLabels(Form fm, bool theme_override = false)
     {
-      if (!cglobal.IsWindows)
-        return;
-
       FontFamily ff = null;
       string s_size = "";
       string s_ov = "";
@@ -3603,6 +3627,18 @@ namespace MarcEdit
 
       if (theme_override == true)
         s_ov = "1";
+      if (!cglobal.IsWindows)
+      {
+        // Mono draws no caption on a button shorter than its font's line and border.
+        foreach (Button b in RichTextExtensions.GetControls<Button>(fm))
+          b.Height = Math.Max(b.Height, b.Font.Height + 10);
+        if (s_ov != "0")
+        {
+          ThemeColors(fm);
+          ToolStripManager.Renderer = new CustomProfessionalRenderer();
+        }
+        return;
+      }
 
       bool scroll = fm.AutoSize;
       try

@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -347,6 +348,97 @@ namespace MarcEdit.Tests
             Assert.Equal("Generate Metadata -- AI Derived Metadata,Homosaurus Vocabulary Processor,Internet Archive => HathiTrust Packager," +
                 "OCLC Connexion Bib File Reader,RIS => MARC Plugin,XML Editor",
                 string.Join(",", mglobal.domains.Values.Cast<mglobal.plugin_funct>().Select(p => p.name).OrderBy(n => n, StringComparer.Ordinal)));
+        }
+
+        // Preferences > Ease of Use > Custom Themes "Dark", OK (the program starts again): the editor window and its
+        // record text take the theme's colours.
+        [Fact]
+        public void Chosen_theme_colours_the_editor_window()
+        {
+            string themes = Path.Combine(_root, "marcedit75", "themes"), config = Path.Combine(_root, "marcedit75", "configs", "config.xml");
+            Directory.CreateDirectory(themes);
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(SubMain).Assembly.Location), "themes", "dark.xml"), Path.Combine(themes, "dark.xml"));
+            File.WriteAllText(config, File.ReadAllText(config, Utf8).Replace("<settings>", "<settings><visual_theme>dark.xml</visual_theme>"), Utf8);
+            RunEditor(Records("one.mrk", 1), ed =>
+            {
+                Assert.Equal(ColorTranslator.FromHtml("#2D2D30").ToArgb(), ed.BackColor.ToArgb());
+                Assert.Equal(ColorTranslator.FromHtml("#1E1E1E").ToArgb(), ((RichTextBox)Get(ed, "rtxt_Edit")).BackColor.ToArgb());
+            });
+        }
+
+        // MarcNext > BIBFRAME Testbed, offline (the check's request goes to a closed port here): the online check sets the
+        // window's status on the window's own thread, so no layout of the window (nor of its links) runs on another one.
+        [Fact]
+        public void Bibframe_online_check_sets_the_status_on_the_window_thread()
+        {
+            Exception error = null;
+            bool? onWindowThread = null;
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(SubMain).Assembly.Location), "configs", "bibframeknownformats.txt"),
+                Path.Combine(_root, "marcedit75", "configs", "bibframeknownformats.txt"));
+            var proxy = System.Net.WebRequest.DefaultWebProxy;
+            System.Net.WebRequest.DefaultWebProxy = new System.Net.WebProxy("http://127.0.0.1:1");
+            var done = UiThread.Start(() =>
+            {
+                try
+                {
+                    cglobal.mglobal = new mglobal();
+                    cglobal.cxmlini = new cxmlini();
+                    using (var frm = new frmBibframe())
+                    {
+                        Thread window = Thread.CurrentThread;
+                        ((Label)Get(frm, "lbStatus")).TextChanged += (s, e) => onWindowThread = Thread.CurrentThread == window;
+                        frm.Show();
+                        for (var until = DateTime.Now.AddSeconds(30); onWindowThread == null && DateTime.Now < until; Thread.Sleep(50))
+                            Application.DoEvents();
+                    }
+                }
+                catch (Exception ex) { error = ex; }
+            });
+            Assert.True(done.Wait(TimeSpan.FromMinutes(1)));
+            System.Net.WebRequest.DefaultWebProxy = proxy;
+            Assert.Null(error);
+            Assert.True(onWindowThread);
+        }
+
+        // Edit > Insert/Edit 008 > Edit, and Export Tab Delimited's second step: their buttons show their captions.
+        [Fact]
+        public void Buttons_of_the_008_and_export_windows_show_their_captions()
+        {
+            Exception error = null;
+            var blank = new System.Collections.Generic.List<string>();
+            var done = UiThread.Start(() =>
+            {
+                try
+                {
+                    cglobal.mglobal = new mglobal();
+                    cglobal.cxmlini = new cxmlini();
+                    foreach (Form frm in new Form[] { new frm008(), new frmExportTabDelimited() })
+                        using (frm)
+                        {
+                            frm.Show();
+                            foreach (string name in new[] { "cmd_Ok", "cmd_Close", "cmd_tab2_back", "cmdTExport", "cmdTClose" })
+                                if (frm.GetType().GetField(name, Any)?.GetValue(frm) is Button b && !Caption(b))
+                                    blank.Add(name);
+                        }
+                }
+                catch (Exception ex) { error = ex; }
+            });
+            Assert.True(done.Wait(TimeSpan.FromMinutes(1)));
+            Assert.Null(error);
+            Assert.Empty(blank);
+        }
+
+        // Whether a button draws its caption: dark text inside its border.
+        private static bool Caption(Button b)
+        {
+            using (var bmp = new Bitmap(b.Width, b.Height))
+            {
+                b.DrawToBitmap(bmp, new Rectangle(Point.Empty, b.Size));
+                for (int x = 6; x < b.Width - 6; x++)
+                    for (int y = 4; y < b.Height - 4; y++)
+                        if (bmp.GetPixel(x, y).GetBrightness() < 0.4f) return true;
+            }
+            return false;
         }
     }
 }
