@@ -109,7 +109,9 @@ namespace me_tabbed
         {
             get
             {
-                return pTheme;
+                // The theme the program loaded (MarcEdit.cglobal.LoadTheme at start), as this namespace's type.
+                var t = MarcEdit.cglobal.Theme_Settings;
+                return new THEME_PROPERTIES(t.theme_name, t.global, t.marceditor, t.overrides);
             }
             set
             {

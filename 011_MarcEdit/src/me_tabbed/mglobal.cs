@@ -309,7 +309,7 @@ namespace me_tabbed
         }
         
         /// <summary>
-        /// ApplicationData normally has no trailing separator, so the "marcedit7" subfolder is
+        /// ApplicationData normally has no trailing separator, so the "marcedit75" subfolder is
         /// added. If that folder does not exist, the "shadow" folder under the program directory is
         /// returned instead, without checking that it exists. The result always ends in a
         /// separator.
@@ -319,7 +319,7 @@ namespace me_tabbed
             
             if (!sInternalPath.EndsWith(Path.DirectorySeparatorChar.ToString()))
             {
-                sInternalPath += Path.DirectorySeparatorChar.ToString() + "marcedit7" + Path.DirectorySeparatorChar;
+                sInternalPath += Path.DirectorySeparatorChar.ToString() + "marcedit75" + Path.DirectorySeparatorChar;
             }
 
             if (!System.IO.Directory.Exists(sInternalPath))
