@@ -344,7 +344,8 @@ namespace MarcEdit
         private void IsOnLine(object obj)
         {
             bool online = cglobal.mglobal.CheckForInternetConnection();
-            this.BeginInvoke((MethodInvoker)delegate
+            // A window closed before the check ends has no handle to invoke on, and nothing to show.
+            try { this.BeginInvoke((MethodInvoker)delegate
             {
             if (!online)
             {
@@ -358,7 +359,8 @@ namespace MarcEdit
                 lbStatus.Text = "";
                 lbStatus.ForeColor = System.Drawing.Color.Black;
             }
-            });
+            }); }
+            catch (InvalidOperationException) { }
         }
 
         private void xqueryPath_TextChanged(object sender, System.EventArgs e)

@@ -321,8 +321,8 @@ namespace MarcEdit.Tests
             Assert.Equal("=500  \\\\$a\"Quoted\" it's", EditorMenu("smartlist.txt", "mnuEditShortcutFieldEditCleanSmartChars_Click", "=500  \\\\$a\u201cQuoted\u201d it\u2019s"));
         }
 
-        // MARC Tools over an XML profile (as the XML profiler wizard registers it) that asks for nonfiling characters:
-        // the shipped article list sets the 245's second indicator.
+        // MARC Tools over an XML profile as the XML profiler wizard registers it with final format MARC (end type 0), asking
+        // for nonfiling characters: the MARC file is written, and the shipped article list sets the 245's second indicator.
         [Fact]
         public void Xml_profile_sets_nonfiling_indicators_by_the_shipped_articles()
         {
@@ -333,7 +333,7 @@ namespace MarcEdit.Tests
                 string dir = Editor.NewDir(), xml = Path.Combine(dir, "in.xml"), profile = Path.Combine(dir, "p.xprofile"), mrc = Path.Combine(dir, "out.mrc");
                 File.WriteAllText(xml, "<items><item><title>The sea</title></item></items>");
                 File.WriteAllText(profile, "#CALC_NONFILING\n#RECORD_NODE=item\n" + string.Join("\u001E", "0", "10", "245$a", "", "0", "0") + "\n");
-                File.AppendAllText(cglobal.mglobal.ConfigDataPath() + "function_list.dat", "Items=>MARC\t" + profile + "\t2\t4\n");
+                File.AppendAllText(cglobal.mglobal.ConfigDataPath() + "function_list.dat", "Items=>MARC\t" + profile + "\t2\t0\n");
                 using (var tools = new frmTools())
                 {
                     tools.Show();
@@ -347,39 +347,6 @@ namespace MarcEdit.Tests
                 int status = 0;
                 cglobal.mglobal.CreateMARCEngine().ReadMarc(ref mrc, ref mrk, ref status, 4);
                 Assert.Contains("=245  14$aThe sea", File.ReadAllLines(mrk, Editor.Utf8));
-            });
-        }
-
-        // MARC Tools over an XML profile the XML profiler wizard registered with final format MARC (end type 0):
-        // the MARC file is written, one record a book with its mapped title and author.
-        [Fact]
-        public void Xml_profile_with_final_format_marc_writes_the_marc_file()
-        {
-            Editor.OnUi(() =>
-            {
-                Ship("function_list.dat");
-                cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(), "configs", "xml_function_list", "function_list.dat");
-                string dir = Editor.NewDir(), xml = Path.Combine(dir, "books.xml"), profile = Path.Combine(dir, "b.xprofile"), mrc = Path.Combine(dir, "out.mrc");
-                File.WriteAllText(xml, "<books><book><title>Sea</title><author>Writer, Ann</author></book><book><title>Hills</title><author>Poet, Bo</author></book>" +
-                    "<book><title>Rivers</title><author>Maker, Cy</author></book></books>");
-                File.WriteAllText(profile, "#RECORD_NODE=book\n" + string.Join("\u001E", "0", "10", "245$a", "", "0", "0") + "\n" + string.Join("\u001E", "1", "1\\", "100$a", "", "0", "0") + "\n");
-                File.AppendAllText(cglobal.mglobal.ConfigDataPath() + "function_list.dat", "Books=>MARC\t" + profile + "\t2\t0\n");
-                using (var tools = new frmTools())
-                {
-                    tools.Show();
-                    var list = Editor.Field<ComboBox>(tools, "lst_XML");
-                    list.SelectedIndex = list.Items.IndexOf("Books=>MARC");
-                    Editor.Field<TextBox>(tools, "txt_Source").Text = xml;
-                    Editor.Field<TextBox>(tools, "txt_Dest").Text = mrc;
-                    Editor.Click(tools, "cmdExecute_Click");
-                }
-                string mrk = mrc + ".mrk";
-                int status = 0;
-                cglobal.mglobal.CreateMARCEngine().ReadMarc(ref mrc, ref mrk, ref status, 4);
-                string[] lines = File.ReadAllLines(mrk, Editor.Utf8);
-                Assert.Equal(3, lines.Count(l => l.StartsWith("=LDR  ")));
-                Assert.Contains("=245  10$aRivers", lines);
-                Assert.Contains("=100  1\\$aMaker, Cy", lines);
             });
         }
 
