@@ -193,6 +193,26 @@ namespace cmarcedit.Tests
         }
 
         [Fact]
+        public void Task_without_a_config_folder_cleans_by_the_shipped_rules_in_the_shadow_folder()
+        {
+            // XDG_CONFIG_HOME without marcedit75: the rule files are read from shadow/configs beside the exe.
+            string mrk = Write("shadow.mrk", "=LDR  00000nam a2200000 a 4500\n=001  rec1\n=245  10$aTitle /$cby “me”.\n\n");
+            string task = Write("shadow.txt", "REMOVEISBD\tremove_isbd_punc.txt\nCLEANSMARTCHARACTERS\tsmartlist.txt\n");
+            string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+            try
+            {
+                Run("-s", mrk, "-d", PathOf("shadow_out.mrk"), "-task", task);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+            }
+
+            Assert.Contains("=245  10$aTitle$cby \"me\"\n", File.ReadAllText(PathOf("shadow_out.mrk"), Utf8).Replace("\r", ""));
+        }
+
+        [Fact]
         public void Collections_lists_the_shipped_linked_data_profile_in_the_config_folder()
         {
             // No -rules: the profile the editor ships and copies into marcedit75/configs (under XDG_CONFIG_HOME).
