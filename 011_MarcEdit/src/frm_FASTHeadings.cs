@@ -444,12 +444,10 @@ namespace MarcEdit
 				}
 				else if (s.StartsWith("=010"))
 				{
-					// LCCN and UPC values are joined here with no ";" between them, so more than
-					// one 010 or 024 gives a single run of digits.
-					lccn += GetNumber(s, "a");
-					lccnZ += GetNumber(s, "z");
+					lccn += GetNumber(s, "a") + ";";
+					lccnZ += GetNumber(s, "z") + ";";
 				}
-				else if (s.StartsWith("=024")) { upc += GetNumber(s, "a"); }
+				else if (s.StartsWith("=024")) { upc += GetNumber(s, "a") + ";"; }
 				else if (s.StartsWith("=100")) { title = GetString(s, "a"); }
 				else if (s.StartsWith("=110")) { title = GetString(s, "a"); }
 				else if (s.StartsWith("=130")) { title = GetString(s, "a"); }
@@ -551,7 +549,17 @@ namespace MarcEdit
 
 			// Next, it looks at upc
 			if (classification == "" && upc != "")
-			{ classification = objClassify.DoSearch(CONST_URL.Replace("{type}", "stdnbr").Replace("{number}", upc), ctype, bFASTXML,ref fastHeadings); }
+			{
+				foreach (string s in upc.Split(";".ToCharArray()))
+				{
+					if (s.Trim().Length > 0)
+					{
+						classification = objClassify.DoSearch(CONST_URL.Replace("{type}", "stdnbr").Replace("{number}", s), ctype, bFASTXML,ref fastHeadings);
+						if (classification.Trim().Length > 0)
+						{ break; }
+					}
+				}
+			}
 
 			// Next, it looks at LCCN
 			if (classification == "" && lccn != "")

@@ -159,7 +159,8 @@ namespace EditorNetwork.Tests
 
         // Generate > FAST Headings over a MARC text file, at the addresses the program's settings give: a record found by its
         // OCLC number, and one whose ISBN the work holds as another standard number (024) next to an unknown 035 number,
-        // get the work's FAST headings, the first at the end of a record with no later field.
+        // get the work's FAST headings, the first at the end of a record with no later field; so do a record with an unknown 010
+        // and a 776 $w(DLC) of a known LCCN, and one with two 024s, the second known.
         [Fact]
         public void Fast_headings_are_added_to_records_found_by_oclc_number_or_standard_number()
         {
@@ -168,11 +169,14 @@ namespace EditorNetwork.Tests
             File.WriteAllText(Path.Combine(data, "worldcat.xml"), Marc +
                 Record("1001", Field("050", "4", "aPA4025.A1"), Field("245", "0", "aThe Odyssey"), Field("650", "7", "aHeroes", "0(OCoLC)fst00955163", "2fast")) +
                 Record("1003", Field("024", " ", "a9780000000011"), Field("050", "4", "aSF523"), Field("245", "0", "aKeeping bees"), Field("650", "7", "aBees", "0(OCoLC)fst00830000", "2fast")) +
+                Record("1004", Field("010", " ", "a2002022222"), Field("024", " ", "a012345678905"), Field("050", "4", "aQL737"), Field("650", "7", "aWhales", "0(OCoLC)fst01172000", "2fast")) +
                 "</collection>");
             File.WriteAllText(Path.Combine(data, "authorities.xml"), Marc +
-                Record("fst00955163", Field("150", " ", "aHeroes")) + Record("fst00830000", Field("150", " ", "aBees")) + "</collection>");
+                Record("fst00955163", Field("150", " ", "aHeroes")) + Record("fst00830000", Field("150", " ", "aBees")) + Record("fst01172000", Field("150", " ", "aWhales")) + "</collection>");
             File.WriteAllText(mrk, "=LDR  00000nam  2200000 a 4500\r\n=001  ocm1001\r\n=245  10$aThe Odyssey.\r\n\r\n" +
-                "=LDR  00000nam  2200000 a 4500\r\n=035  \\\\$a(OCoLC)70000\r\n=020  \\\\$a9780000000011\r\n=245  10$aKeeping bees.\r\n=700  1\\$aKeeper, Cy.\r\n\r\n");
+                "=LDR  00000nam  2200000 a 4500\r\n=035  \\\\$a(OCoLC)70000\r\n=020  \\\\$a9780000000011\r\n=245  10$aKeeping bees.\r\n=700  1\\$aKeeper, Cy.\r\n\r\n" +
+                "=LDR  00000nam  2200000 a 4500\r\n=010  \\\\$a2001011111\r\n=245  10$aWhales.\r\n=776  08$w(DLC)2002022222\r\n\r\n" +
+                "=LDR  00000nam  2200000 a 4500\r\n=024  1\\$a111111111117\r\n=024  1\\$a012345678905\r\n=245  10$aWhale songs.\r\n\r\n");
             var names = new Queue<string>(new[] { mrk, saved });
             var messages = new List<string>();
             using (new Server("CatalogServices.exe", "18942 \"" + data + "\"", 18942))
@@ -204,10 +208,11 @@ namespace EditorNetwork.Tests
                     Editor.Call(form, "button1_Click", form, EventArgs.Empty);
                     timer.Stop();
                 });
-            Assert.Equal(new[] { "Call numbers found and inserted: 2" }, messages);
+            Assert.Equal(new[] { "Call numbers found and inserted: 4" }, messages);
             string[] lines = File.ReadAllLines(saved);
             Assert.Contains("=650  \\7$aHeroes$0(OCoLC)fst00955163$2fast", lines);
             Assert.Contains("=650  \\7$aBees$0(OCoLC)fst00830000$2fast", lines);
+            Assert.Equal(2, lines.Count(l => l == "=650  \\7$aWhales$0(OCoLC)fst01172000$2fast"));
         }
     }
 }
