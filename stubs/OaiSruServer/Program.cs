@@ -376,6 +376,6 @@ namespace OaiSruServer
         }
 
         static List<string> WordList(string s) =>
-            Regex.Matches(s.ToLowerInvariant(), @"[\p{L}\p{N}]+").Cast<Match>().Select(m => m.Value).ToList();
+            Regex.Matches(s.Normalize(NormalizationForm.FormC).ToLowerInvariant(), @"[\p{L}\p{N}]+").Cast<Match>().Select(m => m.Value).ToList();
     }
 }
