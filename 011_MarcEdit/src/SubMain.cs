@@ -291,9 +291,9 @@ namespace MarcEdit {
                 cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings",
                     "forceNormalization", "false", ref noNormalization);
                 if(noNormalization == "true")
-                    StringNormalizations.bForceNormalization = true;
+                    cglobal.bForceNormalization = true;
                 else
-                    StringNormalizations.bForceNormalization = false;
+                    cglobal.bForceNormalization = false;
 
                 // The noNormalization variable is reused for unrelated settings from here on.
                 cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings",
