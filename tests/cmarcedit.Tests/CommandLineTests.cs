@@ -54,6 +54,21 @@ namespace cmarcedit.Tests
             return output.ToString();
         }
 
+        // Run with XDG_CONFIG_HOME at this test's folder, so the user's config folder is dir/marcedit75.
+        private string RunWithConfigHome(params string[] args)
+        {
+            string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
+            try
+            {
+                return Run(args);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+            }
+        }
+
         private string Make(string mnemonic)
         {
             string mrk = Write(Guid.NewGuid().ToString("N") + ".mrk", mnemonic);
@@ -178,16 +193,7 @@ namespace cmarcedit.Tests
             Write("marcedit75/configs/remove_isbd_punc.txt", "# 245 a: trailing slash\n245$a\t\\s*/$\t\n");
             string mrk = Write("isbd.mrk", Ldr + "=001  rec1\n=245  10$aFirst title /$cAnn Writer.\n\n");
             string task = Write("isbd.txt", "REMOVEISBD\tremove_isbd_punc.txt\n");
-            string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
-            try
-            {
-                Run("-s", mrk, "-d", PathOf("isbd_out.mrk"), "-task", task);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
-            }
+            RunWithConfigHome("-s", mrk, "-d", PathOf("isbd_out.mrk"), "-task", task);
 
             Assert.Contains("=245  10$aFirst title$cAnn Writer.", File.ReadAllText(PathOf("isbd_out.mrk"), Utf8));
         }
@@ -198,16 +204,7 @@ namespace cmarcedit.Tests
             // XDG_CONFIG_HOME without marcedit75: the rule files are read from shadow/configs beside the exe.
             string mrk = Write("shadow.mrk", "=LDR  00000nam a2200000 a 4500\n=001  rec1\n=245  10$aTitle /$cby “me”.\n\n");
             string task = Write("shadow.txt", "REMOVEISBD\tremove_isbd_punc.txt\nCLEANSMARTCHARACTERS\tsmartlist.txt\n");
-            string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
-            try
-            {
-                Run("-s", mrk, "-d", PathOf("shadow_out.mrk"), "-task", task);
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
-            }
+            RunWithConfigHome("-s", mrk, "-d", PathOf("shadow_out.mrk"), "-task", task);
 
             Assert.Contains("=245  10$aTitle$cby \"me\"\n", File.ReadAllText(PathOf("shadow_out.mrk"), Utf8).Replace("\r", ""));
         }
@@ -218,17 +215,7 @@ namespace cmarcedit.Tests
             // No -rules: the profile the editor ships and copies into marcedit75/configs (under XDG_CONFIG_HOME).
             Directory.CreateDirectory(PathOf("marcedit75/configs"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "configs", "linked_data_profile.xml"), PathOf("marcedit75/configs/linked_data_profile.xml"));
-            string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", dir);
-            string output;
-            try
-            {
-                output = Run("-collections");
-            }
-            finally
-            {
-                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
-            }
+            string output = RunWithConfigHome("-collections");
 
             Assert.Contains("Collection Name: Library of Congress Subject Headings", output);
             Assert.Contains("Collection Identifier: lcsh", output);
