@@ -30,9 +30,9 @@ namespace cmarcedit
                 if (helpers.IsNumeric(sNTO, "") == false)
                     sNTO = "300";
 
-                // The existence check runs on a worker task and is abandoned after 300 ms, so a
-                // hung network share cannot block the caller.
-                bool returnvalue = VerifyDirectoryExists(new Uri(sPath), 300);
+                // The existence check runs on a worker task and is abandoned after the configured
+                // timeout in ms, so a hung network share cannot block the caller.
+                bool returnvalue = VerifyDirectoryExists(new Uri(sPath), System.Convert.ToInt32(sNTO));
 
                 return returnvalue;
             }
@@ -217,7 +217,7 @@ namespace cmarcedit
         internal static bool IsMARC(string sSource)
         {
             char[] data = new char[1024];
-            System.IO.FileStream fs = new System.IO.FileStream(sSource, System.IO.FileMode.Open);
+            System.IO.FileStream fs = new System.IO.FileStream(sSource, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
             System.IO.StreamReader sr = new System.IO.StreamReader(fs, Encoding.GetEncoding(1252));
             sr.Read(data, 0, 1024);
             sr.Close();
