@@ -22,9 +22,8 @@ namespace marcvalidator
                 if (encoding != null && encoding != Encoding.UTF8)
                 {
                     byte[] buffer = encoding.GetBytes(str_org);
-                    // Bytes that are not valid UTF-8 decode to U+FFFD rather than throwing, and
-                    // U+FFFD passes the checks below.
-                    str = Encoding.UTF8.GetString(buffer);
+                    // Bytes that are not valid UTF-8 throw, which rejects the text below.
+                    str = new UTF8Encoding(false, true).GetString(buffer);
                 }
                 else
                 {
