@@ -134,6 +134,7 @@ namespace IxveNor.AuthenticationModule
 
             AuthenticationModuleHost.Log.Debug($"Initialisation of Ixvenor.AuthenticationModule.SL [{IxveNorServerURL}]");
 
+            _dvSsoChannelModuleInstances++;
             if (_dvSsoChannel == null && SingleSignOnServicePort > 0)
             {
 
@@ -145,7 +146,6 @@ namespace IxveNor.AuthenticationModule
                                             // SingleCall=ForEachRequest vs. Singleton
                                             WellKnownObjectMode.SingleCall);
 
-                _dvSsoChannelModuleInstances++;
                 _dvSsoChannel = new TcpChannel((int)SingleSignOnServicePort);
                 ChannelServices.RegisterChannel(_dvSsoChannel, true);
             }
@@ -159,6 +159,7 @@ namespace IxveNor.AuthenticationModule
             if (_dvSsoChannel != null && _dvSsoChannelModuleInstances == 1)
             {
                 ChannelServices.UnregisterChannel(_dvSsoChannel);
+                _dvSsoChannel = null;
                 _dvSsoChannelModuleInstances--;
             }
             else
