@@ -362,22 +362,23 @@ namespace MarcEdit
                         // below.
                         if (txt_F_Find.Text.EndsWith("/m"))
                         {
-                            Regex re = new Regex(txt_F_Find.Text, RegexOptions.Multiline);
+                            Regex re = new Regex(txt_F_Find.Text.Substring(0, txt_F_Find.Text.Length - 2), RegexOptions.Multiline);
 
+                            string t;
                             if (rd_up.Checked)
                             {
-                                string t = pCaller.rtxt_Edit.Text.Substring(0, lstart);
+                                t = pCaller.rtxt_Edit.Text.Substring(0, lstart);
                                 lstart = 0;
                             }
                             else
                             {
-                                string t = pCaller.rtxt_Edit.Text;
+                                t = pCaller.rtxt_Edit.Text;
                             }
 
                             // For an upward search lstart has just been reset to 0, so every match
-                            // in the text is collected and the last one is used. A downward search
+                            // before the caret is collected and the last one is used. A downward search
                             // collects matches from lstart on and uses the first.
-                            MatchCollection mc = re.Matches(pCaller.rtxt_Edit.Text, lstart);
+                            MatchCollection mc = re.Matches(t, lstart);
 
                             if (mc.Count > 0)
                             {
@@ -572,7 +573,7 @@ namespace MarcEdit
 
             // After a replace, the next search starts one past the previous hit. This keeps the
             // text just inserted from being matched again when it contains the search string.
-            if (pf_lfound > 0)
+            if (pr_lfound > 0)
                 lstart = pr_lfound + 1;
 
 
@@ -585,7 +586,7 @@ namespace MarcEdit
                 if (ck_R_Case.Checked)
                 {
                     (bool isValid, string error) = cglobal.mglobal.CreateMEditObject(pEncoding).IsValidRegexPattern(txt_R_Find.Text);
-                    if (!isValid)
+                    if (!isValid && ck_R_RegExp.Checked)
                     {
                         cglobal.mglobal.RaiseError(error);
                         return;
@@ -948,18 +949,18 @@ namespace MarcEdit
                                 File.Copy(defFile1, cglobal.mglobal.TaskListPath() + new FileInfo(defFile1).Name, false);
                                 File.Copy(defFile2, cglobal.mglobal.TaskListPath() + new FileInfo(defFile2).Name, false);
 
-                                NewPath = defFile1 + "\t" + defFile2;
+                                NewPath = cglobal.mglobal.TaskListPath() + new FileInfo(defFile1).Name + "\t" + cglobal.mglobal.TaskListPath() + new FileInfo(defFile2).Name;
 
 
                                 if (defFile3 != "")
                                 {
                                     File.Copy(defFile3, cglobal.mglobal.TaskListPath() + new FileInfo(defFile3).Name, false);
-                                    NewPath = NewPath + "\t" + defFile3;
+                                    NewPath = NewPath + "\t" + cglobal.mglobal.TaskListPath() + new FileInfo(defFile3).Name;
                                 }
 
                                 File.WriteAllText(sPath, NewPath, new UTF8Encoding(false));
 
-                                cglobal.mglobal.RaiseMessage("List at: " + this.txt_R_Find.Text + " and associated files have been moved to: \n" + sFind + "\nin order to be used with the task.  If you want to edit the list, please make sure you edit the file found in this location.");
+                                cglobal.mglobal.RaiseMessage("List at: " + this.txt_R_Find.Text + " and associated files have been moved to: \n" + sPath + "\nin order to be used with the task.  If you want to edit the list, please make sure you edit the file found in this location.");
                             }
                         }
                     }
@@ -1090,6 +1091,9 @@ namespace MarcEdit
                 }
                 catch (Exception ex)
                 {
+                    if (pobjStatus != null && !pobjStatus.IsDisposed)
+                        pobjStatus.Close();
+                    cglobal.mglobal.RaiseError(ex.ToString());
                 }
 
 
@@ -1192,10 +1196,13 @@ namespace MarcEdit
         }
 
         /// <summary>
-        /// Thin wrapper so that Find passes its combined RichTextBoxFinds straight through.
+        /// Thin wrapper so that Find passes its combined RichTextBoxFinds straight through. With
+        /// Reverse it looks in the range 0 to lstart, so the nearest match before the start is returned.
         /// </summary>
         private int FindText(RichTextBox t, string find, int lstart, RichTextBoxFinds roptions)
         {
+            if ((roptions & RichTextBoxFinds.Reverse) == RichTextBoxFinds.Reverse)
+                return t.Find(find, 0, lstart, roptions);
             return t.Find(find, lstart, roptions);
         }
 
