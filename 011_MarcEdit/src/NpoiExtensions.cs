@@ -36,10 +36,9 @@ public static class NpoiExtensions
                         string formatString = cell.CellStyle
                                                   .GetDataFormatString();
 
-                        // Lower-case 'm' means minutes in .NET format strings, so every 'm' is
-                        // upper-cased to month. Time parts such as "h:mm" therefore also show
-                        // months.
-                        formatString = formatString.Replace('m', 'M');
+                        // Lower-case 'm' means minutes in .NET format strings, so every 'm' that
+                        // is not next to an hour or second part is upper-cased to month.
+                        formatString = MonthsToUpper(formatString);
 
                         return date.ToString(formatString);
                     }
@@ -66,5 +65,26 @@ public static class NpoiExtensions
             default:
                 return string.Empty;
         }
+    }
+
+    private static string MonthsToUpper(string format)
+    {
+        var chars = format.ToCharArray();
+        for (int i = 0; i < chars.Length; i++)
+        {
+            if (chars[i] != 'm') continue;
+            int end = i;
+            while (end + 1 < chars.Length && chars[end + 1] == 'm') end++;
+            int p = i - 1;
+            while (p >= 0 && !char.IsLetter(chars[p])) p--;
+            int n = end + 1;
+            while (n < chars.Length && !char.IsLetter(chars[n])) n++;
+            bool minutes = (p >= 0 && char.ToLowerInvariant(chars[p]) == 'h')
+                || (n < chars.Length && char.ToLowerInvariant(chars[n]) == 's');
+            if (!minutes)
+                for (int k = i; k <= end; k++) chars[k] = 'M';
+            i = end;
+        }
+        return new string(chars);
     }
 }
