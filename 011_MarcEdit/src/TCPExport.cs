@@ -215,6 +215,8 @@ public class TCPExport : Form
         sRDR = new System.IO.StreamReader(fsRDR, System.Text.Encoding.GetEncoding(1252));
         // The file is read 4096 chars at a time, and the buffer keeps any partial record until its
         // terminator arrives.
+        try
+        {
         while ((sRDR.Peek() > -1))
         {
             lByte = sRDR.Read(cBuffer, 0, cBuffer.Length);
@@ -330,12 +332,16 @@ public class TCPExport : Form
                 lRecords = sBuffer.ToString().IndexOf('\u001D');
             }
         }
-        sRDR.Close();
-        fsRDR.Close();
-        fMessage.Close();
+        }
+        finally
+        {
+            sRDR.Close();
+            fsRDR.Close();
+            fMessage.Close();
 
-        oSocket.Socket_Close(oTCP);
-        sLogFW.Close();
+            oSocket.Socket_Close(oTCP);
+            sLogFW.Close();
+        }
         fsRDR.Close();
         // Only in receipt mode is the log read back, shown and deleted.
         if (lReceipt == 1 && System.IO.File.Exists(sLogFile))
