@@ -21,9 +21,11 @@ namespace MarcEdit
             // toward. List boxes never wrap around.
             if (sender.SelectedItems.Count > 0 && ((direction == MoveDirection.Down && sender.SelectedIndices[sender.SelectedIndices.Count - 1] < sender.Items.Count - 1) || direction == MoveDirection.Up && sender.SelectedIndices[0] > 0))
             {
-                //We move the bottom most items first
+                //We move the items nearest the end we are moving toward first
                 int minus = sender.SelectedIndices.Count - 1;
-                var indexes = sender.SelectedIndices;
+                int[] indexes = new int[sender.SelectedIndices.Count];
+                sender.SelectedIndices.CopyTo(indexes, 0);
+                if (direction == MoveDirection.Up) System.Array.Reverse(indexes);
 
                 for (int i = minus; i > -1; i--)
                 {
