@@ -588,9 +588,9 @@ namespace MarcEdit
                             if (objelem.Attributes["sound"] != null)
                             {
                                 // Sound entries are keyed "section|element". The sound table is
-                                // not cleared first, so loading again with the same sound entries
-                                // throws on the duplicate keys.
-                                cglobal.hSoundTable.Add(obj.Name + "|" + objelem.Name, objelem.Attributes["sound"].InnerText);
+                                // not cleared first, so loading again overwrites entries that
+                                // share the same key.
+                                cglobal.hSoundTable[obj.Name + "|" + objelem.Name] = objelem.Attributes["sound"].InnerText;
                             }
                         }
 
