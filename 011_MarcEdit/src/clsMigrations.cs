@@ -173,6 +173,7 @@ namespace MarcEdit
                     cxml.AppendNode(cglobal.mglobal.IntegrationConfigPath(), "appsettings/integrations", profile_name);
                     cxml.AppendNode(cglobal.mglobal.IntegrationConfigPath(), "appsettings/integrations", ignore_ssl);
                     cxml.AppendNode(cglobal.mglobal.IntegrationConfigPath(), "appsettings/integrations", z3950);
+                    cxml.AppendNode(cglobal.mglobal.IntegrationConfigPath(), "appsettings/integrations", z3950_id);
                     cxml.AppendNode(cglobal.mglobal.IntegrationConfigPath(), "appsettings/integrations", control_field);
                     cxml.AppendNode(cglobal.mglobal.IntegrationConfigPath(), "appsettings/integrations", control_field_subfield);
                     cxml.AppendNode(cglobal.mglobal.IntegrationConfigPath(), "appsettings/integrations", use_proxy);
