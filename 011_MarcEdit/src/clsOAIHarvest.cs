@@ -717,9 +717,9 @@ namespace MarcEdit
         internal void CopyStream(string destination, string source)
         {
 
-            // OpenWrite does not truncate, so a destination longer than the source keeps its extra
-            // trailing bytes.
-            using (var output = File.OpenWrite(destination))
+            // Create truncates an existing destination, so no trailing bytes from a longer earlier
+            // file remain.
+            using (var output = File.Create(destination))
             using (var input = File.OpenRead(source))
             {
                 input.CopyTo(output);
