@@ -215,8 +215,14 @@ namespace MarcEdit
                     lstTask.Add(String.Join("\t", sLine));
                 }
             }
-            catch
-            { }
+            catch (Exception ex)
+            {
+                TaskStatusMessage = "Task list could not be read: " + lpath + "\n" + ex.Message;
+                if (DoLogging)
+                    cglobal.mglobal.LogString(logfilehandle, "-1", "", "", "Run Task: ParseTaskList Error: " + ex.Message);
+                if (!IsSilent)
+                    cglobal.mglobal.RaiseError("The task list could not be read.\nTask: " + lpath + "\n" + ex.Message);
+            }
 
             tasks_in_process.Remove(lpath);
             return lstTask;
