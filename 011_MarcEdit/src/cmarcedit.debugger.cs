@@ -42,6 +42,8 @@ namespace MarcEdit
         {
             cglobal.mglobal.SizeLabels(this, false);
             await LoadDebbugging_FileAsync();
+            if (gFile.Trim().Length == 0)
+                return;
             this.Show();
             RunDebuggingTaskAsync(taskargs);
         }
