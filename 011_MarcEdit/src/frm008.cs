@@ -264,7 +264,7 @@ namespace MarcEdit
 
 			// For an 006 line the first six characters are stripped, and the first remaining
 			// character is used as the material code that picks the panel in the Edit switch
-			// below. n stays 0, so element offsets for 006 are counted from the start of the
+			// below. n is set to 1, so element offsets for 006 start just after that code in the
 			// trimmed line.
 			if(gfield == "006")
 			{
@@ -274,7 +274,7 @@ namespace MarcEdit
 					sLine = sLine.Substring(6);
 					sType = sLine.Substring(0,1);
 				}
-				n = 0;
+				n = 1;
 				// An 006 line has no date, country, language, record-modification or source
 				// elements, so these common boxes are disabled for it.
 				txtDtSt.Enabled = false;
@@ -377,9 +377,9 @@ namespace MarcEdit
 			                {
 			                    txtcType.Enabled = false;
 			                }
-			                // Offsets 18-22 are skipped, so Audn is read from 23. The steps of 4
-			                // and 2 then put File at 27 and GPub at 29.
-			                n += 5;
+			                // Offsets 18-21 are skipped, so Audn is read from 22. The steps of 4
+			                // and 2 then put File at 26 and GPub at 28.
+			                n += 4;
 			                txtcAudn.Text = sLine.Substring(n, 1); n += 4;
 			                txtcFile.Text = sLine.Substring(n, 1); n += 2;
 			                txtcGPub.Text = sLine.Substring(n, 1);
