@@ -101,7 +101,7 @@ namespace MarcEdit
                     {
                         array2[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.RegularExpression);
 
-                        (bool isValid, string message) = meedit60.IsValidRegexPattern(array[1]);
+                        (bool isValid, string message) = meedit60.IsValidRegexPattern(array[2]);
                         // An invalid pattern ends the click before any task is saved or file is
                         // written.
                         if (isValid == false)
