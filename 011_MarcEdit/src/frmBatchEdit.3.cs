@@ -412,12 +412,12 @@ namespace MarcEdit
 
 		internal void PopulateSwapField(string sOField, string sOInd, string sOSubfield, string sOFind, string sMField, string sMInd, string sMSubfield, int Opt1, int Opt2, int Opt3, bool brun)
 		{
-			PopulateSwapField(sOField, sOInd, sOSubfield, sOFind, sMField, sMInd, sMSubfield, "", Opt1, Opt2, Opt3, true);
+			PopulateSwapField(sOField, sOInd, sOSubfield, sOFind, sMField, sMInd, sMSubfield, "", Opt1, Opt2, Opt3, brun);
 		}
 
 		internal void PopulateSwapField(string sOField, string sOInd, string sOSubfield, string sOFind, string sMField, string sMInd, string sMSubfield, string sMFind, int Opt1, int Opt2, int Opt3, bool brun)
 		{
-			PopulateSwapField(sOField, sOInd, sOSubfield, sOFind, sMField, sMInd, sMSubfield, sMFind, Opt1, Opt2, Opt3, 0, 0, true, 0);
+			PopulateSwapField(sOField, sOInd, sOSubfield, sOFind, sMField, sMInd, sMSubfield, sMFind, Opt1, Opt2, Opt3, 0, 0, brun, 0);
 		}
 
 		internal void PopulateSwapField(string sOField, string sOInd, string sOSubfield, string sOFind, string sMField, string sMInd, string sMSubfield, string sMFind, int Opt1, int Opt2, int Opt3, int Opt4, int ck_m_expression, bool brun, int ck_match_all = 0)
