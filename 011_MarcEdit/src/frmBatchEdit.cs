@@ -391,6 +391,7 @@ namespace MarcEdit
 			//*********************************************
 			//* get function                             *
 			//*********************************************
+			string strFindAdd = this.txt_Find_Add.Text;
 			if (ck_A_Insert.Checked)
 			{
 				// Add modes: 100 insert, 101 only if not present, 105 add as last, 106 only if the
@@ -411,9 +412,9 @@ namespace MarcEdit
 
 				if (this.ck_A_regular_Expression.Checked == true)
                 {
-					// A regular expression is sent as /pattern/. The wrapped text is written back
-					// into the box, so the task string and AddField both see the slashes.
-					this.txt_Find_Add.Text = "/" + this.txt_Find_Add.Text + "/";
+					// A regular expression is sent as /pattern/. The wrapped text is kept in
+					// strFindAdd, so the task string and AddField both see the slashes.
+					strFindAdd = "/" + strFindAdd + "/";
 				}
             } else if (this.ck_A_addifnotduplicate.Checked)
             {
@@ -431,7 +432,7 @@ namespace MarcEdit
 			if (bTask || bCopyTask)
 			{
 				//* Build string and send it back to the calling Task Editor form.
-				string strTaskString = "ADD\t" + this.cmd_A_Field.Text + "\t" + txt_AddDelete.Text + "\t" + intFunction.ToString() + "\t"+ this.txt_Find_Add.Text;
+				string strTaskString = "ADD\t" + this.cmd_A_Field.Text + "\t" + txt_AddDelete.Text + "\t" + intFunction.ToString() + "\t"+ strFindAdd;
 					
 				if (bCopyTask)
 				{
@@ -506,9 +507,9 @@ namespace MarcEdit
 
 					strReturn = objMeedit60.AddFieldBatch(ref FilePath, ref strCommand, ref field_text, intFunction, ref intCount);
 				} 
-				else if (this.txt_Find_Add.Text.Trim().Length > 0)
+				else if (strFindAdd.Trim().Length > 0)
                 {
-					strReturn = objMeedit60.AddField(ref FilePath, ref strCommand, intFunction, this.txt_Find_Add.Text, ref intCount, true);
+					strReturn = objMeedit60.AddField(ref FilePath, ref strCommand, intFunction, strFindAdd, ref intCount, true);
 				} else
                 {
 					strReturn = objMeedit60.AddField(ref FilePath, ref strCommand, intFunction, ref intCount);
