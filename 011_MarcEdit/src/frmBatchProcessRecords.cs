@@ -73,6 +73,11 @@ namespace MarcEdit {
         /// </summary>
         private void objMARC_UpdateStatus(object sender, EventArgs e)
         {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke(new EventHandler(objMARC_UpdateStatus), sender, e);
+                return;
+            }
             rec_count += 1;
             // With the default text the caption reads like "Processing File...Please wait...42".
             objStatus.lbCaption.Text = cglobal.cxmlini.LoadDictionary(cglobal.objDoc,"messages","frmVURL/status_window","Processing File...Please wait.") + ".." + rec_count.ToString();
@@ -365,13 +370,13 @@ namespace MarcEdit {
             trd.Start();
             do
             {
-                // Cancel interrupts the worker, disposes the engine and leaves the loop without
-                // waiting for the thread to finish.
+                // Cancel interrupts the worker, sets the engine's cancel flag and leaves the loop
+                // without waiting for the thread to finish.
                 if (bcancel_process == true)
                 {
                     try { trd.Interrupt(); }
                     catch { }
-                    objMARC.Dispose();
+                    objMARC.b_CancelEvent = true;
                     break;
                 }
                 else { Application.DoEvents(); }
@@ -664,9 +669,12 @@ namespace MarcEdit {
                                 
                                 if (strJSONErrLog.Trim().Length > 0)
                                 {
-                                    frmResults objJSONResults = new frmResults();
-                                    objJSONResults.rEdit.Text = "Error Processing Files:" + Environment.NewLine + strJSONErrLog;
-                                    objJSONResults.Show();
+                                    this.BeginInvoke((MethodInvoker)delegate
+                                    {
+                                        frmResults objJSONResults = new frmResults();
+                                        objJSONResults.rEdit.Text = "Error Processing Files:" + Environment.NewLine + strJSONErrLog;
+                                        objJSONResults.Show();
+                                    });
                                 }
                                 // Returns straight away, so the break and the catch below are not
                                 // reached from JSON modes.
@@ -863,9 +871,12 @@ namespace MarcEdit {
 
                                 if (strBatchProcessErrLog.Trim().Length > 0)
                                 {
-                                    frmResults objBatchProcessResults = new frmResults();
-                                    objBatchProcessResults.rEdit.Text = "Error Processing Files:" + Environment.NewLine + strBatchProcessErrLog;
-                                    objBatchProcessResults.Show();
+                                    this.BeginInvoke((MethodInvoker)delegate
+                                    {
+                                        frmResults objBatchProcessResults = new frmResults();
+                                        objBatchProcessResults.rEdit.Text = "Error Processing Files:" + Environment.NewLine + strBatchProcessErrLog;
+                                        objBatchProcessResults.Show();
+                                    });
                                 }
                                 break;
                         }
@@ -982,9 +993,12 @@ namespace MarcEdit {
 
                     if (strTaskErrLog.Trim().Length > 0)
                     {
-                        frmResults objTaskResults = new frmResults();
-                        objTaskResults.rEdit.Text = "Error Processing Files:" + Environment.NewLine + strTaskErrLog;
-                        objTaskResults.Show();
+                        this.BeginInvoke((MethodInvoker)delegate
+                        {
+                            frmResults objTaskResults = new frmResults();
+                            objTaskResults.rEdit.Text = "Error Processing Files:" + Environment.NewLine + strTaskErrLog;
+                            objTaskResults.Show();
+                        });
                     }
                     #endregion
                     break;
@@ -995,7 +1009,7 @@ namespace MarcEdit {
         #region New code
         /// <summary>
         /// Depth first: a folder's files, then each subfolder. Error logs are concatenated.
-        /// processed_files sits inside the source folder, so it is among the subfolders walked.
+        /// The processed_files folder inside the source folder is not walked.
         /// </summary>
         public string BatchProcessTaskDirectory(string targetDirectory, string[] extensions)
         {
@@ -1008,7 +1022,8 @@ namespace MarcEdit {
 
             string[] subdirectoryEntries = Directory.GetDirectories(targetDirectory);
             foreach (string subdirectory in subdirectoryEntries)
-                errLog += BatchProcessTaskDirectory(subdirectory, extensions);
+                if (string.Compare(Path.GetFullPath(subdirectory), Path.GetFullPath(Path.Combine(this.txt_BSource.Text, "processed_files")), true) != 0)
+                    errLog += BatchProcessTaskDirectory(subdirectory, extensions);
 
             return errLog;
         }
@@ -1027,7 +1042,8 @@ namespace MarcEdit {
 
             string[] subdirectoryEntries = Directory.GetDirectories(targetDirectory);
             foreach (string subdirectory in subdirectoryEntries)
-                errLog += BatchProcessDirectory(subdirectory, extensions);
+                if (string.Compare(Path.GetFullPath(subdirectory), Path.GetFullPath(Path.Combine(this.txt_BSource.Text, "processed_files")), true) != 0)
+                    errLog += BatchProcessDirectory(subdirectory, extensions);
 
             return errLog;
         }
