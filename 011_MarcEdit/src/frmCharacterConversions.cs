@@ -354,11 +354,11 @@ namespace MarcEdit
             }
             else if (codepage == 0 & destcodepage != 1)
             {
-                engine.ReadMnemonic(ref strPreTemp, ref strInputTemp, ref lErrorNumber, 2);
+                engine.ReadMnemonic(ref strSource, ref strInputTemp, ref lErrorNumber, 2);
                 engine.ReadMarc(ref strInputTemp, ref strTemp, ref lErrorNumber);
 
-                strPreTemp = engine.ConvertCustomEncoding(ref strInputTemp, destcodepage);
-                engine.ReadMnemonic(ref strInputTemp, ref strDest, ref lErrorNumber);
+                strPreTemp = engine.ConvertCustomEncoding(ref strTemp, destcodepage);
+                engine.ReadMnemonic(ref strPreTemp, ref strDest, ref lErrorNumber);
             }
             else if (codepage != 0 & codepage != 1 & destcodepage == 0)
             {
