@@ -61,15 +61,16 @@ public class frmCharacterDetection : Form {
     mengine60.mengine60 engine = cglobal.mglobal.CreateMARCEngine();
     char[] buffer = new char[CHUNK_SIZE];
     int endRecord = 0;
-    // The builder holds at most 150000 chars; appending past that throws, so one record plus a
-    // chunk of 8256 chars must fit.
-    StringBuilder builder = new StringBuilder(3500, 150000);
+    // The builder grows as needed, so one record plus a chunk of 8256 chars always fits.
+    StringBuilder builder = new StringBuilder(3500);
     string record = "";
     int numRead;
     int iRecordPosition = 0;
     int iRecordIndex = 0;
 
     using StreamReader readerText = new StreamReader(sourceFile, Encoding.GetEncoding(1252));
+
+    this.cmdDetect.Enabled = false;
 
     while (readerText.Peek() > -1) {
       numRead = readerText.Read(buffer, 0, CHUNK_SIZE);
@@ -83,9 +84,12 @@ public class frmCharacterDetection : Form {
         record = record.Replace("\r\n", "  ");
         record = record.TrimEnd(new char[] { '\0', ' ', '\r', '\n' });
         txtResults.Text = "Processing Record #" + (iRecordPosition + 1);
-        // Lets the progress text repaint during a long file; this also lets other clicks run while
-        // the loop is still going.
+        // Lets the progress text repaint during a long file; Detect stays disabled while the loop
+        // is still going, and closing the window ends the loop.
         Application.DoEvents();
+        if (this.IsDisposed) {
+          return;
+        }
 
         Hashtable t = engine.DetectCharacterEncoding(record);
         if (verbose == true) {
@@ -107,6 +111,8 @@ public class frmCharacterDetection : Form {
         endRecord = builder.ToString().IndexOf((char)0x1D);
       }
     }
+
+    this.cmdDetect.Enabled = true;
 
     // Now write the result out.
     this.txtResults.Text = "Detected Encodings:" + Environment.NewLine +
