@@ -813,7 +813,9 @@ namespace MarcEdit
                     }
                     else
                     {
-                        this.ExtractTabDelimited(this.pSourceFile, extraction_list);
+                        string extract_file = this.ExtractTabDelimited(this.pSourceFile, extraction_list);
+                        File.Copy(extract_file, sFileName, true);
+                        changes = File.ReadLines(extract_file).Count();
                     }
                     cglobal.mglobal.RaiseMessage(changes.ToString() + " records have been extracted.");
                 }
@@ -836,11 +838,14 @@ namespace MarcEdit
             StreamWriter sw = new StreamWriter(temp_file, false, Encoding.GetEncoding(1252));
             if (extraction_list != null)
             {
+                // A variant's ids come as one comma-separated item, such as "1,5".
+                extraction_list = extraction_list.SelectMany(ids => ids.Split(',')).ToList();
                 extraction_list.Sort();
             }
 
             List<string> temp_store = new List<string>();
-            int record_count = 0;
+            // Records are numbered from 1, as the cluster index numbers them.
+            int record_count = 1;
 
             while (sr.Peek() > -1)
             {
@@ -861,6 +866,7 @@ namespace MarcEdit
                         sw.WriteLine(rstring);
                     }
                     temp_store.Clear();
+                    record_count++;
                 }
                 else if (!rdata.StartsWith("=LDR") && !rdata.StartsWith("=008"))
                 {
