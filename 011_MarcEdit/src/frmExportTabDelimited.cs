@@ -287,9 +287,7 @@ namespace MarcEdit
 
         private void mnuLoad_Click(object sender, System.EventArgs e)
         {
-            // The list is cleared before the dialog opens, so cancelling or a read error still
-            // leaves it empty.
-            this.lst_args.Items.Clear();
+            // The list is cleared only once a file is chosen, so cancelling leaves it as it was.
 
             try
             {
@@ -301,6 +299,7 @@ namespace MarcEdit
 
                 if (response != "")
                 {
+                    this.lst_args.Items.Clear();
                     // The folder of the chosen file, up to the last separator, is remembered for
                     // the next open dialog.
                     cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(), "settings", "open", response.Substring(0, response.LastIndexOf(mglobal.gslash)));
@@ -438,8 +437,9 @@ namespace MarcEdit
                     sw.Close();
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                cglobal.mglobal.RaiseError(ex.Message);
             }
         }
 
