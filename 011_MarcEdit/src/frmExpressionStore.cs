@@ -68,9 +68,9 @@ namespace MarcEdit
                                 es.description = array_expression[2].Replace("[\\n]", "\n").Replace("[\\r]", "\r");
                                 es.expression = array_expression[0];
                                 // The flag is read as a number, so any nonzero value counts as
-                                // shared. A non-numeric flag throws, and the catch below stops
-                                // loading, keeping only the records read before it.
-                                es.share = Convert.ToBoolean(Convert.ToInt32(array_expression[3]));
+                                // shared. A non-numeric flag is read as not shared.
+                                int share_flag;
+                                es.share = int.TryParse(array_expression[3], out share_flag) && share_flag != 0;
 
                                 if (array_expression.Length >= 5)
                                 {
@@ -136,7 +136,7 @@ namespace MarcEdit
         {
             if (current_expression == -1 && lst_Results.SelectedIndex > -1)
             {
-                current_expression = lst_Results.SelectedIndex;
+                current_expression = Convert.ToInt32(lst_Results.SelectedItem.ToString().Split(":".ToCharArray())[0].Trim());
             }
 
             if (current_expression < 0 || current_expression >= list_expressions.Count)
