@@ -291,11 +291,11 @@ namespace MarcEdit
                     {
                         // Only one output is chosen per record, in the order new, modified,
                         // deleted. A deleted record writes just its ID, not its text.
-                        if (bolNew)
+                        if (bolNew && ck_new.Checked)
                             nsr.WriteLine(strChunk);
-                        else if (bolMod)
+                        else if (bolMod && ck_mod.Checked)
                             msr.WriteLine(strChunk);
-                        else if (bolDelete)
+                        else if (bolDelete && ck_delete.Checked)
                             dsr.WriteLine(id);
                     }
                     // Status and ID are reset at every record boundary so they never carry into
@@ -316,7 +316,7 @@ namespace MarcEdit
             // open until this point so both kinds of deletion go to one list.
             foreach (string v in objExisting)
             {
-                if (!objUpdated.Contains(v))
+                if (!objUpdated.Contains(v) && ck_delete.Checked)
                 {
                     dsr.WriteLine(v);
                 }
