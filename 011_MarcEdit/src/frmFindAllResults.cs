@@ -404,10 +404,12 @@ namespace MarcEdit
         while (sr.Peek() > -1)
         {
           line = sr.ReadLine();
-          // A blank line ends a record. The last line of the file also closes the record, but that
-          // line itself is not appended, so the final line of the last record is dropped.
+          // A blank line ends a record. The last line of the file also closes the record, and that
+          // line is appended first when it is not blank.
           if (line.Trim().Length == 0 || sr.Peek() == -1)
           {
+            if (line.Trim().Length > 0)
+              sb.Append(line + System.Environment.NewLine);
             if (recordsFound.Contains(position))
             {
               sw.WriteLine(sb.ToString());
