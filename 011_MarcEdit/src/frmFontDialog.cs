@@ -90,12 +90,20 @@ public class frmFontDialog : Form
 
 	private void cmdOK_Click(object sender, EventArgs e)
 	{
+		bool flag = false;
 		try
 		{
 			// A bad size (not a number, or zero or less) throws here, and so does an unknown name.
-			// If the bundled-font retry also fails, myFont keeps its earlier value, possibly null,
-			// yet the dialog still returns OK.
-			myFont = new Font(lst_lang_font.Text, (float)Convert.ToDouble(cmb_global_font_size.Text));
+			// If the bundled-font retry also fails, myFont keeps its earlier value and the dialog
+			// stays open.
+			Font font = new Font(lst_lang_font.Text, (float)Convert.ToDouble(cmb_global_font_size.Text));
+			if (!string.Equals(font.Name, lst_lang_font.Text, StringComparison.OrdinalIgnoreCase))
+			{
+				font.Dispose();
+				throw new ArgumentException(lst_lang_font.Text);
+			}
+			myFont = font;
+			flag = true;
 		}
 		catch
 		{
@@ -105,11 +113,16 @@ public class frmFontDialog : Form
 				try
 				{
 					myFont = new Font(tuple.Item2, (float)Convert.ToDouble(cmb_global_font_size.Text));
+					flag = true;
 				}
 				catch
 				{
 				}
 			}
+		}
+		if (!flag)
+		{
+			return;
 		}
 		FontName = lst_lang_font.Text;
 		FontSize = cmb_global_font_size.Text;
