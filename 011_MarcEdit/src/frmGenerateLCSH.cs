@@ -125,6 +125,11 @@ namespace MarcEdit
                 // The extra NewLine leaves a blank line between records.
                 if (text6.Trim().Length == 0 || val2.Peek() == -1)
                 {
+                    if (text6.Trim().Length != 0)
+                    {
+                        text5 = text5 + text6 + Environment.NewLine;
+                    }
+
                     if (!string.IsNullOrEmpty(text5) && !string.IsNullOrEmpty(text7))
                     {
                         string[] subjects = GetSubjects(text7, text8);
