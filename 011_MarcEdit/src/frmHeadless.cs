@@ -113,8 +113,8 @@ namespace MarcEdit
 		}
 
 		/// <summary>
-		/// Arms a one-shot timer for the given time of day. If that time has already passed today,
-		/// no timer is created.
+		/// Arms a daily timer for the given time of day. If that time has already passed today,
+		/// the first run is tomorrow.
 		/// </summary>
 		private void SetUpTimer(TimeSpan alertTime)
 		{
@@ -122,27 +122,36 @@ namespace MarcEdit
 			TimeSpan timeToGo = alertTime - current.TimeOfDay;
 			if (timeToGo < TimeSpan.Zero)
 			{
-				return;
+				timeToGo = timeToGo.Add(TimeSpan.FromDays(1));
 			}
 
-			// Timeout.InfiniteTimeSpan as the period makes the callback fire once only.
+			// A period of one day makes the callback fire at the same time each day.
 			this.timer = new System.Threading.Timer(x =>
 			{
 				this.SomeMethodRunsAt1600();
 
 
-			}, null, timeToGo, Timeout.InfiniteTimeSpan);
+			}, null, timeToGo, TimeSpan.FromDays(1));
 
 		}
 
 		/// <summary>
-		/// Runs one watcher cycle from the one-shot timer. It never starts or stops gTimer.
+		/// Runs one watcher cycle from the daily timer. It never starts or stops gTimer.
 		/// </summary>
 		private void SomeMethodRunsAt1600()
 		{
 			this.watcher_list.Clear();
 
-			this.LoadWatchers();
+			// An exception here would end the process from the timer thread, and no later day
+			// would run.
+			try
+			{
+				this.LoadWatchers();
+			}
+			catch
+			{
+				return;
+			}
 			logstring = "";
 			loghandle = new System.IO.StreamWriter(cglobal.mglobal.LogDataPath() + "watcherlog.txt", true);
 			this.PrintNotification("Watcher Cycle starting....");
@@ -165,7 +174,7 @@ namespace MarcEdit
 								string strDestination = cglobal.mglobal.FTPTempFolderPath();
 								strDestination = strDestination + w.folder.Replace(".", "_").Replace("/", "_").Replace(":", "");
 								string[] current = null;
-								if (!System.IO.File.Exists(strDestination))
+								if (!System.IO.Directory.Exists(strDestination))
 								{
 									System.IO.Directory.CreateDirectory(strDestination);
 									ftp.DownloadFtpDirectory(w.folder, "*.*", strDestination, false);
@@ -481,7 +490,15 @@ namespace MarcEdit
 			// undoes the JOINFIRST/JOINLAST removals made to w.actions.
 			this.watcher_list.Clear();
 
-			this.LoadWatchers();
+			try
+			{
+				this.LoadWatchers();
+			}
+			catch
+			{
+				this.gTimer.Start();
+				throw;
+			}
 			logstring = "";
 			// LoadWatchers closed its own writer, so the handle is reopened in append mode for
 			// this cycle.
@@ -508,7 +525,7 @@ namespace MarcEdit
 								string strDestination = cglobal.mglobal.FTPTempFolderPath();
 								strDestination = strDestination + w.folder.Replace(".", "_").Replace("/", "_").Replace(":", "");
 								string[] current = null;
-								if (!System.IO.File.Exists(strDestination))
+								if (!System.IO.Directory.Exists(strDestination))
 								{
 									System.IO.Directory.CreateDirectory(strDestination);
 									ftp.DownloadFtpDirectory(w.folder, "*.*", strDestination, false);
@@ -673,6 +690,22 @@ namespace MarcEdit
 					string f = string.Join("|", files);
 					string res = cglobal.mglobal.GenerateTempFile("");
 					gMengine.Join_MARCFile(ref f, ref res);
+					string joinedFolder = process_folder.TrimEnd(System.IO.Path.DirectorySeparatorChar) + System.IO.Path.DirectorySeparatorChar + "_originals" + System.IO.Path.DirectorySeparatorChar;
+					System.IO.Directory.CreateDirectory(joinedFolder);
+					foreach (string o in files)
+					{
+						try
+						{
+							System.IO.File.Move(o, cglobal.mglobal.NextAvailableFilename(joinedFolder + System.IO.Path.GetFileName(o)));
+						}
+						catch
+						{
+							lock (lockobject)
+							{
+								logstring += "Watcher: " + w.name + "\tUnable to move " + o + " to " + joinedFolder + Environment.NewLine;
+							}
+						}
+					}
 					//we're going to remove this from the list
 					w.actions.RemoveAt(0);
 					files = new string[] { res };
@@ -738,9 +771,11 @@ namespace MarcEdit
 					// Starts at -1. Each successful task adds one, and an exception in any action
 					// resets it to -1. Output is written only when it ends above -1.
 					int iConversion = -1;
+					bool bStopActions = false;
 
 					foreach (string z in w.actions)
 					{
+						if (bStopActions) { break; }
 						if (z.Trim().Length == 0) { continue; }
 						try
 						{
@@ -764,8 +799,9 @@ namespace MarcEdit
 										}
 
 										this.PrintNotification("Unable to process: " + x + " likely because of a format error.");
-										// This continue moves on to the next action, not the next
-										// file.
+										// The remaining actions are skipped for this file.
+										iConversion = -1;
+										bStopActions = true;
 										continue;
 									}
 									break;
@@ -906,7 +942,7 @@ namespace MarcEdit
 							}
 						}
 					}
-					else if(System.IO.File.Exists(targetfile))
+					else if (System.IO.File.Exists(targetfile) && targetfile != x)
 					{
 						try
 						{
@@ -981,9 +1017,11 @@ namespace MarcEdit
 				}
 			}
 
+			// A later cycle of the same day gets a numbered name instead of overwriting the
+			// earlier joined results.
 			if (join == true)
 			{
-				string resultFile = w.output_folder + System.IO.Path.DirectorySeparatorChar + "joined_results" + System.DateTime.Now.ToString("yyyyDDmm") + ".mrc";
+				string resultFile = cglobal.mglobal.NextAvailableFilename(w.output_folder + System.IO.Path.DirectorySeparatorChar + "joined_results" + System.DateTime.Now.ToString("yyyyMMdd") + ".mrc");
 				string address = String.Join("|", joinable);
 				gMengine.Join_MARCFile(ref address, ref resultFile);
 
