@@ -468,8 +468,8 @@ namespace MarcEdit
 
         /// <summary>
         /// Returns every connection control to the same baseline before a type applies its own
-        /// changes. Server search and certificate ignoring start ticked, while proxy and the token
-        /// option start off and hidden.
+        /// changes. Server search starts ticked and certificate ignoring unticked, while proxy and
+        /// the token option start off and hidden.
         /// </summary>
         private void ResetControls()
         {
@@ -485,7 +485,7 @@ namespace MarcEdit
             this.ckProxy.Checked = false;
             this.ckProxy.Enabled = true;
 
-            this.ck_ignore_cert.Checked = true;
+            this.ck_ignore_cert.Checked = false;
             this.ck_ignore_cert.Enabled = true;
 
             this.ck_usez3950.Checked = true;
