@@ -121,12 +121,13 @@ namespace MarcEdit
                         {
                             string[] filestosort = Directory.GetFiles(txtDest);
                             Array.Sort(filestosort);
-                            int lastmatchedfile = Array.FindLastIndex(filestosort, i => IncludesMSplit(i));
+                            int lastmatchedfile = Array.FindLastIndex(filestosort, i => IsNumberedMSplit(i));
                             // Names are compared as text after sorting, so the last match is the
                             // highest number only while all numbered names have the same digit
                             // count. Example: "msplit00000003" loses "msplit", parses as 3, and
                             // numbering resumes at 4.
-                            start_number = Convert.ToInt32(Path.GetFileNameWithoutExtension(filestosort[lastmatchedfile]).Replace("msplit", "")) + 1;
+                            if (lastmatchedfile > -1)
+                                start_number = Convert.ToInt32(Path.GetFileNameWithoutExtension(filestosort[lastmatchedfile]).Replace("msplit", "")) + 1;
                         }
                     }
                 }
@@ -244,6 +245,13 @@ namespace MarcEdit
                 return (true);
             
             return(false);
+        }
+
+        private bool IsNumberedMSplit(string s)
+        {
+            string name = Path.GetFileNameWithoutExtension(s);
+            int n;
+            return name.StartsWith("msplit") && int.TryParse(name.Substring(6), out n);
         }
 
 
