@@ -69,9 +69,10 @@ namespace MarcEdit
 
 						llbl[j].AutoSize = true;
 
-						// Handlers are added with +=, so each call of this method adds another
-						// subscription to a reused control, and one click then runs the tool once
-						// per subscription.
+						// Any existing subscription is removed before adding, so a reused control
+						// keeps a single handler and one click runs the tool once.
+						pbox[j].Click -= UserDefinedPictureBox_Click;
+						llbl[j].LinkClicked -= UserDefinedLinkLabel_LinkClicked;
 						pbox[j].Click += UserDefinedPictureBox_Click;
 						llbl[j].LinkClicked += UserDefinedLinkLabel_LinkClicked;
 
@@ -550,6 +551,8 @@ namespace MarcEdit
 				lnkUserDefined1.Tag = UserDefinedFunctions[0];
 				lnkUserDefined1.Visible = true;
 				
+				pictUserDefined1.Click -= UserDefinedPictureBox_Click;
+				lnkUserDefined1.LinkClicked -= UserDefinedLinkLabel_LinkClicked;
 				pictUserDefined1.Click += UserDefinedPictureBox_Click;
 				lnkUserDefined1.LinkClicked += UserDefinedLinkLabel_LinkClicked;
 
@@ -568,6 +571,8 @@ namespace MarcEdit
 				lnkUserDefined2.Tag = UserDefinedFunctions[1];
 				lnkUserDefined2.Visible = true;
 				
+				pictUserDefined2.Click -= UserDefinedPictureBox_Click;
+				lnkUserDefined2.LinkClicked -= UserDefinedLinkLabel_LinkClicked;
 				pictUserDefined2.Click += UserDefinedPictureBox_Click;
 				lnkUserDefined2.LinkClicked += UserDefinedLinkLabel_LinkClicked;
 
@@ -586,6 +591,8 @@ namespace MarcEdit
 				lnkUserDefined3.Tag = UserDefinedFunctions[2];
 				lnkUserDefined3.Visible = true;
 				
+				pictUserDefined3.Click -= UserDefinedPictureBox_Click;
+				lnkUserDefined3.LinkClicked -= UserDefinedLinkLabel_LinkClicked;
 				pictUserDefined3.Click += UserDefinedPictureBox_Click;
 				lnkUserDefined3.LinkClicked += UserDefinedLinkLabel_LinkClicked;
 				
@@ -604,6 +611,8 @@ namespace MarcEdit
 				lnkUserDefined4.Tag = UserDefinedFunctions[3];
 				lnkUserDefined4.Visible = true;
 				
+				pictUserDefined4.Click -= UserDefinedPictureBox_Click;
+				lnkUserDefined4.LinkClicked -= UserDefinedLinkLabel_LinkClicked;
 				pictUserDefined4.Click += UserDefinedPictureBox_Click;
 				lnkUserDefined4.LinkClicked += UserDefinedLinkLabel_LinkClicked;
 			}
