@@ -691,10 +691,10 @@ namespace MarcEdit
                     if (s.Trim().Length > 0)
                     {
                         // Each non-blank line must have at least four tab-separated fields (title,
-                        // description, identifier, date); fewer throws an
-                        // IndexOutOfRangeException, and field text is written into the XML without
-                        // escaping.
+                        // description, identifier, date); a line with fewer is skipped, and field
+                        // text is written into the XML without escaping.
                         arrTut = s.Split("\t".ToCharArray());
+                        if (arrTut.Length < 4) continue;
                         fil = fil + "<item>" + Environment.NewLine +
                             "<dc.title>" + arrTut[0] + "</dc.title>" + Environment.NewLine +
                             "<dc.description>" + arrTut[1] + "</dc.description>" + Environment.NewLine +
