@@ -25,6 +25,8 @@ namespace MarcEdit
 {
     public partial class frmMain : Form
     {
+        private bool b_ManualUpdateCheck = false;
+
         private bool readUpdate(bool b, out string current_version, bool bool_fallback = false)
         {
             //This is a pretty hacky solution
@@ -42,7 +44,7 @@ namespace MarcEdit
                 string s_version = s_arr[0].Trim();
                 string s_date = s_arr[1].Trim();
 
-                if (s_date.StartsWith("Updated:"))
+                if (!b_ManualUpdateCheck && s_date.StartsWith("Updated:"))
                 {
                     s_date = s_date.Replace("Updated:", "").Trim();
                     string i_freq = "";
@@ -486,7 +488,7 @@ namespace MarcEdit
                 }
 
                 info.FileName = shortPath.ToString();
-                info.UseShellExecute = true;
+                info.UseShellExecute = string.IsNullOrEmpty(info.UserName);
 
                 Process.Start(info);
                 Close();
@@ -757,8 +759,17 @@ namespace MarcEdit
 
             cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(), "settings", "autoupdate_delayed", "0");
             string str = "";
-            if (readUpdate(false, out str) == false)
+            b_ManualUpdateCheck = true;
+            bool b_Result = readUpdate(false, out str);
+            b_ManualUpdateCheck = false;
+            if (b_Result == false)
             {
+                if (str.Length == 0)
+                {
+                    MessageBox.Show("Unable to check for updates at this time.", "MarcEdit Update",
+                        MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
                 MessageBox.Show(
                     "MarcEdit is currently up to date.\nBuild Version: " + str + "\nInstall Type: Is Adminstrator: " +
                     cglobal.mglobal.IsAdminInstall(), "MarcEdit Update", MessageBoxButtons.OK, MessageBoxIcon.Information);
