@@ -790,9 +790,9 @@ namespace MarcEdit
 
                 foreach (var strFile in splitFiles)
                 {
-                    // Each file is added by its name only, in two tab-separated columns. No
-                    // newline is inserted between files.
-                    tasks += System.IO.Path.GetFileName(strFile) + "\t" + System.IO.Path.GetFileName(strFile) + "\t";
+                    // Each file is added by its name only, in two tab-separated columns, one file
+                    // per line.
+                    tasks += System.IO.Path.GetFileName(strFile) + "\t" + System.IO.Path.GetFileName(strFile) + "\t" + System.Environment.NewLine;
                 }
 
                 System.IO.File.WriteAllText(cglobal.mglobal.TaskDataPath(false) + "_tasks.txt", tasks, System.Text.Encoding.UTF8);
@@ -976,6 +976,13 @@ namespace MarcEdit
 
         private void DownloadCompleted(object sender, AsyncCompletedEventArgs e)
         {
+            if (e.Error != null || e.Cancelled)
+            {
+                objS.Close();
+                try { File.Delete(downloadfile); } catch { }
+                cglobal.mglobal.RaiseError("The font download did not complete.  Please try again.");
+                return;
+            }
             objS.lbCaption.Text = "Font Downloaded...Uncompressing and installing.  Please wait.";
             Application.DoEvents();
             var downloadedFile = downloadfile;
