@@ -366,14 +366,20 @@ namespace MarcEdit
                                          "0");
             }
 
-            // This key is written only when the box is checked. Unchecking it leaves any earlier
-            // "true" in the file.
+            // This key is stored as "true"/"false".
             if (ckAtomPub.Checked)
             {
                 cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(),
                                              "settings",
                                              "atompub_enable",
                                              "true");
+            }
+            else
+            {
+                cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(),
+                                             "settings",
+                                             "atompub_enable",
+                                             "false");
             }
 
             // This key is stored as "true"/"false", not "1"/"0".
