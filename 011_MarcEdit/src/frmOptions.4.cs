@@ -74,8 +74,7 @@ namespace MarcEdit
         {
             // Holds at most eight start-window entries. Each checked box below takes the next free
             // slot in the order shown, so the first eight checked win the slots. Twenty boxes are
-            // tested, so a ninth checked box would index past the end of the array and throw
-            // IndexOutOfRangeException.
+            // tested, and the last five are skipped once all eight slots are full.
             string[] sNewValues = new string[8];
             int iCounter = 0;
 
@@ -169,30 +168,30 @@ namespace MarcEdit
                 iCounter += 1;
             }
 
-            if (ck_ExtractSelected.Checked)
+            if (ck_ExtractSelected.Checked && iCounter < sNewValues.Length)
             {
                 sNewValues[iCounter] = "ExtractSelected\t" + txt_start_extractselected.Text;
                 iCounter += 1;
             }
 
-            if (ck_start_marccompare.Checked)
+            if (ck_start_marccompare.Checked && iCounter < sNewValues.Length)
             {
                 // The saved key for the compare tool is "RobertCompare", not a name built from the
                 // control's name. Any reader of this setting has to match this exact string.
                 sNewValues[iCounter] = "RobertCompare\t" + txt_start_marccompare.Text;
                 iCounter += 1;
             }
-            if (ck_start_characterconversion.Checked) 
+            if (ck_start_characterconversion.Checked && iCounter < sNewValues.Length) 
             {
                 sNewValues[iCounter] = "CharacterConvert\t" + txt_start_characterconvert.Text;
                 iCounter += 1;
             }
-            if (ck_start_unimarc.Checked)
+            if (ck_start_unimarc.Checked && iCounter < sNewValues.Length)
             {
                 sNewValues[iCounter] = "UnimarcTools\t" + txt_start_unimarc.Text;
                 iCounter += 1;
             }
-            if (ck_start_hexeditor.Checked)
+            if (ck_start_hexeditor.Checked && iCounter < sNewValues.Length)
             {
                 sNewValues[iCounter] = "HexEditor\t" + txt_start_hexeditor.Text;
                 iCounter += 1;
@@ -426,9 +425,11 @@ namespace MarcEdit
         private void cmdTmpPath_Click(object sender, EventArgs e)
         {
             BrowseForFolder bf = new BrowseForFolder();
-            // If the folder dialog is cancelled and returns empty, the check below still adds a
-            // separator, leaving a lone separator as the path.
-            this.txt_Temp.Text = bf.browseDialog(cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "frmUtilities", "lb_Split_Folder", "Destination Folder:"));
+            // If the folder dialog is cancelled and returns empty, the current path is kept.
+            string sFolder = bf.browseDialog(cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "frmUtilities", "lb_Split_Folder", "Destination Folder:"));
+            if (string.IsNullOrEmpty(sFolder))
+                return;
+            this.txt_Temp.Text = sFolder;
 
             // A trailing separator is enforced so other code can append file names directly to
             // this path.
