@@ -337,7 +337,7 @@ public partial class frmOptions : System.Windows.Forms.Form
             if (dr == DialogResult.Yes)
             {
                 string selected = lstOCLCProfileBox.Items[lstOCLCProfileBox.SelectedIndex].ToString();
-                current_ils_profile = selected;
+                current_oclc_profile = selected;
                 LoadOCLCValues(selected);
             }
             else
@@ -346,7 +346,7 @@ public partial class frmOptions : System.Windows.Forms.Form
                 // still match the highlighted name.
                 for (int i = 0; i < lstOCLCProfileBox.Items.Count; i++)
                 {
-                    if (current_ils_profile == lstOCLCProfileBox.Items[i].ToString())
+                    if (current_oclc_profile == lstOCLCProfileBox.Items[i].ToString())
                     {
                         lstOCLCProfileBox.SetSelected(i, true);
                         break;
