@@ -14,11 +14,16 @@ namespace MarcEdit
 			// Watchfile on this form before it closes.
 			frmBuildWatcherProfile f = new frmBuildWatcherProfile();
 			f.pCaller = this;
+			WatchName = string.Empty;
+			Watchfile = string.Empty;
 			f.ShowDialog();
 
-			// The entry is added after the dialog closes, whatever the dialog result was.
-			lstWatcherProfile.Items.Add(WatchName + "\t" + Watchfile);
-			SaveWatchers();
+			// The entry is added only when the dialog has set both a name and a file.
+			if (!string.IsNullOrEmpty(Watchfile) && !string.IsNullOrEmpty(WatchName))
+			{
+				lstWatcherProfile.Items.Add(WatchName + "\t" + Watchfile);
+				SaveWatchers();
+			}
 		}
 
 		private void lnkDeleteWatcher_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -484,10 +489,14 @@ namespace MarcEdit
 		{
 		}
 		/// <summary>
-		/// Toggles the box when a key is pressed on it, so it can be switched from the keyboard.
+		/// Toggles the box when Enter is pressed on it, so it can be switched from the keyboard.
 		/// </summary>
 		private void CheckBox_KeyPress(object sender, KeyPressEventArgs e)
 		{
+			if (e.KeyChar != (char)Keys.Return)
+			{
+				return;
+			}
 			bool x = ((CheckBox)sender).Checked;
 			((CheckBox)sender).Checked = !x;
 		}
