@@ -92,6 +92,11 @@ namespace MarcEdit
         /// </summary>
         private void CheckPlugins()
         {
+            if (!File.Exists(cglobal.mglobal.ConfigDataPath() + "plugins75.txt"))
+            {
+                return;
+            }
+
             using (StreamReader sr = new StreamReader(cglobal.mglobal.ConfigDataPath() + "plugins75.txt", new UTF8Encoding(false), false))
             {
                 while (sr.Peek() > -1)
