@@ -491,8 +491,9 @@ namespace MarcEdit
 						bError = true;
 						return "";
 					}
-					// A label that has no "(" makes IndexOf return -1, and Substring then throws.
-					enc_type = enc_type.Substring(0, enc_type.IndexOf("(") - 1).Trim();
+					// A label that has no "(" is kept whole.
+					if (enc_type.IndexOf("(") > 0)
+						enc_type = enc_type.Substring(0, enc_type.IndexOf("(") - 1).Trim();
 				}
 			}
 			else if (enc_type.ToLower() == "marc8")
@@ -569,12 +570,14 @@ namespace MarcEdit
 
 				if (autodetect == "1")
 				{
-					// GetProxy returns the host's own URI when no proxy applies, so the value is
-					// never null and the proxy option is always set. new Uri throws if Host lacks
-					// a scheme, which the outer catch turns into a silent error.
-					proxy_host = WebRequest.DefaultWebProxy.GetProxy(new Uri(_DB.Host)).AbsoluteUri;
-					if (proxy_host != null)
+					// GetProxy returns the host's own URI when no proxy applies, so the proxy
+					// option is set only when a different URI comes back. A Host without a
+					// scheme is read as an http address.
+					Uri target_uri = new Uri(_DB.Host.Contains("://") ? _DB.Host : "http://" + _DB.Host);
+					Uri proxy_uri = WebRequest.DefaultWebProxy.GetProxy(target_uri);
+					if (proxy_uri != null && proxy_uri != target_uri)
 					{
+						proxy_host = proxy_uri.AbsoluteUri;
 						objConnection.Options["proxy"] = proxy_host;
 					}
 				}
