@@ -766,7 +766,7 @@ namespace MarcEdit
 					// Matches the format chosen in the loop. Mnemonic text is written as UTF-8
 					// without a BOM, and raw MARC is written as 1252 so that each char becomes one
 					// byte again.
-					if (saveFileName.EndsWith("mrc") == false)
+					if (saveFileName.ToLower().EndsWith("mrc") == false)
 					{
 						using (StreamWriter sw = new StreamWriter(saveFileName, append, new UTF8Encoding(false)))
 						{
