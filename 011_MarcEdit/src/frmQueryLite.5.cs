@@ -22,8 +22,13 @@ namespace MarcEdit
         {
             if (this.cmdDelete_db.Visible == true)
             {
-                // Throws when nothing is selected, because SelectedIndices[0] is read without a
-                // check.
+                // Asks for a selection when nothing is selected, then edits the first selected
+                // item.
+                if (this.listView1.SelectedIndices.Count == 0)
+                {
+                    MessageBox.Show("Please select and item from your list.");
+                    return;
+                }
                 string @strid = this.listView1.Items[this.listView1.SelectedIndices[0]].Text;
                 frm_z3950_preferences form_preferences = new frm_z3950_preferences();
                 form_preferences._id = strid;
@@ -372,6 +377,8 @@ namespace MarcEdit
                     {
                         foreach (var cfield in controlFields)
                         {
+                            if (cfield.Length < 3)
+                                continue;
                             if (item.Substring(1, 3) == cfield.Substring(0, 3))
                             {
                                 //We have a control field - 
@@ -608,6 +615,7 @@ namespace MarcEdit
             this.PSingle.BringToFront();
             this.cmdDeleteClose.Visible = false;
             this.cmdDelete_db.Visible = false;
+            this.listView1.MultiSelect = true;
             // Restores the caption saved in pEditButton_Default, which stands for the select
             // action outside modify mode.
             this.cmdSelectDatabase.Text = this.pEditButton_Default;
