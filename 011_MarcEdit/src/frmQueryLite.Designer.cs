@@ -288,6 +288,7 @@ namespace MarcEdit {
 
                     return;
                 }
+                return;
             } catch (ConnectionTimeoutException ex) {
                 if (!b_batch) {
                     MessageBox.Show("Connection has timed out: \n" + ex.Message);
@@ -297,6 +298,7 @@ namespace MarcEdit {
                 if (!b_batch) {
                     fStatus.Close();
                 }
+                return;
             } catch (ConnectionUnavailableException ex) {
                 if (!b_batch) {
                     MessageBox.Show("Connection is currently unavailable: \n" + ex.Message);
@@ -306,6 +308,7 @@ namespace MarcEdit {
                 if (!b_batch) {
                     fStatus.Close();
                 }
+                return;
             } catch (InitRejectedException ex) {
                 if (!b_batch) {
                     MessageBox.Show("Init Request Rejected: \n" + ex.Message);
@@ -315,6 +318,7 @@ namespace MarcEdit {
                 if (!b_batch) {
                     fStatus.Close();
                 }
+                return;
             } catch (ZoomImplementationException ex) {
                 if (!b_batch) {
                     MessageBox.Show("Zoom Implementation exception: \n" + ex.Message);
@@ -324,6 +328,7 @@ namespace MarcEdit {
                 if (!b_batch) {
                     fStatus.Close();
                 }
+                return;
             } catch {
                 try {
                     if (b_batch == true) {
