@@ -221,11 +221,14 @@ namespace MarcEdit
                 FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
             using (StreamReader sr = new StreamReader(f, this.pEncoding))
             {
-                // Reading resumes from current_position, which was saved after the previous page
-                // was read.
+                // Reading starts from the saved start position of the requested page.
+                if (v < page_starts.Count)
+                    current_position = page_starts[v];
                 sr.SetPosition(current_position);
                 int charsread = sr.ReadBlock(pageBuffer, 0, MAX_PAGE_SIZE);
                 current_position = sr.GetPosition();
+                if (v + 1 == page_starts.Count)
+                    page_starts.Add(current_position);
                 rEdit.Text = new StringBuilder().Append(pageBuffer, 0, charsread).ToString();
             }
         }
@@ -254,6 +257,7 @@ namespace MarcEdit
         /// </summary>
         private int ipages = -1;
         private long current_position = 0;
+        private System.Collections.Generic.List<long> page_starts = new System.Collections.Generic.List<long> { 0 };
         private string pfilename = "";
         internal meEditor gEditor = null;
         internal string pEditorFile = "";
