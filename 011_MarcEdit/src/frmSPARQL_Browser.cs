@@ -115,9 +115,15 @@ namespace MarcEdit
 				this.objS = new melinked_data.sparql();
 			}
 
-			// The endpoint text must parse as an absolute URI or a local path; otherwise the Uri
-			// constructor throws and nothing here catches it.
-			var RT = this.objS.SqarqlRequest(new Uri(txturl.Text), txtQuery.Text, outputType);
+			// The endpoint text must parse as an absolute URI or a local path; otherwise the user
+			// is told and the query is not run.
+			Uri endpointUri;
+			if (!Uri.TryCreate(cklocal.Checked ? System.IO.Path.GetFullPath(txturl.Text) : txturl.Text, UriKind.Absolute, out endpointUri))
+			{
+				cglobal.mglobal.RaiseMessage("You must define a valid SPARQL Endpoint.  Quitting.");
+				return;
+			}
+			var RT = this.objS.SqarqlRequest(endpointUri, txtQuery.Text, outputType);
 
 			// A non-empty first item takes priority over the success flag and the third item.
 			if (!String.IsNullOrEmpty(RT.Item1))
