@@ -45,6 +45,10 @@ namespace MarcEdit
             string strPath = cglobal.mglobal.MEBatchPath();
             lst_ils.Items.Clear();
             array_indexes.Clear();
+            if (!System.IO.File.Exists(strPath))
+            {
+                return;
+            }
             System.Xml.XmlDocument test = new System.Xml.XmlDocument();
             test.Load(strPath);
             // SelectNodes returns an empty list rather than null when nothing matches, so a file
