@@ -475,7 +475,14 @@ namespace MarcEdit
             else if (str.Length >= 3 && str.Substring(0, 3) == "R#:")
             {
                 str = str.Substring(3);
-                counter = this.Record_Number_Search(str);
+                try
+                {
+                    counter = this.Record_Number_Search(str);
+                }
+                catch (Exception er)
+                {
+                    cglobal.mglobal.RaiseMessage(er.Message);
+                }
             }
             else if (str.Length >= 3 && str.Substring(0, 3) == "F#:")
             {
@@ -611,6 +618,15 @@ namespace MarcEdit
             return counter;
         }
 
+        private Dictionary<int, int> RecordRows()
+        {
+            // Maps each record number to its current row position, whatever the sort order.
+            var rows = new Dictionary<int, int>();
+            for (int i = 0; i < this._pcache.Count; i++)
+                rows[Convert.ToInt32(this._pcache[i].Text)] = i;
+            return rows;
+        }
+
         private int Regular_Expression_Search(string str_Find)
         {
             return Regular_Expression_Search(str_Find, false);
@@ -650,6 +666,10 @@ namespace MarcEdit
 
                 try
                 {
+                    // The pattern is built once before the files are opened, so a bad
+                    // pattern is reported before any stream is opened.
+                    Regex r1 = new Regex(str_Find, RegexOptions.Singleline);
+                    var rows = RecordRows();
                     string gloader = cglobal.mglobal.GenerateTempFile("");
 
                     FileStream fs;
@@ -679,10 +699,6 @@ namespace MarcEdit
                                 bNotFound = false;
                             }
 
-                            // The pattern is rebuilt for every line. A bad pattern is reported
-                            // once and the count so far is returned.
-                            Regex r1 = new Regex(str_Find, RegexOptions.Singleline);
-
                             if (bNotFound == false)
                             {
                                 // Matching starts at index 4, past "=tag", so the tag text itself
@@ -692,7 +708,7 @@ namespace MarcEdit
                                 //because we are only looking for a first occurence...
                                 if (m.Success != false)
                                 {
-                                    lstItems.Items[counter].Checked = true;
+                                    lstItems.Items[rows[counter]].Checked = true;
                                     int1 += 1;
                                     bNotFound = true;
                                 }
@@ -767,6 +783,21 @@ namespace MarcEdit
                 string text1;
                 int counter = -1;
                 int int1 = 0;
+                var rows = RecordRows();
+
+                // A bad pattern is reported before any stream is opened.
+                if (isRegEx == true && bExactMatch == false)
+                {
+                    try
+                    {
+                        new Regex(str_Find);
+                    }
+                    catch (Exception er)
+                    {
+                        cglobal.mglobal.RaiseMessage(er.Message);
+                        return int1;
+                    }
+                }
                 
                 string gloader = cglobal.mglobal.GenerateTempFile("");
                 
@@ -815,7 +846,7 @@ namespace MarcEdit
                                     {
                                         if (Convert.ToInt32(length) < Convert.ToInt32(str_Find))
                                         {
-                                            lstItems.Items[counter].Checked = true;
+                                            lstItems.Items[rows[counter]].Checked = true;
                                             int1 += 1;
                                             b_found = true;
                                         }
@@ -824,7 +855,7 @@ namespace MarcEdit
                                     {
                                         if (Convert.ToInt32(length) > Convert.ToInt32(str_Find))
                                         {
-                                            lstItems.Items[counter].Checked = true;
+                                            lstItems.Items[rows[counter]].Checked = true;
                                             int1 += 1;
                                             b_found = true;
                                         }
@@ -847,7 +878,7 @@ namespace MarcEdit
                                 {
                                     if (record_data.IndexOf(str_Find) > -1)
                                     {
-                                        lstItems.Items[counter].Checked = true;
+                                        lstItems.Items[rows[counter]].Checked = true;
                                         int1 += 1;
                                         b_found = true;
                                     }
@@ -856,7 +887,7 @@ namespace MarcEdit
                                 {
                                     if (record_data.ToLower().IndexOf(str_Find.ToLower()) > -1)
                                     {
-                                        lstItems.Items[counter].Checked = true;
+                                        lstItems.Items[rows[counter]].Checked = true;
                                         int1 += 1;
                                         b_found = true;
                                     }
@@ -867,7 +898,7 @@ namespace MarcEdit
                                     bMatch = Regex.IsMatch(record_data, @"\b" + Regex.Escape(str_Find) + @"\b");
                                     if (bMatch == true)
                                     {
-                                        lstItems.Items[counter].Checked = true;
+                                        lstItems.Items[rows[counter]].Checked = true;
                                         int1 += 1;
                                         b_found = true;
                                     }
@@ -877,7 +908,7 @@ namespace MarcEdit
                                 {
                                     if (Regex.IsMatch(record_data, str_Find) == true)
                                     {
-                                        lstItems.Items[counter].Checked = true;
+                                        lstItems.Items[rows[counter]].Checked = true;
                                         int1 += 1;
                                         b_found = true;
                                     }
@@ -907,6 +938,8 @@ namespace MarcEdit
         {
             int int1 = 0;
             int counter = 0;
+            var rows = RecordRows();
+            int pos;
 
             if (str_Find.IndexOf(",") > -1)
             {
@@ -916,14 +949,19 @@ namespace MarcEdit
                     int1 = strArray[i].IndexOf("-");
                     if (int1 < 0)
                     {
-                        lstItems.Items[Convert.ToInt32(strArray[i])].Checked = true;
-                        counter += 1;
+                        if (rows.TryGetValue(Convert.ToInt32(strArray[i]), out pos))
+                        {
+                            lstItems.Items[pos].Checked = true;
+                            counter += 1;
+                        }
                     }
                     else
                     {
                         for (int j = Convert.ToInt32(strArray[i].Substring(0, int1)); j <= Convert.ToInt32(strArray[i].Substring(int1 + 1)); j++)
                         {
-                            lstItems.Items[j].Checked = true;
+                            if (!rows.TryGetValue(j, out pos))
+                                continue;
+                            lstItems.Items[pos].Checked = true;
                             counter += 1;
                         }
                     }
@@ -934,14 +972,19 @@ namespace MarcEdit
                 int1 = str_Find.IndexOf("-");
                 if (int1 < 0)
                 {
-                    lstItems.Items[Convert.ToInt32(str_Find)].Checked = true;
-                    counter += 1;
+                    if (rows.TryGetValue(Convert.ToInt32(str_Find), out pos))
+                    {
+                        lstItems.Items[pos].Checked = true;
+                        counter += 1;
+                    }
                 }
                 else
                 {
                     for (int i = Convert.ToInt32(str_Find.Substring(0, int1)); i <= Convert.ToInt32(str_Find.Substring(int1 + 1)); i++)
                     {
-                        lstItems.Items[i].Checked = true;
+                        if (!rows.TryGetValue(i, out pos))
+                            continue;
+                        lstItems.Items[pos].Checked = true;
                         counter += 1;
                     }
                 }
@@ -964,6 +1007,7 @@ namespace MarcEdit
             string[] strArray2;
             int counter = -1;
             int int1 = 0;
+            var rows = RecordRows();
 
             if (file == true)
             {
@@ -975,7 +1019,17 @@ namespace MarcEdit
                 lstItems.Items.CopyTo(objArray, 0);
 
 
-                var sr = new StreamReader(str_Find, Encoding.UTF8);
+                StreamReader sr;
+                try
+                {
+                    sr = new StreamReader(str_Find, Encoding.UTF8);
+                }
+                catch (Exception er)
+                {
+                    lstItems.EndUpdate();
+                    cglobal.mglobal.RaiseMessage(er.Message);
+                    return counter;
+                }
                 var terms = new List<string>();
                 while (sr.Peek() > -1)
                 {
@@ -1017,7 +1071,7 @@ namespace MarcEdit
                                         RegexOptions.Singleline | RegexOptions.CultureInvariant);
                                     if (match == true)
                                     {
-                                        lstItems.Items[i].Checked = true;
+                                        lstItems.Items[rows[i]].Checked = true;
                                         counter++;
 
                                         // Without multiple matches, one hit per record stops the
@@ -1056,7 +1110,7 @@ namespace MarcEdit
 
                                 if (pos > -1)
                                 {
-                                    lstItems.Items[i].Checked = true;
+                                    lstItems.Items[rows[i]].Checked = true;
                                     counter += 1;
 
                                     if ((ck_multiple_matches.Checked == false))
@@ -1080,7 +1134,7 @@ namespace MarcEdit
                                 bool match = Regex.IsMatch(display_list_items[i], @"\b" + Regex.Escape(text1) + @"\b", options);
                                 if (match == true)
                                 {
-                                    lstItems.Items[i].Checked = true;
+                                    lstItems.Items[rows[i]].Checked = true;
                                     counter++;
 
                                     if ((ck_multiple_matches.Checked == false))
@@ -1113,6 +1167,7 @@ namespace MarcEdit
                 }
                 else
                 {
+                    var matched = new bool[display_list_items.Count];
                     for (int i = 0; i < terms.Count; i++)
                     {
                         if (this.ck_use_regex.Checked == true)
@@ -1125,15 +1180,16 @@ namespace MarcEdit
 
                                     bool match = Regex.IsMatch(text1, terms[i],
                                         RegexOptions.Singleline | RegexOptions.CultureInvariant);
-                                    if (match == true)
+                                    if (match == true && !matched[j])
                                     {
-                                        lstItems.Items[j].Checked = true;
+                                        lstItems.Items[rows[j]].Checked = true;
                                         counter++;
 
-                                        // Here the inner loop runs over records, so break stops at
-                                        // the first record that matches this term.
+                                        // Here the inner loop runs over records, so without
+                                        // multiple matches a record already matched by an
+                                        // earlier term is not counted again.
                                         if ((ck_multiple_matches.Checked == false))
-                                            break;
+                                            matched[j] = true;
                                     }
                                 }
                             }
@@ -1151,15 +1207,15 @@ namespace MarcEdit
                             {
                                 for (int j = 0; j < display_list_items.Count; j++)
                                 {
-                                    // This non-regex path compares with ordinal case. Lowercasing
-                                    // the terms earlier is what gives case-insensitive matching.
-                                    if (this.display_list_items[j].IndexOf(terms[i]) > -1)
+                                    // This non-regex path ignores case unless match case is set,
+                                    // as the terms were lowercased earlier in that case.
+                                    if (!matched[j] && this.display_list_items[j].IndexOf(terms[i], ckMatchCase.Checked ? StringComparison.CurrentCulture : StringComparison.InvariantCultureIgnoreCase) > -1)
                                     {
-                                        lstItems.Items[j].Checked = true;
+                                        lstItems.Items[rows[j]].Checked = true;
                                         counter++;
 
                                         if ((ck_multiple_matches.Checked == false))
-                                            break;
+                                            matched[j] = true;
                                     }
                                 }
                             }
@@ -1179,13 +1235,13 @@ namespace MarcEdit
                                         text1 = display_list_items[j];
 
                                         bool match = Regex.IsMatch(text1, @"\b" + Regex.Escape(terms[i]) + @"\b", options);
-                                        if (match == true)
+                                        if (match == true && !matched[j])
                                         {
-                                            lstItems.Items[j].Checked = true;
+                                            lstItems.Items[rows[j]].Checked = true;
                                             counter++;
 
                                             if ((ck_multiple_matches.Checked == false))
-                                                break;
+                                                matched[j] = true;
                                         }
                                     }
                                 }
@@ -1277,7 +1333,7 @@ namespace MarcEdit
 
                     // str_field runs parallel to strArray1, so a non-negative pos picks the
                     // subfield code for the matched tag.
-                    int pos = Array.BinarySearch(strArray1, text2.Substring(0, 4));
+                    int pos = Array.IndexOf(strArray1, text2.Substring(0, 4));
                     if (pos > -1)
                     {
                         if (str_field[pos] != "")
@@ -1295,14 +1351,14 @@ namespace MarcEdit
                                     {
                                         if (strArray2[i].ToLower().IndexOf(text3.ToLower().Trim()) > -1)
                                         {
-                                            lstItems.Items[counter].Checked = true;
+                                            lstItems.Items[rows[counter]].Checked = true;
                                             int1 += 1;
                                             break;
                                         }
                                     }
                                     else
                                     {
-                                        lstItems.Items[counter].Checked = true;
+                                        lstItems.Items[rows[counter]].Checked = true;
                                         int1 += 1;
                                         break;
                                     }
@@ -1313,7 +1369,7 @@ namespace MarcEdit
                         {
                             // A tag-only spec checks the record on any occurrence of that tag. A
                             // record with the tag more than once is counted once per occurrence.
-                            lstItems.Items[counter].Checked = true;
+                            lstItems.Items[rows[counter]].Checked = true;
                             int1 += 1;
                         }
                     }
