@@ -680,7 +680,7 @@ namespace MarcEdit
                 SetTask = "REMOVEISBD" + "\t" + "remove_isbd_punc.txt";
                 if (SetTask != "" )
                 {
-                    if (SetTask != "" && lstTasks.SelectedIndex > -1)
+                    if (args != "" && lstTasks.SelectedIndex > -1)
                         lstTasks.Items[lstTasks.SelectedIndex] = SetTask;
                     else if (lstTasks.SelectedIndex > -1)
                         lstTasks.Items.Insert(lstTasks.SelectedIndex + 1, SetTask);
@@ -809,9 +809,9 @@ namespace MarcEdit
                 }
                 if (this.SetTask != "")
                 {
-                    // Unlike the other branches, any selection is overwritten here, because args
-                    // is never empty for sortby.
-                    if (lstTasks.SelectedIndex > -1)
+                    // args is never empty for sortby. A menu key holds no tab, so only a full
+                    // edited line replaces the selection.
+                    if (args.Contains("\t") && lstTasks.SelectedIndex > -1)
                         lstTasks.Items[lstTasks.SelectedIndex] = SetTask;
                     else if (lstTasks.SelectedIndex > -1)
                         lstTasks.Items.Insert(lstTasks.SelectedIndex + 1, SetTask);
@@ -1684,12 +1684,13 @@ namespace MarcEdit
                 // The backup must exist before the StreamWriter below opens _tasks.txt with append
                 // false. That open truncates the file, so the old contents are read back from the
                 // .bak copy.
-                File.Copy(cglobal.mglobal.TaskDataPath(false) + "_tasks.txt", cglobal.mglobal.TaskDataPath(false) + "_tasks.bak", true);
+                if (File.Exists(cglobal.mglobal.TaskDataPath(false) + "_tasks.txt"))
+                    File.Copy(cglobal.mglobal.TaskDataPath(false) + "_tasks.txt", cglobal.mglobal.TaskDataPath(false) + "_tasks.bak", true);
                 objFile = new StreamWriter(cglobal.mglobal.TaskDataPath(false) + "_tasks.txt", false, Encoding.UTF8);
                 string newLine = "";
                 // Existing index text is read from the backup, not from _tasks.txt, which is empty
                 // at this point.
-                string data = File.ReadAllText(cglobal.mglobal.TaskDataPath(false) + "_tasks.bak", Encoding.UTF8);
+                string data = File.Exists(cglobal.mglobal.TaskDataPath(false) + "_tasks.bak") ? File.ReadAllText(cglobal.mglobal.TaskDataPath(false) + "_tasks.bak", Encoding.UTF8) : "";
                 if (newMacroName.Trim().Length > 0)
                 {
                     if (Path.IsPathRooted(newMacroPath)) {
@@ -1721,7 +1722,8 @@ namespace MarcEdit
 
             // After the write, the backup is refreshed to match the new index. The lock is then
             // removed whether or not the write succeeded.
-            File.Copy(cglobal.mglobal.TaskDataPath(false) + "_tasks.txt", cglobal.mglobal.TaskDataPath(false) + "_tasks.bak", true);
+            if (File.Exists(cglobal.mglobal.TaskDataPath(false) + "_tasks.txt"))
+                File.Copy(cglobal.mglobal.TaskDataPath(false) + "_tasks.txt", cglobal.mglobal.TaskDataPath(false) + "_tasks.bak", true);
             RemoveLockFile(cglobal.mglobal.TaskDataPath(false) + "_tasks.lock");
         }
 
