@@ -31,7 +31,7 @@ namespace MarcEdit
         {
             string str_transfer = txt_transfer_001.Text;
             Dictionary<string, string> values = new Dictionary<string, string>();
-            string[] str_trans_array = txt_transfer_fields.Text.Split(Environment.NewLine);
+            string[] str_trans_array = txt_transfer_fields.Text.Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
             string[] str_record = txt_record.Text.Split(Environment.NewLine);
             // Sorting puts shorter prefixes first, so a line matching several entries is filed
             // under the earliest in sort order.
@@ -82,12 +82,12 @@ namespace MarcEdit
 
                 MessageBox.Show(strTempA);
             
-                // Scans the saved records line by line; a blank line or the last line of the file
+                // Scans the saved records line by line; a blank line or the end of the file
                 // ends a record and triggers the write-out of the buffered record.
-                while (sr.Peek() != -1)
+                while (str != null)
                 {
                     str = sr.ReadLine();
-                    if ((str.Trim().Length == 0) | (sr.Peek() == -1))
+                    if ((str ?? "").Trim().Length == 0)
                     {
                         if (blnFound)
                         {
@@ -102,6 +102,7 @@ namespace MarcEdit
                                     strBuffer = strBuffer.Replace("{key_" + s + "}", values[s]);
                                     values.Remove(s);
                                 }
+                            }
 
                                 if (values.Count > 0)
                                 {
@@ -122,12 +123,12 @@ namespace MarcEdit
                                             {
                                                 // Compares the numeric tag, so "=650" gives 650; a
                                                 // key whose tag is lower than the current line's is
-                                                // inserted one line earlier, e.g. 600 before a 650
+                                                // inserted directly before it, e.g. 600 before a 650
                                                 // line.
                                                 if (Convert.ToInt32(k.Substring(1, 3)) < iTest)
                                                 {
                                                     //Need to move this
-                                                    Compare.Insert(i - 1, values[k]);
+                                                    Compare.Insert(i, values[k]);
                                                     values.Remove(k);
                                                     break;
                                                 }
@@ -137,12 +138,10 @@ namespace MarcEdit
                                     }
 
                                     strBuffer = string.Join(Environment.NewLine, Compare.ToArray());
-                                    sw.WriteLine(strBuffer);
-                                    strBuffer = "";
-                                    move = true;
                                 }
-
-                            }
+                                sw.WriteLine(strBuffer);
+                                strBuffer = "";
+                                move = true;
 
 
                             blnFound = false;
@@ -190,6 +189,10 @@ namespace MarcEdit
                             {
                                 strBuffer += str + Environment.NewLine;
                             }
+                        }
+                        else
+                        {
+                            strBuffer += str + Environment.NewLine;
                         }
                     }
                 }
