@@ -975,6 +975,31 @@ namespace MarcEdit
                         temp = Ukrainian.Transliterated2Ukrainian(line);
                         this.txtDest.Text = temp;
                         break;
+
+                    case Transliterate_Type.greek2latin:
+                        temp = Greek.Greek2Transliterated(line);
+                        this.txtDest.Text = temp;
+                        break;
+
+                    case Transliterate_Type.latin2greek:
+                        temp = Greek.Transliterated2Greek(line);
+                        this.txtDest.Text = temp;
+                        break;
+
+                    case Transliterate_Type.serbian2latin:
+                        temp = Serbian.Serbian2Transliterated(line);
+                        this.txtDest.Text = temp;
+                        break;
+
+                    case Transliterate_Type.latin2serbian:
+                        temp = Serbian.Transliterated2Serbian(line);
+                        this.txtDest.Text = temp;
+                        break;
+
+                    case Transliterate_Type.latin2yiddish:
+                        temp = Yiddish.Transliterated2Yiddish(line);
+                        this.txtDest.Text = temp;
+                        break;
                 }
             }
 
