@@ -74,10 +74,10 @@ namespace MarcEdit
             }
             else if (this.rdErrorMessage.Checked)
             {
-                // Case-insensitive substring test: a pasted message containing "obdc" opens the
+                // Case-insensitive substring test: a pasted message containing "odbc" opens the
                 // delimited text translator article; any other message falls through to the
                 // results page.
-                if (this.txtUserData.Text.ToLower().IndexOf("obdc") > -1)
+                if (this.txtUserData.Text.ToLower().IndexOf("odbc") > -1)
                 {
                     mglobal.OpenURL("https://support.example/troubleshooting-the-delimited-text-translator");
                     this.Close();
