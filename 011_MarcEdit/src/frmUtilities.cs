@@ -109,13 +109,12 @@ public partial class frmUtilities : Form
         cxmlini xmload = new cxmlini();
         xmload.GetSettings(cglobal.mglobal.XMLPath(), "settings", "open", "", ref defPath);
 
-        cglobal.mglobal.OpenFile(defPath, s, e, cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "global", "tooltip/open", "Open File"), false, false);
+        defPath = cglobal.mglobal.OpenFile(defPath, s, e, cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "global", "tooltip/open", "Open File"), false, false);
 
         if (defPath.Length != 0)
         {
-            // The settings path is cut at the last backslash of defPath. A path with no backslash
-            // throws here.
-            xmload.SaveSettings(defPath[..defPath.IndexOf("\\", -1)], "settings", "open", defPath);
+            // The chosen file's folder is stored as the default open path.
+            xmload.SaveSettings(cglobal.mglobal.XMLPath(), "settings", "open", defPath[..defPath.LastIndexOf(mglobal.gslash)]);
         }
 
         return defPath;
@@ -526,10 +525,8 @@ public partial class frmUtilities : Form
                 
                 if (Value != "")
                 {
-                    // The title branch tests IndexOf("_") > 1 while the branch below tests > 0, so
-                    // a one-digit key such as "7_x" is handled differently here and goes to
-                    // Convert.ToInt32 whole.
-                    if( Value.IndexOf("_") > 1)
+                    // The title branch, like the branch below, uses the part before the first "_".
+                    if( Value.IndexOf("_") > 0)
                     {
                         position = Convert.ToInt32(Value.Substring(0, Value.IndexOf("_")).Trim(new Char[] {'_'}));
                     }
@@ -576,6 +573,8 @@ public partial class frmUtilities : Form
         {
             score = 0;
             score_constant = SCORE_CONSTANT;
+            score2 = 0;
+            Trarray = 0;
 
             meedit60.meedit60.Merge_Properties testprop = (meedit60.meedit60.Merge_Properties)node;
             // position is incremented here but is not read again inside the loop.
@@ -1098,13 +1097,11 @@ public partial class frmUtilities : Form
         string[] subarray = null;
         Hashtable BaseIDs = new Hashtable();
 
-        while (objReader.Peek() > -1)
+        while (s != null)
         {
             s = objReader.ReadLine();
-            // A blank line or the last line of the file ends a record. When the last line is not
-            // blank it is not appended to Buffer, so a file with no trailing blank line loses its
-            // final line.
-            if (s.Trim().Length == 0 | objReader.Peek() == -1)
+            // A blank line or the end of the file ends a record.
+            if (s == null || s.Trim().Length == 0)
             {
                 if (Buffer.Length > 0)
                 {
