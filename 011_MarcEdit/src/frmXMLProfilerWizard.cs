@@ -1145,6 +1145,7 @@ namespace MarcEdit
                     //  Parse out the child object
                     var newObj = (Newtonsoft.Json.Linq.JObject)_jsonToken.Value;
                     newJSONNode = Json2Tree(newObj);
+                    newJSONNode.Text = _jsonToken.Key.ToString();
                     returnObject.Nodes.Add(newJSONNode);
                 }
                 else if (_jsonToken.Value.Type.ToString() == "Array")
@@ -1891,7 +1892,7 @@ namespace MarcEdit
             this.internal_pointer = P3_lst_args.SelectedIndex;
             meparsemarkup.delimitedText.T_Fields objT = (meparsemarkup.delimitedText.T_Fields)arr_args[P3_lst_args.SelectedIndex];
 
-            this.P3_lst_fields.SelectedIndex = objT.lng_Tab;
+            this.P3_lst_fields.SelectedIndex = objT.lng_Tab < this.P3_lst_fields.Items.Count ? objT.lng_Tab : -1;
             this.P3_txt_mapto.Text = objT.str_MARC_Field;
             this.P3_txt_indicators.Text = objT.str_Indicators;
             this.P3_txt_punct.Text = objT.str_Punc;
@@ -2046,7 +2047,7 @@ namespace MarcEdit
                     }
                     else if (strLine.IndexOf('\t') > -1)
                     {
-                        strArr = strLine.Split('\x001E'.ToString().ToCharArray());
+                        strArr = strLine.Split('\t');
                     }
                     else
                     {
