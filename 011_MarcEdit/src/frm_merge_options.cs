@@ -155,10 +155,12 @@ public class frm_merge_options : Form
 
     /// <summary>
     /// Fires for every check box because SetupCheckBox wires it to each one. Any key that raises
-    /// KeyPress flips the box's state, not only the space bar.
+    /// KeyPress flips the box's state; the space bar is left to the box, which flips itself.
     /// </summary>
     private void CheckBox_KeyPress(object sender, KeyPressEventArgs e)
     {
+        if (e.KeyChar == ' ')
+            return;
         bool pack = ((CheckBox)sender).Checked;
         ((CheckBox)sender).Checked = !pack;
     }
