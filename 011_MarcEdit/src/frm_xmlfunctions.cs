@@ -209,6 +209,8 @@ namespace MarcEdit
             cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "configs", "xml_function_list", "function_list.dat", ref strTempPath);
             strTempPath = cglobal.mglobal.ConfigDataPath() + strTempPath;
             string backup = strTempPath + ".bak";
+            if (File.Exists(strTempPath) == false)
+                File.WriteAllText(strTempPath, "");
             System.IO.File.Copy(strTempPath, backup, true);
             try
             {
@@ -300,10 +302,18 @@ namespace MarcEdit
                 {
                     this.ck_Marc8.Enabled = true;
                     this.ck_Marc8.Checked = true;
+                }
+                else
+                {
+                    this.ck_Marc8.Checked = false;
                 };
                 if ((xmlf.getRemote.ToLower() == "yes"))
                 {
                     this.ck_remote.Checked = true;
+                }
+                else
+                {
+                    this.ck_remote.Checked = false;
                 }
 
                 switch (xmlf.start)
@@ -383,6 +393,10 @@ namespace MarcEdit
                 // reloads both from that file.
                 this.cmbXMLList.Items.RemoveAt(intindex);
                 this.xmllist.RemoveAt(intindex);
+                if (intindex < this.mod_int)
+                    this.mod_int--;
+                else if (intindex == this.mod_int)
+                    this.mod_int = -1;
                 this.SaveLists();
                 this.BuildLists();
             }
