@@ -306,9 +306,9 @@ namespace MarcEdit
                 // MARC are checked as mnemonic text. Binary files go through CheckFile.
                 if (gMarcEditor == true || txt_Source.Text.EndsWith(".mrk") || cglobal.mglobal.IsMARC(txt_Source.Text) == false)
                 {
-                    // Only a user-entered .mrk path replaces CurrentFile. The editor's temporary
-                    // file keeps its own path.
-                    if (txt_Source.Enabled && txt_Source.Text.EndsWith(".mrk"))
+                    // A user-entered path replaces CurrentFile in standalone use, and a user-entered
+                    // .mrk path always does. The editor's temporary file keeps its own path.
+                    if (txt_Source.Enabled && (gMarcEditor == false || txt_Source.Text.EndsWith(".mrk")))
                         CurrentFile = txt_Source.Text;
 
                     ReadMnemonicFile(CurrentFile, objF);
