@@ -95,10 +95,9 @@ namespace MarcEdit
                 if (isbn10.Contains("-"))
                     isbn10 = isbn10.Replace("-", "");
 
-                long temp;
                 // Only the first nine characters must be numeric, so the tenth can be 'X'. Only
                 // upper case 'X' is accepted.
-                if (isbn10.Length != 10 || !long.TryParse(isbn10.Substring(0, isbn10.Length - 1), out temp))
+                if (isbn10.Length != 10 || !isbn10.Take(9).All(c => c >= '0' && c <= '9'))
                     return false;
 
                 char lastChar = isbn10[isbn10.Length - 1];
@@ -130,9 +129,8 @@ namespace MarcEdit
                 if (isbn13.Contains("-"))
                     isbn13 = isbn13.Replace("-", "");
 
-                long temp;
                 // All 13 characters must be digits here, so there is no X in ISBN-13.
-                if (isbn13.Length != 13 || !long.TryParse(isbn13, out temp))
+                if (isbn13.Length != 13 || !isbn13.All(c => c >= '0' && c <= '9'))
                     return false;
 
                 int sum = 0;
