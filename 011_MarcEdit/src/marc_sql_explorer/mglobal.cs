@@ -491,7 +491,7 @@ namespace marc_sql_explorer
 		{
 			char[] buffer = new char[1024];
 			
-			System.IO.FileStream fs = new System.IO.FileStream(sSource, System.IO.FileMode.Open);
+			System.IO.FileStream fs = new System.IO.FileStream(sSource, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             System.IO.StreamReader sr = new System.IO.StreamReader(fs, System.Text.Encoding.GetEncoding(1252));
             
             sr.Read(buffer, 0, 1024);
@@ -758,7 +758,7 @@ namespace marc_sql_explorer
             else
             {
                 Process p = new Process();
-                p.StartInfo.Arguments = spath;
+                p.StartInfo.Arguments = "\"" + spath + "\"";
                 p.StartInfo.FileName = cglobal.MonoPath;
                 p.Start();
 
