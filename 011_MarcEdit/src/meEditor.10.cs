@@ -236,6 +236,14 @@ namespace MarcEdit
 					t1_1 = t1_1.Substring(0, t1_1.IndexOf(" "));
 				}
 
+				// An item that does not begin with the typed prefix replaces the prefix entirely.
+				if (!t1_1.StartsWith(typed))
+				{
+					rtxt_Edit.Text = rtxt_Edit.Text.Remove(startLocation, typed.Length);
+					selection_startlength = startLocation;
+					typed = "";
+				}
+
 				//record how much we might be loosing out on
 				string u = t1_1.Substring(typed.Length) + "}";
 
@@ -623,12 +631,13 @@ namespace MarcEdit
 			int CountOfRecordsUpdated = 0;
 			bool ContinueUpdate = false;
 			string UpdatedRecord = "";
-			while (sr.Peek() > -1)
+			while (sr.Peek() > -1 || UpdatedRecord.Length != 0)
 			{
-				s = sr.ReadLine();
-				// A record ends at a blank line or at the last line of the file. The last line
-				// itself is not appended to UpdatedRecord, so it is not copied to the output.
-				if (s.Length == 0 || sr.Peek() == -1)
+				// Past the end of the file an empty line is read, so a last record that no blank
+				// line follows is still ended and written, its last line processed like the others.
+				s = sr.Peek() > -1 ? sr.ReadLine() : "";
+				// A record ends at a blank line.
+				if (s.Length == 0)
 				{
 					ContinueUpdate = false;
 
@@ -730,7 +739,7 @@ namespace MarcEdit
 							// catch leaves the line unchanged.
 							if (ContinueUpdate == false && (Convert.ToInt32(s.Substring(1, 3)) > Convert.ToInt32(fieldname)))
 							{
-								s = s + Environment.NewLine + "{me_title}";
+								s = "{me_title}" + Environment.NewLine + s;
 								ContinueUpdate = true;
 								CountOfRecordsUpdated++;
 							}
