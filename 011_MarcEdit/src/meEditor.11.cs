@@ -163,10 +163,10 @@ namespace MarcEdit
                                 // text that is sent.
                                 if (mstr.StartsWith("=901"))
                                 {
-                                    // Takes the text after the first "$"; Substring(3) drops the
-                                    // subfield code and the text after it. A 901 line with no "$",
-                                    // or with fewer than three characters after it, throws here.
-                                    solrID = mstr.Split("$".ToCharArray())[1].Substring(3);
+                                    // Takes the text after the first "$"; Substring(1) drops the
+                                    // subfield code. A 901 line with no "$", or with no character
+                                    // after it, throws here.
+                                    solrID = mstr.Split("$".ToCharArray())[1].Substring(1);
                                 }
                                 else if (mstr.StartsWith("=001"))
                                 {
@@ -569,15 +569,20 @@ namespace MarcEdit
                                     string id = koha.GetRecordId(data, controlField, controlFieldSubfield);
                                     if (id.Trim() == "")
                                     {
-                                        // Unlike the Alma branch, Koha create and update results
-                                        // are not checked, so failures go unreported and the run
-                                        // continues.
-                                        koha.CreateRecord(data);
+                                        // Koha create and update failures are shown to the user
+                                        // and the run continues.
+                                        if (!koha.CreateRecord(data))
+                                        {
+                                            MessageBox.Show("Failed Upload: \n" + koha.Error_Message);
+                                        }
 
                                     }
                                     else
                                     {
-                                        koha.UpdateRecord(data, id, _update_item_data);
+                                        if (!koha.UpdateRecord(data, id, _update_item_data))
+                                        {
+                                            MessageBox.Show("Failed Upload: \n" + koha.Error_Message);
+                                        }
 
                                     }
                                 }
