@@ -519,8 +519,8 @@ namespace MarcEdit
         }
         /// <summary>
         /// Reads a limit written as field=limit, for example "945=100". In task-recording mode it
-        /// stores the request as a task step and does not apply it. A non-numeric limit makes
-        /// Convert.ToInt32 throw. Any text after a second "=" is ignored.
+        /// stores the request as a task step and does not apply it. A non-numeric limit shows a
+        /// message and nothing is done. Any text after a second "=" is ignored.
         /// </summary>
         internal void toolStripMenuItem33_Click(object sender, EventArgs e)
         {
@@ -540,7 +540,11 @@ namespace MarcEdit
                 return;
             }
             pfield = sfields[0];
-            iLimit = Convert.ToInt32(sfields[1]);
+            if (!int.TryParse(sfields[1], out iLimit))
+            {
+                cglobal.mglobal.RaiseMessage("Field/limit data must be entered as field=limit");
+                return;
+            }
 
             if (!this.bTask)
             {
@@ -899,6 +903,7 @@ namespace MarcEdit
                             string tmp = overflow_buffer.Substring(0, space);
                             overflow_buffer = overflow_buffer.Substring(space);
                             e.Graphics.DrawString(tmp, rtxt_Edit.Font, textBrush, rectangle);
+                            linesPrinted++;
                             e.HasMorePages = true;
                             return;
                         }
