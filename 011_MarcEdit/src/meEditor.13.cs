@@ -73,12 +73,19 @@ namespace MarcEdit
 
                 this.pObjStatus.Close();
 
+                if (myException != null)
+                {
+                    cglobal.mglobal.RaiseError(myException.Message);
+                    return;
+                }
+
                 MessageBox.Show("Export has completed.", "OpenRefine Export Has Completed");
             }
-            catch
+            catch (Exception ex)
             {
                 if (this.pObjStatus != null)
                     this.pObjStatus.Close();
+                cglobal.mglobal.RaiseError(ex.Message);
             }
         }
 
@@ -123,15 +130,22 @@ namespace MarcEdit
 
                 this.pObjStatus.Close();
 
+                if (myException != null)
+                {
+                    cglobal.mglobal.RaiseError(myException.Message);
+                    return;
+                }
+
                 MessageBox.Show("Records have been Imported.", "OpenRefine Import Has Completed");
                 // The editor is repointed at the converted temp file, with the chosen TSV as
                 // source.
                 cglobal.mglobal.UpdateEditor(this, fileName, outputFile, 1 , true, false );
             }
-            catch
+            catch (Exception ex)
             {
                 if (this.pObjStatus != null)
                     this.pObjStatus.Close();
+                cglobal.mglobal.RaiseError(ex.Message);
             }
         }
 
@@ -1097,8 +1111,12 @@ namespace MarcEdit
             string field = "";
             string subfield = "";
 
-            // parts[1] assumes the input has a "$"; a bare tag such as "020" makes this index
-            // throw.
+            // The input must name a subfield after a "$", as in "020$a".
+            if (parts.Length < 2)
+            {
+                cglobal.mglobal.RaiseMessage("Field/limit data must include a subfield, e.g. 020$a");
+                return;
+            }
             field = parts[0];
             subfield = parts[1];
             ////Save the document
@@ -1153,10 +1171,11 @@ namespace MarcEdit
                             {
 
                                 // The regex grabs the first ten-character ISBN-10 shape (nine
-                                // digits plus a digit or X) after the subfield code; only its
+                                // digits plus a digit or X) after the subfield code, not inside a
+                                // longer digit run; only its
                                 // first nine digits are kept, because the ISBN-10 check digit is
                                 // replaced.
-                                MatchCollection matches = Regex.Matches(parts1[i].Substring(1), @"[0-9]{9}[0-9xX]");
+                                MatchCollection matches = Regex.Matches(parts1[i].Substring(1), @"(?<![0-9])[0-9]{9}[0-9xX](?![0-9])");
 
                                 if (matches.Count > 0)
                                 {
