@@ -221,6 +221,7 @@ namespace MarcEdit
 
                                 objRich.ResumeLayout(true);
                             }
+                            SR.Close();
                         }
                         else
                         {
@@ -273,7 +274,7 @@ namespace MarcEdit
                             int lngReadBytes = fs.Read(buffer, 0, intBuffer);
                             if (lngReadBytes > 0)
                             {
-                                s = System.Text.Encoding.GetEncoding(iCodePage).GetString(buffer);
+                                s = System.Text.Encoding.GetEncoding(iCodePage).GetString(buffer, 0, lngReadBytes);
                                 objRich.AppendText(s);
 
                                 objRich.SelectionStart = 1;
@@ -379,6 +380,7 @@ namespace MarcEdit
                         {
                             objRich.AppendText(_sb.ToString());
                             FileLength = _sb.Length;
+                            break;
                         }
                     }
                 }
