@@ -32,11 +32,11 @@ namespace MarcEdit {
                         // GetCharIndexFromPosition gives a character offset. It is converted to a
                         // line number here, so int_Index is a line index by the time it is used to
                         // index Lines.
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(int_Index);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, int_Index).Split('\n').Length - 1;
                     }
                     else
                     {
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(this.rtxt_Edit.SelectionStart);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, this.rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     }
 
                     int i = int_Index;
