@@ -95,7 +95,7 @@ namespace MarcEdit
                     // after the call returns.
                     string tempOutFile = cglobal.mglobal.CreateMEditObject(this.pEncoding).RemoveTargetedDiacritics(ref output, ref tempInFile);
 
-                    if (tempInFile.Length > 0)
+                    if (tempOutFile.Length > 0)
                         cglobal.mglobal.UpdateEditor(this, tempInFile, tempOutFile);
                     else {
                         if (tempOutFile.Length > 0)
@@ -131,11 +131,10 @@ namespace MarcEdit
                     else
                         idx = rtxt_Edit.GetLineFromCharIndex(rtxt_Edit.SelectionStart);
                     //If a blank line is encountered - stop.
-                    int i = idx;
-                    // Walks upward from the line above the cursor line to the nearest "=ldr" line,
-                    // which starts the record. When idx is 0 the index stays at 0 and the loop
-                    // runs once. A record whose leader is on the cursor line itself is not found
-                    // unless that line is line 0.
+                    int i = idx + 1;
+                    // Walks upward from the cursor line to the nearest "=ldr" line, which starts
+                    // the record. The index starts one past the cursor line because it is
+                    // decremented before each check.
                     do
                     {
                         if (i != 0)
