@@ -175,9 +175,8 @@ public partial class meEditor : Form, Interfaces.IHost
                 else
                     result = marcEngine.ReadMarc(ref sfilename, ref temp_new_file, ref rCode);
 
-                // A result of zero or less means conversion failed. The method returns with the
-                // wait cursor set and layout suspended, because the reset code at the end is never
-                // reached.
+                // A result of zero or less means conversion failed. The cursor and layout are
+                // restored before returning, because the reset code at the end is never reached.
                 if (result <= 0)
                 {
                     msg = cglobal.cxmlini.LoadDictionary(
@@ -186,6 +185,7 @@ public partial class meEditor : Form, Interfaces.IHost
                                 "general/valid_marc_error",
                                 "Undefined error.  Please make certain that this file is valid MARC.");
                     cglobal.mglobal.RaiseError(msg);
+                    RestoreAfterFailedLoad();
                     return;
                 }
 
@@ -259,6 +259,7 @@ public partial class meEditor : Form, Interfaces.IHost
                                 "Error Number: " + rCode.ToString());
                     msg = msg.Replace("{error_number}", rCode.ToString());
                     cglobal.mglobal.RaiseMessage(msg);
+                    RestoreAfterFailedLoad();
                     return;
                 }
 
@@ -275,6 +276,7 @@ public partial class meEditor : Form, Interfaces.IHost
                             "Error Number: " + rCode.ToString());
                     msg = msg.Replace("{error_number}", rCode.ToString());
                     cglobal.mglobal.RaiseMessage(msg);
+                    RestoreAfterFailedLoad();
                     return;
                 }
 
@@ -334,6 +336,7 @@ public partial class meEditor : Form, Interfaces.IHost
                             "Error Number: " + rCode.ToString());
                     msg = msg.Replace("{error_number}", rCode.ToString());
                     cglobal.mglobal.RaiseMessage(msg);
+                    RestoreAfterFailedLoad();
                     return;
                 }
 
@@ -347,6 +350,7 @@ public partial class meEditor : Form, Interfaces.IHost
                             "Error Number: " + rCode.ToString());
                     msg = msg.Replace("{error_number}", rCode.ToString());
                     cglobal.mglobal.RaiseMessage(msg);
+                    RestoreAfterFailedLoad();
                     return;
                 }
 
@@ -362,8 +366,17 @@ public partial class meEditor : Form, Interfaces.IHost
                             "Error Number: " + rCode.ToString());
                     msg = msg.Replace("{error_number}", rCode.ToString());
                     cglobal.mglobal.RaiseMessage(msg);
+                    RestoreAfterFailedLoad();
                     return;
                 }
+
+                sfilename = temp_mod_file;
+                ReadRichTextStream(rtxt_Edit, temp_mod_file);
+                if (File.Exists(temp_new_file))
+                    File.Delete(temp_new_file);
+                if (File.Exists(temp_new_file2))
+                    File.Delete(temp_new_file2);
+                gboolIsXML = true;
             }
             else
             {
@@ -430,10 +443,13 @@ public partial class meEditor : Form, Interfaces.IHost
                 catch (Exception e)
                 {
                     cglobal.mglobal.RaiseError(e.ToString());
+                    RestoreAfterFailedLoad();
                     return;
                 }
-                while (xmlTable.Read())
+                bool skipRead = false;
+                while (skipRead || xmlTable.Read())
                 {
+                    skipRead = false;
                     if (xmlTable.NodeType == XmlNodeType.Element)
                     {
                         // Work and Instance elements are paired by their rdf:about value with the
@@ -445,9 +461,11 @@ public partial class meEditor : Form, Interfaces.IHost
                         {
                             recordID = xmlTable.GetAttribute("rdf:about");
                             recordID = recordID.Replace("#Work", "");
-                            // ReadOuterXml moves the reader past the element, so the following
-                            // Read continues after it and nested elements are not visited twice.
+                            // ReadOuterXml moves the reader past the element, so the next pass
+                            // starts at the node after it without another Read, and nested
+                            // elements are not visited twice.
                             string work = xmlTable.ReadOuterXml();
+                            skipRead = true;
                             if (keyInstance.ContainsKey(recordID))
                             {
                                 string holdme = bibframeHeader + "\n" + work + "\n" + keyInstance[recordID] + "</rdf:RDF>";
@@ -462,6 +480,7 @@ public partial class meEditor : Form, Interfaces.IHost
                             recordID = xmlTable.GetAttribute("rdf:about");
                             recordID = recordID.Replace("#Instance", "");
                             string instance = xmlTable.ReadOuterXml();
+                            skipRead = true;
                             if (keyWork.ContainsKey(recordID))
                             {
                                 string holdme = bibframeHeader + "\n" + keyWork[recordID] + "\n" + instance + "</rdf:RDF>";
@@ -486,6 +505,7 @@ public partial class meEditor : Form, Interfaces.IHost
                             "Error Number: " + rCode.ToString());
                     msg = msg.Replace("{error_number}", rCode.ToString());
                     cglobal.mglobal.RaiseMessage(msg);
+                    RestoreAfterFailedLoad();
                     return;
                 }
                 ReadRichTextStream(rtxt_Edit, temp_new_file);
@@ -494,6 +514,7 @@ public partial class meEditor : Form, Interfaces.IHost
             catch
             {
                 cglobal.mglobal.RaiseError("Unable to process file to marc");
+                RestoreAfterFailedLoad();
                 return;
             }
         }
@@ -1041,6 +1062,14 @@ public partial class meEditor : Form, Interfaces.IHost
         } while (line < end_line);
 
         return Tuple.Create<string, int>(S.ToString(), line);
+    }
+
+    private void RestoreAfterFailedLoad()
+    {
+        this.Cursor = Cursors.Default;
+        if (cglobal.IsWindows)
+            EndUpdate();
+        ResumeLayout(true);
     }
 
     private void SavePageFile(string sfilename)
