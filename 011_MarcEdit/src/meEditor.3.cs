@@ -283,10 +283,10 @@ namespace MarcEdit
 				&& array_Extract == null)
 			{
 				// A previewed binary file can be overwritten in place, but only when it exists and
-				// its attributes are exactly ReadOnly-free. The comparison is by equality, so a
-				// file with ReadOnly plus other attributes also passes.
+				// does not have the ReadOnly attribute. The ReadOnly flag is tested on its own, so
+				// other attributes do not affect the result.
 				if(!String.IsNullOrEmpty(previewed_mrc_file_name) && File.Exists(previewed_mrc_file_name)
-					&& new FileInfo(previewed_mrc_file_name).Attributes != FileAttributes.ReadOnly)
+					&& (new FileInfo(previewed_mrc_file_name).Attributes & FileAttributes.ReadOnly) == 0)
 				{
 					if (MessageBox.Show("Are you sure you want to overwrite " + Path.GetFileName(previewed_mrc_file_name), "Save MARC File", 
                         MessageBoxButtons.YesNo) == DialogResult.Yes)
@@ -409,7 +409,7 @@ namespace MarcEdit
 					{
 						mnuFileSaveAs_Click(sender, e);
 					}
-					else if (new FileInfo(Loaded_File).Attributes == FileAttributes.ReadOnly)
+					else if ((new FileInfo(Loaded_File).Attributes & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
 					{
 						mnuFileSaveAs_Click(sender, e);
 					}
@@ -515,6 +515,11 @@ namespace MarcEdit
                                             break;
                                     }
 
+									if (int_error != 0)
+									{
+										cglobal.mglobal.RaiseError("Error Number: " + int_error.ToString());
+										return;
+									}
 									cglobal.mglobal.RaiseMessage("Extracted data saved back to: " + previewed_mrc_file_name);
 								}
 								else
@@ -717,6 +722,8 @@ namespace MarcEdit
 				this_line = sr.ReadLine();
 				if (this_line.Trim().Length == 0 || sr.Peek() == -1)
 				{
+					if (this_line.Trim().Length != 0)
+						strOut = strOut + this_line + Environment.NewLine;
 					if (strOut != "")
 					{		
 						if(array_Extract.IndexOf(int_position.ToString()) > -1)
@@ -728,6 +735,8 @@ namespace MarcEdit
 								TempLine = lsr.ReadLine();
 								if(TempLine.Trim().Length == 0 || lsr.Peek() == -1)
 								{
+									if(TempLine.Trim().Length != 0)
+										strNewValue = strNewValue + TempLine + Environment.NewLine;
 									if(strNewValue != "")
 									{
 										strOut = strNewValue + Environment.NewLine;
