@@ -199,6 +199,13 @@ namespace MarcEdit
 					mengine60.mengine60 mEngine = cglobal.mglobal.CreateMARCEngine();
 					int tmp = 0;
 					mEngine.ReadMnemonic(ref fileName, ref return_file, ref tmp);
+
+					if (tmp != 0) {
+						string err_msg = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "frmTools/txt_Results_Error", "Error Number: " + tmp);
+						err_msg = err_msg.Replace("{error_number}", tmp.ToString());
+						cglobal.mglobal.RaiseMessage(err_msg);
+						return false;
+					}
 				} else if (return_file.ToLower().EndsWith("rdf")) {
 					string tmp = "", extract_xslt = "";
 					// The staged text is copied so that the engine, which takes paths by ref,
@@ -249,9 +256,9 @@ namespace MarcEdit
 					string MBaseURI = "http://www.example.com/";
 					string strXSLT = "";
 
-					cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "bibframe_xslt", extract_xslt, ref strXSLT);
-					cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "bibframe_baseuri", MBaseURI, ref strXSLT);
-					cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "bibframe_idfield", Idfield, ref strXSLT);
+					cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "bibframe_xslt", extract_xslt, ref extract_xslt);
+					cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "bibframe_baseuri", MBaseURI, ref MBaseURI);
+					cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "bibframe_idfield", Idfield, ref Idfield);
 
 					// These keys are handed to the stylesheet transform as parameters alongside
 					// the XSLT path.
