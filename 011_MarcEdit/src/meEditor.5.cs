@@ -67,8 +67,8 @@ namespace MarcEdit
                     if (str1.Trim().Length > 0)
                     {
                         // A task line has the columns name, task file and shortcut, separated by
-                        // tabs. A line with fewer than three columns throws, and the outer catch
-                        // ends the load there.
+                        // tabs. The shortcut column may be missing; a line without a task file
+                        // column throws, and the outer catch ends the load there.
                         string[] strArray = str1.Split("\t".ToCharArray());
                         // A name may carry a category prefix. For example, "Cleanup|Fix 245" puts
                         // "Fix 245" under the "Cleanup" submenu.
@@ -127,7 +127,7 @@ namespace MarcEdit
                         // 1 to 10, and Shift+Control+F1 to F10 fill slots 11 to 20. If two lines
                         // name the same shortcut, the later line wins. Any other text leaves the
                         // task in the menu without a shortcut.
-                        if (strArray[2].Trim().Length > 0)
+                        if (strArray.Length > 2 && strArray[2].Trim().Length > 0)
                         {
                             switch (strArray[2].ToLower())
                             {
@@ -198,7 +198,14 @@ namespace MarcEdit
                 // Lets the form repaint the changed menus before control returns.
                 Application.DoEvents();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                // The default-task menu is put back at index 0 if the load stopped after it
+                // was taken out.
+                if (!mnuToolsAssignedTasks.DropDownItems.Contains(mnuDefTask))
+                    mnuToolsAssignedTasks.DropDownItems.Insert(0, mnuDefTask);
+                cglobal.mglobal.LogError(ex.ToString());
+            }
         }
 
         // ==================== GetInsertIndex ====================
