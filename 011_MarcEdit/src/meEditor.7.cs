@@ -904,6 +904,7 @@ namespace MarcEdit
                         {
                             objRich.AppendText(stringBuilder.ToString());
                             lSize = stringBuilder.Length;
+                            stringBuilder.Clear();
                         }
                     }
                     sr.Close();
