@@ -229,16 +229,16 @@ namespace MarcEdit
 
 				// CurrentPage counts from 0, hence localpage-1. After a page jump the number
 				// becomes its position within that page: 250 becomes 50. An exact multiple such as
-				// 200 becomes 0.
+				// 200 becomes 100, the page size.
 				if (localpage-1 != (int)CurrentPage)
 				{
 					JumpToPage(localpage);
-					Number2Search4  = Number2Search4 % System.Convert.ToInt32(strPerPage);
+					Number2Search4  = (Number2Search4 - 1) % System.Convert.ToInt32(strPerPage) + 1;
 				}
 				else
 				{
 					if (Number2Search4 > System.Convert.ToInt32(strPerPage))
-						Number2Search4 = Number2Search4 % System.Convert.ToInt32(strPerPage);
+						Number2Search4 = (Number2Search4 - 1) % System.Convert.ToInt32(strPerPage) + 1;
 				}
 
 				//iterate the lines, incrementing the runningCount
