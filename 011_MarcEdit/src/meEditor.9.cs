@@ -173,8 +173,8 @@ namespace MarcEdit
 
         private void Redo()
         {
-            // Calls Undo; the RichTextBox undo toggles, so a second call re-applies the change.
-            this.rtxt_Edit.Undo();
+            // Re-applies the most recently undone change.
+            this.rtxt_Edit.Redo();
         }
        
         private void mnuToolsSortControl_Click(object sender, EventArgs e)
