@@ -211,13 +211,17 @@ namespace MarcEdit
                     case DialogResult.Yes:
 
                         // With no file name, Save As runs first. If the user cancels that dialog,
-                        // Loaded_File stays empty, nothing is saved, and the close still goes
-                        // ahead.
+                        // Loaded_File stays empty, nothing is saved, and the close is cancelled.
                         if (Loaded_File.Length == 0)
                         {
                             mnuFileSaveAs_Click(sender, evt);
                             if (Loaded_File.Length > 0)
                                 SaveFile(Loaded_File);
+                            else
+                            {
+                                e.Cancel = true;
+                                break;
+                            }
                         }
                         else
                             SaveFile(Loaded_File);
@@ -553,7 +557,7 @@ namespace MarcEdit
                 {
                     // Because pEditorInstances was incremented at the start of this method, this
                     // check reads the counter after that increment.
-                    if (cglobal.pEditorInstances == 0 && Directory.GetFiles(cglobal.mglobal.AutoSavePath()).GetLength(0) > 0 )
+                    if (cglobal.pEditorInstances == 1 && Directory.GetFiles(cglobal.mglobal.AutoSavePath()).GetLength(0) > 0 )
                     {
                         if (MessageBox.Show("Autosave files currently exist.  Would you like to view the available files?", "Autosave files", MessageBoxButtons.YesNo) == DialogResult.No)
                         {
