@@ -85,10 +85,10 @@ namespace MarcEdit {
 				++count;
 			}
 
-			// Reached only when the stream is exhausted or the line cap is hit; either way no
-			// further page is requested.
+			// Reached only when the stream is exhausted or the line cap is hit; a further page is
+			// requested while the stream still has lines left.
 			linesPrinted = 0;
-			ev.HasMorePages = false;
+			ev.HasMorePages = streamToPrint.Peek() > -1;
 		}	
 		#endregion
 
@@ -478,9 +478,9 @@ namespace MarcEdit {
 				frm = this.gFindReplace;
 				
 				if(frm.whichForm == FindReplace.Visible_Form.Find)
-					frm.cmd_R_Replace_Click(sender, new EventArgs());
-				else
 					frm.cmdFFind_Click(sender, new EventArgs());
+				else
+					frm.cmd_R_Replace_Click(sender, new EventArgs());
             }
 		}
 		#endregion
