@@ -23,6 +23,7 @@ namespace me_tabbed
         internal frmMain objParent;
         internal TextBox txt_LDR;
         private CheckBox checkBox1;
+        private bool? b_unimarc;
         private IContainer components;
 
         public frmldr()
@@ -174,6 +175,10 @@ namespace me_tabbed
             // front of it.
             objParent.con_008 = txt_008.Text;
             objParent.LDR = "LDR  " + txt_LDR.Text;
+            if (b_unimarc.HasValue)
+            {
+                objParent.b_unimarc = b_unimarc.Value;
+            }
             this.Close();
         }
 
@@ -255,24 +260,25 @@ namespace me_tabbed
         }
 
         /// <summary>
-        /// Toggling the check box writes the parent's fixed field and format flag at once, even if
-        /// the dialog is later closed without OK. It also swaps the label between 100 and 008.
+        /// Toggling the check box fills the fixed field template and notes the format flag; both
+        /// go to the parent only on OK. It also swaps the label between 100 and 008.
         /// </summary>
         private void checkBox1_CheckedChanged(object sender, EventArgs e)
         {
+            string s_008;
             if (checkBox1.Checked)
             {
                 label2.Text = "100";
-                objParent.con_008 = "u\\\\\\\\\\\\\\\\\\\\\\y0engy0103\\\\\\\\ba";
-                objParent.b_unimarc = true;
+                s_008 = "u\\\\\\\\\\\\\\\\\\\\\\y0engy0103\\\\\\\\ba";
+                b_unimarc = true;
             }
             else
             {
                 label2.Text = "008";
-                objParent.con_008 = "s9999\\\\\\\\xx\\\\\\\\\\\\\\\\\\\\\\\\000\\0\\und\\d";
-                objParent.b_unimarc = false;
+                s_008 = "s9999\\\\\\\\xx\\\\\\\\\\\\\\\\\\\\\\\\000\\0\\und\\d";
+                b_unimarc = false;
             }
-            txt_008.Text = objParent.con_008;
+            txt_008.Text = s_008;
         }
 
 
