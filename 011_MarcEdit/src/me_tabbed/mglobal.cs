@@ -368,7 +368,7 @@ namespace me_tabbed
             
 
 
-            FileStream objFile = new System.IO.FileStream(sSource, System.IO.FileMode.Open);
+            FileStream objFile = new System.IO.FileStream(sSource, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
             
             StreamReader objSR = new System.IO.StreamReader(objFile, Encoding.GetEncoding(1252));
             objSR.Read(cRecLen, 0, 1024);
