@@ -302,7 +302,7 @@ namespace MarcEdit
 
 							objBatchEdit = new frmBatchEdit(this);
 							objBatchEdit.SetPanelVisible(objBatchEdit.PSubfield);
-							objBatchEdit.PopulateSubfieldRemove(cFields, cFind, cData, Convert.ToInt32(xSplit[0]), Convert.ToInt32(xSplit[1]), true);
+							objBatchEdit.PopulateSubfieldRemove(cFields, cFind, cData, Convert.ToInt32(xSplit[0]), xSplit.Length > 1 ? Convert.ToInt32(xSplit[1]) : 0, true);
 							break;
 						case "editfield":
 							objBatchEdit = new frmBatchEdit(this);
@@ -852,7 +852,11 @@ namespace MarcEdit
 					tasks.Add(string.Join("\t", sLineArray));
 				}
 			}
-			catch { }
+			catch
+			{
+				tasks_in_process.Remove(lpath);
+				throw;
+			}
 
 			// Removes this list's key so it can be run again later. The key is the same path built
 			// at the top of the method.
@@ -907,7 +911,29 @@ namespace MarcEdit
 			// ParseTaskList fills objTM's side settings (override flag, linked data rules, RDA and
 			// smart character files) while it flattens the list. So the broker must only be
 			// started after this call returns.
-			tasks_to_run.AddRange(ParseTaskList(lpath, objTM));
+			try
+			{
+				tasks_to_run.AddRange(ParseTaskList(lpath, objTM));
+			}
+			catch (System.Exception ex)
+			{
+				if (!bSilent)
+				{
+					objStatus.Close();
+				}
+				cglobal.mglobal.LogString(logfilehandle, "-1", "", "", "Run Task: End");
+				if (!suppress)
+				{
+					cglobal.mglobal.RaiseError(ex);
+				}
+				else if (!String.IsNullOrEmpty(tmplog))
+				{
+					var swErr = new System.IO.StreamWriter(tmplog, false);
+					swErr.WriteLine(ex.Message);
+					swErr.Close();
+				}
+				return;
+			}
 			if (tasks_to_run.Count() > 0)
 			{
 				// The broker works on a saved copy, not the live text box. Unsaved edits reach the
