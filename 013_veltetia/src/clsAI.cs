@@ -593,11 +593,11 @@ Document:
                 }
                 else if (ftype == FILE_OUTPUT.marcxml)
                 {
-                    // The collection element carries no default MARC namespace, so tags are
+                    // The collection element declares the default MARC namespace, so tags are
                     // written unqualified. The leader is a fixed string and is not computed from
                     // the record length.
                     sout =
-        @"<?xml version=""1.0"" encoding=""UTF-8"" ?><collection xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xsi:schemaLocation=""http://www.loc.gov/MARC21/slim http://www.loc.gov/standards/marcxml/schema/MARC21slim.xsd"" ><record><leader>00000cam a2200289   4500 </leader><controlfield tag=""008"" >" + year + @" ||||||||||||          |||| || eng u </controlfield>";
+        @"<?xml version=""1.0"" encoding=""UTF-8"" ?><collection xmlns=""http://www.loc.gov/MARC21/slim"" xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xsi:schemaLocation=""http://www.loc.gov/MARC21/slim http://www.loc.gov/standards/marcxml/schema/MARC21slim.xsd"" ><record><leader>00000cam a2200289   4500</leader><controlfield tag=""008"" >" + year + @" ||||||||||||          |||| || eng u </controlfield>";
 
                     sauthor = sauthor.TrimEnd(';');
                     // With no authors a single "Unknown" main entry is written, so a 100 field is

@@ -101,11 +101,13 @@ namespace Plugins.Tests
                 Assert.Equal(1, veltetia.frmMain.ProcessFiles(PathOf("report.pdf"), "Ollama", "gemma3:1b", veltetia.clsAI.FILE_OUTPUT.marcxml, PathOf("out.xml")).Result);
                 var xml = new XmlDocument();
                 xml.Load(PathOf("out.xml"));
-                Assert.Equal("Smith, John", xml.SelectSingleNode("//datafield[@tag='100']/subfield[@code='a']").InnerText);
-                Assert.StartsWith("Harbour report by John Smith", xml.SelectSingleNode("//datafield[@tag='245']/subfield").InnerText);
-                Assert.Equal("1923", xml.SelectSingleNode("//datafield[@tag='264'][@ind2='4']/subfield").InnerText);
-                Assert.Equal("1 pages", xml.SelectSingleNode("//datafield[@tag='300']/subfield").InnerText);
-                Assert.Equal("harbour", xml.SelectSingleNode("//datafield[@tag='690']/subfield").InnerText);
+                var ns = new XmlNamespaceManager(xml.NameTable);
+                ns.AddNamespace("marc", "http://www.loc.gov/MARC21/slim");
+                Assert.Equal("Smith, John", xml.SelectSingleNode("//marc:datafield[@tag='100']/marc:subfield[@code='a']", ns).InnerText);
+                Assert.StartsWith("Harbour report by John Smith", xml.SelectSingleNode("//marc:datafield[@tag='245']/marc:subfield", ns).InnerText);
+                Assert.Equal("1923", xml.SelectSingleNode("//marc:datafield[@tag='264'][@ind2='4']/marc:subfield", ns).InnerText);
+                Assert.Equal("1 pages", xml.SelectSingleNode("//marc:datafield[@tag='300']/marc:subfield", ns).InnerText);
+                Assert.Equal("harbour", xml.SelectSingleNode("//marc:datafield[@tag='690']/marc:subfield", ns).InnerText);
 
                 Assert.Equal(1, veltetia.frmMain.ProcessFiles(PathOf("report.pdf"), "Ollama", "gemma3:1b", veltetia.clsAI.FILE_OUTPUT.tabbed, PathOf("out.txt")).Result);
                 string[] row = File.ReadAllLines(PathOf("out.txt"))[1].Split('\t');
