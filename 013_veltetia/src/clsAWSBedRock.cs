@@ -30,20 +30,21 @@ namespace veltetia
 
         private RegionEndpoint ResolveRegionString(string region)
         {
-            // Only four region strings are recognised, and anything else falls back to us-west2.
-            // For example "eu-west1" silently becomes USWest2.
+            // Four short region strings are mapped directly, an unset region stays us-west-2, and
+            // anything else is resolved as a standard system name such as "eu-west-1".
             switch (region.ToLower())
             {
                 case "us-west1":
                     return RegionEndpoint.USWest1;
                 case "us-west2":
+                case "":
                     return RegionEndpoint.USWest2;
                 case "us-east1":
                     return RegionEndpoint.USEast1;
                 case "us-east2":
                     return RegionEndpoint.USEast2;
                 default:
-                    return RegionEndpoint.USWest2;
+                    return RegionEndpoint.GetBySystemName(region.ToLower());
             }
         }
 
@@ -102,6 +103,8 @@ namespace veltetia
             // image becomes roughly 4 MB of JSON text.
             var imageBytes = await File.ReadAllBytesAsync(imagePath).ConfigureAwait(false);
             var base64 = Convert.ToBase64String(imageBytes);
+            var ext = Path.GetExtension(imagePath).TrimStart('.').ToLowerInvariant();
+            var format = ext == "jpg" || ext == "jpeg" ? "jpeg" : ext == "gif" || ext == "webp" ? ext : "png";
 
             var request = new
             {
@@ -113,7 +116,7 @@ namespace veltetia
                         role = "user",
                         content = new object[]
                         {
-                            new { image = new { format = "png", source = new { bytes = base64 } } },
+                            new { image = new { format = format, source = new { bytes = base64 } } },
                             new { text = prompt }
                         }
                     }
