@@ -308,8 +308,8 @@ namespace cyravik.Tools.MailParser
         }
 
         /// <summary>
-        /// attachmentIndex counts all entries in mime.Attachments, including inline parts. An index
-        /// out of range throws. FileMode.Create overwrites an existing targetFile.
+        /// attachmentIndex counts only the entries in mime.Attachments marked IsAttachment, as in
+        /// AttachmentList. An index out of range throws. FileMode.Create overwrites an existing targetFile.
         /// </summary>
         public void SaveAttachmentFromEML(int attachmentIndex, string targetFile)
         {
@@ -317,7 +317,7 @@ namespace cyravik.Tools.MailParser
 
             using (var fileStream = new FileStream(targetFile, FileMode.Create, FileAccess.Write, FileShare.None))
             {
-                mime.Attachments[attachmentIndex].Save(fileStream);
+                mime.Attachments.Where(x => x.IsAttachment).ElementAt(attachmentIndex).Save(fileStream);
             }
         }
 
@@ -346,8 +346,8 @@ namespace cyravik.Tools.MailParser
             else
             {
                 // Fallback to old standard
-                var attachment = msg.Attachments[attachmentIndex] as Storage.Attachment;
-                // If the entry at attachmentIndex is not a Storage.Attachment, attachment is null.
+                var attachment = msg.Attachments.OfType<Storage.Attachment>().ElementAt(attachmentIndex);
+                // The index counts only Storage.Attachment entries, as in ExtractMsgAttachments.
                 File.WriteAllBytes(targetFile, attachment.Data);
             }
         }
