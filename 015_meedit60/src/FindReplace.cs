@@ -23,12 +23,12 @@ namespace meedit60
 
         #region Search Tools
         /// <summary>
-        /// Case-insensitive substring test; the current result is ignored, so an AND term alone
-        /// decides the outcome at its position in the chain.
+        /// Case-insensitive substring test combined with the current result, so a false earlier
+        /// in the chain stays false.
         /// </summary>
         private bool AndSearch(string haystack, string needle, bool bCurrent)
         {
-            if (haystack.ToLower().IndexOf(needle.ToLower()) > -1)
+            if (bCurrent && haystack.ToLower().IndexOf(needle.ToLower()) > -1)
                 return true;
             else
                 return false;
@@ -57,12 +57,12 @@ namespace meedit60
         }
 
         /// <summary>
-        /// Pattern test whose result replaces the current value, the regex counterpart of
+        /// Pattern test combined with the current value, the regex counterpart of
         /// AndSearch.
         /// </summary>
         private bool AndRegEx(string haystack, string needle, bool bCurrent)
         {
-            if (Regex.IsMatch(haystack, needle))
+            if (bCurrent && Regex.IsMatch(haystack, needle))
                 return true;
             else
                 return false;
@@ -314,10 +314,10 @@ namespace meedit60
                 // for logging.
                 if (sIn.ToLower().StartsWith("=ldr") || (sIn.ToLower().StartsWith("=000")))
                     record_number++;
-                // Record end: a blank line, or the last line of input. Gathered text in in_1 and
-                // in_2 is flushed here and the buffers are cleared. The ending line itself is not
-                // processed further.
-                if (sIn.Trim().Length == 0 || sr.Peek() == -1)
+                // Record end: a blank line, or the last line of input when lines are held for the
+                // record end. Gathered text in in_1 and in_2 is flushed here and the buffers are
+                // cleared. The ending line itself is not processed further.
+                if (sIn.Trim().Length == 0 || (sr.Peek() == -1 && !(string.IsNullOrEmpty(sConString) && bSingleLine == true)))
                 {
                     // Whole-record regex with no condition: the gathered record is matched with
                     // Singleline so "." also crosses line breaks.
@@ -418,11 +418,8 @@ namespace meedit60
                                     {
                                     bool trigger_replace = true;
 
-                                    // With more terms, the result starts false and the chain alone
-                                    // decides. Since OR keeps false and AND overrides, "a OR b"
-                                    // behaves as a plain test on b here.
-                                    if (parts.Length > 1)
-                                        trigger_replace = false;
+                                    // With more terms, the result starts true from the first term
+                                    // and the chain is folded onto it.
 
                                     //Conduct the replacement if
                                     for (int i = 1; i < parts.Length; i++)
@@ -452,8 +449,6 @@ namespace meedit60
                                     {
                                         //Conduct the replacement if
                                         bool trigger_replace = true;
-                                        if (parts.Length > 1)
-                                            trigger_replace = false;
 
                                     for (int i = 1; i < parts.Length; i++)
                                     {
@@ -583,8 +578,6 @@ namespace meedit60
                                     {
                                         //Conduct the replacement if
                                         bool trigger_replace = true;
-                                        if (parts.Length > 1)
-                                            trigger_replace = false;
 
                                     for (int i = 1; i < parts.Length; i++)
                                     {
@@ -686,9 +679,6 @@ namespace meedit60
                                         {
                                         bool trigger_replace = true;
 
-                                        if (parts.Length > 1)
-                                            trigger_replace = false;
-
                                         //Conduct the replacement if
                                         for (int i = 1; i < parts.Length; i++)
                                         {
@@ -717,8 +707,6 @@ namespace meedit60
                                         {
                                             //Conduct the replacement if
                                             bool trigger_replace = true;
-                                            if (parts.Length > 1)
-                                                trigger_replace = false;
 
                                         for (int i = 1; i < parts.Length; i++)
                                         {
@@ -842,8 +830,6 @@ namespace meedit60
                                         {
                                             //Conduct the replacement if
                                             bool trigger_replace = true;
-                                            if (parts.Length > 1)
-                                                trigger_replace = false;
 
                                         for (int i = 1; i < parts.Length; i++)
                                         {
