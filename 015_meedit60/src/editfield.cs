@@ -217,7 +217,7 @@ namespace meedit60
                             else if (sFind.Length == 0)
                             {
 
-                                if (sTemp.ToLower().StartsWith("=ldr") || sTemp.StartsWith("=000") || ((helpers.IsNumeric(sTemp.Substring(1, 3))) && (Convert.ToInt32(sTemp.Substring(1, 3)) < 10)))
+                                if (sTemp.ToLower().StartsWith("=ldr") || sTemp.StartsWith("=000") || ((sTemp.Length > 3) && (helpers.IsNumeric(sTemp.Substring(1, 3))) && (Convert.ToInt32(sTemp.Substring(1, 3)) < 10)))
                                 {
                                     strRecord = sHeader + sFieldLine.Substring(0, iStart) + sReplace + sFieldLine.Substring(iStart + iLength);
                                 }
@@ -288,14 +288,13 @@ namespace meedit60
                                         }
                                         else
                                         {
-                                            // With a slice, only that slice is lowercased and
-                                            // replaced, so text in it that does not match also
-                                            // comes out in lower case. The whole line then counts
-                                            // as one change.
+                                            // With a slice, matches inside that slice are
+                                            // replaced regardless of case. The whole line then
+                                            // counts as one change.
                                             iStrLen = sFieldLine.Substring(iStart, iLength).ToLower().IndexOf(sFind.ToLower());
                                             if (iStrLen > -1)
                                             {
-                                                strRecord = sFieldLine.Substring(0, iStart) + sFieldLine.Substring(iStart, iLength).ToLower().Replace(sFind.ToLower(), sReplace) + sFieldLine.Substring(iStart + iLength);
+                                                strRecord = sFieldLine.Substring(0, iStart) + Regex.Replace(sFieldLine.Substring(iStart, iLength), Regex.Escape(sFind), sReplace.Replace("$", "$$"), RegexOptions.IgnoreCase) + sFieldLine.Substring(iStart + iLength);
                                                 sFieldLine = "";
                                                 helpers.LogString(mytransID.ToString(), strLine, strRecord, "Edit Field");
                                                 lCount += 1;
@@ -428,9 +427,9 @@ namespace meedit60
 
 
                                                     int localcount = 0;
-                                                    // The case-helper path here works on the whole field
-                                                    // text rather than the slice.
-                                                    strRecord = helpers.specialRegExtensions(sFieldLine, sFind, sReplace, out localcount);
+                                                    // The case-helper path here works on the slice only,
+                                                    // keeping the text around it.
+                                                    strRecord = sFieldLine.Substring(0, iStart) + helpers.specialRegExtensions(sFieldLine.Substring(iStart, iLength), sFind, sReplace, out localcount) + sFieldLine.Substring(iStart + iLength);
                                                     lCount += localcount;
                                                 }
                                                 strRecord = sHeader + strRecord;
@@ -489,7 +488,7 @@ namespace meedit60
         public String Copy_Fields(ref string sSource, ref string[] sargs, ref string sFind, out int lCount, bool isFile = true)
         {
             lCount = 0;
-            if (sargs.Length < 3)
+            if (sargs.Length < 5)
             {
                 return "";
             }
@@ -648,13 +647,12 @@ namespace meedit60
                                     {
                                         if (helpers.IsNumeric(sCopyField.Substring(1, 3)) && Convert.ToInt32(sCopyField.Substring(1, 3)) < 10)
                                         {
-                                            // In this no-preserve branch for control fields, no
-                                            // line break is inserted, so the copy is joined onto
-                                            // the original line.
+                                            // In this no-preserve branch for control fields, the
+                                            // copy is written on its own line after the original.
                                             if (sNewField.IndexOf("$") > -1)
-                                                strLine = strLine + "=" + sNewField.Substring(1, 3) + "  \\\\" + sNewField.Substring(4) + strLine.Substring(6);
+                                                strLine = strLine + Environment.NewLine + "=" + sNewField.Substring(1, 3) + "  \\\\" + sNewField.Substring(4) + strLine.Substring(6);
                                             else
-                                                strLine = strLine + "=" + sNewField.Substring(1, 3) + "  \\\\" + "$a" + strLine.Substring(6);
+                                                strLine = strLine + Environment.NewLine + "=" + sNewField.Substring(1, 3) + "  \\\\" + "$a" + strLine.Substring(6);
                                         }
                                         else
                                         {
@@ -688,9 +686,9 @@ namespace meedit60
                                         if (helpers.IsNumeric(sCopyField.Substring(1, 3)) && Convert.ToInt32(sCopyField.Substring(1, 3)) < 10)
                                         {
                                             if (sNewField.IndexOf("$") > -1)
-                                                strLine = strLine + "=" + sNewField.Substring(1, 3) + "  \\\\" + sNewField.Substring(4) + Regex.Replace(strLine.Substring(6), sFind, regexVal);
+                                                strLine = strLine + Environment.NewLine + "=" + sNewField.Substring(1, 3) + "  \\\\" + sNewField.Substring(4) + Regex.Replace(strLine.Substring(6), sFind, regexVal);
                                             else
-                                                strLine = strLine + "=" + sNewField.Substring(1, 3) + "  " + Regex.Replace(strLine.Substring(6), sFind, regexVal);
+                                                strLine = strLine + Environment.NewLine + "=" + sNewField.Substring(1, 3) + "  " + Regex.Replace(strLine.Substring(6), sFind, regexVal);
                                         }
                                         else
                                         {
