@@ -107,11 +107,11 @@ namespace xmleditor
 
             str_file = helpers.SaveFile(Environment.GetFolderPath(Environment.SpecialFolder.Desktop), "XML File (*.xml)|*.xml|XSLT File (*.xsl, *.xslt)|*.xsl*|All Files (*.*)|*.*", "xml", "Save As");
 
-            // Save As does not update sLoaded_File, so a later plain Save still writes to the file
-            // that was opened, not to the new path.
+            // Save As updates sLoaded_File, so a later plain Save writes to the new path.
             if (!String.IsNullOrEmpty(str_file))
             {
                 this.textEditorControl1.SaveFile(str_file);
+                sLoaded_File = str_file;
                 text_changed = false;
             }
         }
@@ -162,10 +162,11 @@ namespace xmleditor
                 DialogResult d = MessageBox.Show("File has changed.  Would you like to save changes?", "Save Changes", MessageBoxButtons.YesNoCancel);
 
                 // On Yes the form closes after saving. If the save goes through Save As and that
-                // dialog is cancelled, the close still goes ahead.
+                // dialog is cancelled, the form stays open.
                 if (d == DialogResult.Yes)
                 {
                     saveToolStripMenuItem_Click(this, new EventArgs());
+                    e.Cancel = text_changed;
                     return;
                 }
                 // Only Cancel keeps the form open. No discards the changes and the form closes.
@@ -452,9 +453,12 @@ namespace xmleditor
 
                 if (d == DialogResult.Yes)
                 {
-                    // After Yes the buffer is cleared even if the save dialog was cancelled, so
-                    // those edits are lost.
+                    // After Yes the buffer is kept if the save dialog was cancelled.
                     saveToolStripMenuItem_Click(this, new EventArgs());
+                    if (text_changed)
+                    {
+                        return;
+                    }
                 }
                 else if (d == DialogResult.Cancel)
                 {
