@@ -492,6 +492,8 @@ namespace ftpbrowseDialog
 		{
 			// helpers.filename is not cleared, so closing without selecting returns the previous
 			// value.
+			if (helpers.g_FTPDialog == null)
+				return null;
 			helpers.g_FTPDialog.ShowDialog();
 			return helpers.filename;
 		}
@@ -602,6 +604,9 @@ namespace ftpbrowseDialog
 										}
 										catch
 										{
+											fileStream.Close();
+											System.IO.File.Delete(localfilePath);
+											throw;
 										}
 
 										fileStream.Close();
@@ -655,6 +660,11 @@ namespace ftpbrowseDialog
 						}
 
 						var matches = GetMatchingRegex(line);
+						if (matches == null)
+						{
+							continue;
+						}
+
 						string fileitem = matches.Groups["name"].Value;
 						string dirItem = matches.Groups["dir"].Value;
 						string localfilePath = System.IO.Path.Combine(localPath, fileitem);
@@ -677,7 +687,8 @@ namespace ftpbrowseDialog
 									System.IO.Directory.CreateDirectory(localfilePath);
 								}
 
-								DownloadFtpDirectory(sourceFilePath + "/", extension, localfilePath, subdirectory);
+								if (!DownloadFtpDirectory(sourceFilePath + "/", extension, localfilePath, subdirectory))
+									return false;
 							}
 							else
 							{
@@ -704,6 +715,8 @@ namespace ftpbrowseDialog
 											}
 											catch
 											{
+												System.IO.File.Delete(localfilePath);
+												throw;
 											}
 										}
 									}
