@@ -407,7 +407,7 @@ namespace cyravik.Workflow.AppendZUGFeRDAction
                         // The rate has its "%" removed before parsing, so "19%" becomes 19. A rate
                         // of 0 is tagged with category E, and any other rate with S. The same rule
                         // is repeated for slots 2 and 3.
-                        if (properties.SingleOrDefault(y => y.FieldName == "TAXRATE1").FieldValue != null || properties.SingleOrDefault(y => y.FieldName == "NET1").FieldValue != null)
+                        if (properties.SingleOrDefault(y => y.FieldName == "TAXRATE1").FieldValue != null && properties.SingleOrDefault(y => y.FieldName == "NET1").FieldValue != null)
                         {
                             var adc_tax_1_percent = properties.SingleOrDefault(y => y.FieldName == "TAXRATE1").FieldValue.ToString().Replace("%", "");
                             var adc_tax_1_net = properties.SingleOrDefault(y => y.FieldName == "NET1").FieldValue.ToString();
@@ -420,7 +420,7 @@ namespace cyravik.Workflow.AppendZUGFeRDAction
                             });
                         }
 
-                        if (properties.SingleOrDefault(y => y.FieldName == "TAXRATE2").FieldValue != null || properties.SingleOrDefault(y => y.FieldName == "NET2").FieldValue != null)
+                        if (properties.SingleOrDefault(y => y.FieldName == "TAXRATE2").FieldValue != null && properties.SingleOrDefault(y => y.FieldName == "NET2").FieldValue != null)
                         {
                             var adc_tax_2_percent = properties.SingleOrDefault(y => y.FieldName == "TAXRATE2").FieldValue.ToString().Replace("%", "");
                             var adc_tax_2_net = properties.SingleOrDefault(y => y.FieldName == "NET2").FieldValue.ToString();
@@ -435,7 +435,7 @@ namespace cyravik.Workflow.AppendZUGFeRDAction
 
 
 
-                        if (properties.SingleOrDefault(y => y.FieldName == "TAXRATE3").FieldValue != null || properties.SingleOrDefault(y => y.FieldName == "NET3").FieldValue != null)
+                        if (properties.SingleOrDefault(y => y.FieldName == "TAXRATE3").FieldValue != null && properties.SingleOrDefault(y => y.FieldName == "NET3").FieldValue != null)
                         {
                             var adc_tax_3_percent = properties.SingleOrDefault(y => y.FieldName == "TAXRATE3").FieldValue.ToString().Replace("%", "");
                             var adc_tax_3_net = properties.SingleOrDefault(y => y.FieldName == "NET3").FieldValue.ToString();
