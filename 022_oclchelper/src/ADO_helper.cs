@@ -84,10 +84,10 @@ namespace oclc_helper
 
         public static string EscapeText(string textToEscape)
         {
-            // Doubles backslashes, then doubles single quotes. For example, O'Brien\X becomes
-            // O''Brien\\X. A null argument throws here.
+            // Doubles single quotes and leaves backslashes as they are. For example, O'Brien\X becomes
+            // O''Brien\X. A null argument throws here.
             if (textToEscape.Contains(@"\"))
-                return textToEscape.Replace(@"\", @"\\").Replace("'", "''");
+                return textToEscape.Replace("'", "''");
             else
                 return textToEscape.Replace("'", "''");
         }
