@@ -50,7 +50,10 @@ namespace IxveNor.Client
             // The blank check keeps an unset pin from matching a certificate without the
             // extension. A pin match accepts the certificate even when chain or name errors were
             // reported.
-            if (!string.IsNullOrWhiteSpace(AcceptableSubjectKeyIdentifier) && AcceptableSubjectKeyIdentifier == ReceivedSubjectKeyIdentifier)
+            // The received identifier must also equal the one computed from the certificate's own
+            // public key.
+            if (!string.IsNullOrWhiteSpace(AcceptableSubjectKeyIdentifier) && AcceptableSubjectKeyIdentifier == ReceivedSubjectKeyIdentifier
+                && ReceivedSubjectKeyIdentifier == new X509SubjectKeyIdentifierExtension(certificate.PublicKey, false).SubjectKeyIdentifier)
             {
                 return true;
             }
