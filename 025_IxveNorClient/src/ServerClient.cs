@@ -4055,8 +4055,8 @@ namespace IxveNor.Client
             }
             catch
             {
-                // A failed build disposes any cached client, but the field is not cleared.
-                _httpClient?.Dispose();
+                // A failed build releases any cached client, so the next request builds a new one.
+                ReleaseClientAndHandler();
                 throw;
             }
         }
