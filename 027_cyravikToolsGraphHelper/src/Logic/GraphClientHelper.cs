@@ -15,10 +15,10 @@ namespace cyravik.Tools.GraphHelper.Logic
     public class GraphClientHelper
     {
         /// <summary>
-        /// Static, so every instance shares the client built last and any instance may use it once
-        /// one was initialized.
+        /// Per instance, so each helper uses the client built from its own connection info once
+        /// it was initialized.
         /// </summary>
-        private static GraphServiceClient _graphClient;
+        private GraphServiceClient _graphClient;
         private GraphApplicationConnectionInfo _connectionInfo = null;
         private Uri _azureAuthority = null;
                 
@@ -104,8 +104,8 @@ namespace cyravik.Tools.GraphHelper.Logic
                 var messages = await _graphClient.Users[userId].MailFolders[folder.Id].Messages.Request().Select(m => new { m.Id, m.ToRecipients, m.CcRecipients, m.From, m.HasAttachments, m.SentDateTime, m.ReceivedDateTime, m.Subject }).Top(batchSize).OrderBy("ReceivedDateTime DESC").GetAsync();
                 foreach (var element in messages)
                 {
-                    // Assumes From is present; a message without a sender would throw here.
-                    var fromAddress = new AzureMailAddress() { Address = element.From.EmailAddress.Address, DisplayName = element.From.EmailAddress.Name };
+                    // A message without a sender gets an address whose fields are null.
+                    var fromAddress = new AzureMailAddress() { Address = element.From?.EmailAddress?.Address, DisplayName = element.From?.EmailAddress?.Name };
 
                     var toList = new List<AzureMailAddress>();
                     foreach (var toRecipient in element.ToRecipients)
