@@ -21,7 +21,7 @@ namespace cmarcedit
         static bool IsMARC(string sSource)
         {
             char[] i = new char[1024];
-            System.IO.FileStream fs = new System.IO.FileStream(sSource, System.IO.FileMode.Open);
+            System.IO.FileStream fs = new System.IO.FileStream(sSource, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
             System.IO.StreamReader sr = new System.IO.StreamReader(fs, System.Text.Encoding.GetEncoding(1252));
 
             sr.Read(i, 0, 1024);
