@@ -2476,7 +2476,7 @@ namespace MarcEdit
     public bool IsMARC(string sSource)
     {
       char[] strBuffer = new char[1024];
-      FileStream oStream = new FileStream(sSource, FileMode.Open);
+      FileStream oStream = new FileStream(sSource, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
       StreamReader oReader = new StreamReader(oStream, System.Text.Encoding.GetEncoding(1252));
 
       oReader.Read(strBuffer, 0, 1024);
