@@ -65,6 +65,18 @@ namespace GraphMailbox.Tests
         }
 
         [Fact]
+        public async Task A_mail_without_a_sender_is_listed()
+        {
+            var drafts = Directory.CreateDirectory(Path.Combine(_root, User, "Drafts")).FullName;
+            File.WriteAllText(Path.Combine(drafts, "d.eml"), "To: bob@example.com\r\nSubject: Draft\r\nDate: 1 Dec 2026 08:00:00 +0000\r\n\r\nHello\r\n");
+
+            var result = await _helper.FetchMailFolderContents(User, "Drafts", 10, false);
+
+            Assert.Equal("Draft", Assert.Single(result.Elements).Subject);
+            Assert.Null(result.Elements[0].From.Address);
+        }
+
+        [Fact]
         public async Task Other_folders_are_found_by_display_name()
         {
             WriteMail(Directory.CreateDirectory(Path.Combine(_root, User, "O'Neil")).FullName, "x.eml", "Hi", "1 Dec 2026 08:00:00 +0000");
