@@ -86,6 +86,17 @@ namespace marcvalidator.Tests
         }
 
         [Fact]
+        public void Validate_Tags_flags_bytes_of_a_binary_record_that_are_not_UTF8()
+        {
+            string source = Path.GetTempFileName();
+            File.WriteAllText(source, Marc("001rec1", "24510\u001faCaf\u00e9", "260  \u001faParis"), Latin);
+
+            string report = File.ReadAllText(new Validator().Validate_Tags(Rules(), source, true, out int err));
+
+            Assert.Contains("245-Invalid UTF8 Characters Detected", report);
+        }
+
+        [Fact]
         public void CheckFile_writes_the_clean_and_the_error_records_apart()
         {
             string good = Marc("001rec1", "24510\u001faGood title");
