@@ -71,6 +71,8 @@ namespace MarcEdit
 					//This is an upgrade
 					f.LoadProfile(name_and_path);
 				}
+				WatchName = string.Empty;
+				Watchfile = string.Empty;
 				f.ShowDialog();
 
 				// The row is replaced only when the dialog has set both a name and a file.
