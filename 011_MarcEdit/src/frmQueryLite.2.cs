@@ -665,13 +665,16 @@ namespace MarcEdit
             cglobal.cxmlini.BatchGetSettings(cglobal.mglobal.MEBatchPath(), "config", "title", "245", ref title);
 
             // With auto-detect on, the saved proxy setting is ignored and the system proxy for the
-            // host is used. If the host cannot be parsed as a URI, no proxy is set. When no proxy
-            // applies, GetProxy normally returns the host itself, which is still set as the proxy.
+            // host is used. A host without a scheme is read as an http address; if it still cannot
+            // be parsed as a URI, no proxy is set. When no proxy applies, GetProxy returns the host
+            // itself, and then no proxy is set either.
             if (auto_detect == "1")
             {
                 try
                 {
-                    proxy = WebRequest.DefaultWebProxy.GetProxy(new Uri(_DB.Host)).AbsoluteUri;
+                    Uri target_uri = new Uri(_DB.Host.Contains("://") ? _DB.Host : "http://" + _DB.Host);
+                    Uri proxy_uri = WebRequest.DefaultWebProxy.GetProxy(target_uri);
+                    proxy = proxy_uri != null && proxy_uri != target_uri ? proxy_uri.AbsoluteUri : null;
                 }
                 catch
                 {
