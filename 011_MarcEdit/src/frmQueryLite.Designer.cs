@@ -13,7 +13,7 @@ namespace MarcEdit {
         string strEncode = cmd_encoding.Text;
         _record = null;
         if (strEncode != "" && strEncode.ToLower() != "marc8" && strEncode.ToLower() != "utf8") {
-            if (!cglobal.mglobal.IsNumeric(strEncode, "the selected number isn't a valid integer")) {
+            if (!cglobal.mglobal.IsNumeric(strEncode, "the selected number isn't a valid integer") && strEncode.IndexOf("(") > 0) {
                 strEncode = strEncode.Substring(0, strEncode.IndexOf("(") - 1).Trim();
             }
         } else if (strEncode.ToLower() == "marc8") {
