@@ -866,8 +866,7 @@ namespace MarcEdit
 
                 // A purely numeric entry is saved as it is. Otherwise the text before " (" is
                 // kept. For example, "iso8859-1 (28591)" has "(" at index 10, so Substring(0, 9)
-                // gives "iso8859-1". This branch expects a "(" with at least one character before
-                // it.
+                // gives "iso8859-1". An entry without a "(" is saved whole.
                 if (cglobal.mglobal.IsNumeric(sEncoding, ""))
                 {
                     cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(),
@@ -878,7 +877,8 @@ namespace MarcEdit
                 else  //Pull the encoding name
                 {
                     //iso8859-1 (28591)
-                    sEncoding = sEncoding.Substring(0, sEncoding.IndexOf("(") - 1).Trim();
+                    if (sEncoding.IndexOf("(") > 0)
+                        sEncoding = sEncoding.Substring(0, sEncoding.IndexOf("(") - 1).Trim();
                     cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(),
                                                      "settings",
                                                      "defaultencoding",
