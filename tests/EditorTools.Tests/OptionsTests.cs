@@ -35,6 +35,26 @@ namespace MarcEdit.Tests
             });
         }
 
+        // Main Window: with eight counted start-window tools and one more ticked, OK saves the first eight.
+        [Fact]
+        public void Ok_saves_the_first_eight_ticked_start_window_tools()
+        {
+            Editor.OnUi(() =>
+            {
+                OpenAndOk(frm =>
+                {
+                    foreach (var f in typeof(frmOptions).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Public))
+                        if (f.FieldType == typeof(CheckBox) && (f.Name.StartsWith("ckstart_") || f.Name.StartsWith("ck_start_") || f.Name == "ck_ExtractSelected"))
+                            ((CheckBox)f.GetValue(frm)).Checked = false;
+                    foreach (var name in new[] { "ckstart_delimited", "ckstart_OpenRefine", "ckstart_Explorer", "ckstart_Harvester", "ckstart_Z3950", "ckstart_Join", "ckstart_Split", "ckstart_Merge", "ck_start_hexeditor" })
+                        Editor.Field<CheckBox>(frm, name).Checked = true;
+                });
+                string value = "";
+                cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "startwindow", "UserDefined8", "", ref value);
+                Assert.StartsWith("Merge\t", value);
+            });
+        }
+
         // Configure Watcher: a watcher scheduled for a time of day opens as scheduled at that time, and OK keeps it.
         [Fact]
         public void Ok_keeps_a_scheduled_watcher()
