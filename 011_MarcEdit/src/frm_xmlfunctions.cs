@@ -23,10 +23,13 @@ namespace MarcEdit
         }
 
         /// <summary>
-        /// Any key pressed on a focused checkbox flips its state, not only the space bar.
+        /// Any key pressed on a focused checkbox flips its state; the space bar is left to the
+        /// checkbox, which flips itself.
         /// </summary>
         private void CheckBox_KeyPress(object sender, KeyPressEventArgs e)
         {
+            if (e.KeyChar == ' ')
+                return;
             bool val = ((CheckBox)sender).Checked;
             ((CheckBox)sender).Checked = !val;
         }
