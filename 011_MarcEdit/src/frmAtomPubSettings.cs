@@ -98,10 +98,13 @@ public class frmAtomPubSettings : Form
   }
   
   /// <summary>
-  /// Any key pressed while the box has focus flips its checked state.
+  /// Any key pressed while the box has focus flips its checked state; the space bar is left to
+  /// the box, which flips itself.
   /// </summary>
   private void CheckBox_KeyPress(Object sender, KeyPressEventArgs e)
   {
+    if (e.KeyChar == ' ')
+      return;
     bool boolChecked = ((CheckBox)sender).Checked;
     ((CheckBox)sender).Checked = !boolChecked;
   }
