@@ -339,7 +339,7 @@ namespace marcvalidator
             string Badfile = System.IO.Path.GetTempFileName();
 
             //Create a few streams
-            Stream SourceFile = new FileStream(sSource, FileMode.Open);
+            Stream SourceFile = new FileStream(sSource, FileMode.Open, FileAccess.Read);
             StreamReader objReader = new StreamReader(SourceFile, Encoding.GetEncoding(1252));
             StreamWriter objWriter = new StreamWriter(sGCS, false, Encoding.GetEncoding(1252));
             StreamWriter badWriter = new StreamWriter(Badfile, false, Encoding.GetEncoding(1252));
