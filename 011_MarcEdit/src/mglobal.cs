@@ -4048,7 +4048,7 @@ namespace MarcEdit
       else
       {
         Process p = new Process();
-        p.StartInfo.Arguments = file == null ? spath : spath + " " + file;
+        p.StartInfo.Arguments = file == null ? "\"" + spath + "\"" : "\"" + spath + "\" " + file;
         p.StartInfo.FileName = cglobal.MonoPath;
         p.StartInfo.UseShellExecute = true;
         p.Start();
