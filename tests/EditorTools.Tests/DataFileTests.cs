@@ -81,6 +81,40 @@ namespace MarcEdit.Tests
             });
         }
 
+        // XML Functions window with a function list file that does not exist yet: the first function saved makes it.
+        [Fact]
+        public void Xml_function_list_saves_the_first_function_to_a_new_list()
+        {
+            Editor.OnUi(() =>
+            {
+                string list = "functions_" + Guid.NewGuid().ToString("N") + ".dat";
+                cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(), "configs", "xml_function_list", list);
+                Exception error = null;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (s, e) =>
+                {
+                    var frm = Application.OpenForms.OfType<frm_xmlfunctions>().FirstOrDefault();
+                    if (frm == null) return;
+                    timer.Stop();
+                    Editor.Field<TextBox>(frm, "txtFunctionName").Text = "MARC21XML=>Copy";
+                    Editor.Field<TextBox>(frm, "txtXSLTPath").Text = "copy.xsl";
+                    Editor.Field<ComboBox>(frm, "cmbOriginalFormat").SelectedIndex = 1;
+                    Editor.Field<ComboBox>(frm, "cmbFinalFormat").SelectedIndex = 2;
+                    try { Editor.Click(frm, "cmdSave_Click"); }
+                    catch (Exception ex) { error = ex; frm.Close(); }
+                };
+                timer.Start();
+                using (var main = new Form())
+                {
+                    main.Show();
+                    new frm_xmlfunctions().ShowDialog(main);
+                }
+                Assert.Null(error);
+                string[] lines = File.ReadAllLines(cglobal.mglobal.ConfigDataPath() + list);
+                Assert.StartsWith("MARC21XML=>Copy\tcopy.xsl\t1\t2", Assert.Single(lines));
+            });
+        }
+
         // RDA Helper from the main window on a file: the shipped abbreviations are spelled out.
         [Fact]
         public void Rda_helper_spells_out_the_shipped_abbreviations()
