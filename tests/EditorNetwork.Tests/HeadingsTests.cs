@@ -49,5 +49,25 @@ namespace EditorNetwork.Tests
             Assert.Contains("=650  \\0$aCookery.$0http://127.0.0.1:18942/authorities/subjects/sh85031903", lines);
             Assert.Contains("=100  1\\$aNobody, Nemo.", lines);
         }
+
+        // Generate LCSH on a MARC text file that ends with a field line, not a blank line: a record without a call
+        // number is written as it came, its last field included.
+        [Fact]
+        public void Generated_subjects_file_keeps_the_last_field_of_the_source()
+        {
+            string src = Path.Combine(Editor.Root, "lcsh.mrk"), dst = Path.Combine(Editor.Root, "lcsh_out.mrk");
+            File.WriteAllText(src, "=LDR  00000nam  2200000 a 4500\r\n=245  10$aA tramp abroad.\r\n=500  \\\\$aLast note.\r\n", Editor.Utf8);
+            Editor.Run(() =>
+            {
+                using (var form = new frmGenerateLCSH())
+                {
+                    form.Show();
+                    Editor.Field<TextBox>(form, "txt_Source").Text = src;
+                    Editor.Field<TextBox>(form, "txtDest").Text = dst;
+                    Editor.Call(form, "button1_Click", form, EventArgs.Empty);
+                }
+            });
+            Assert.Contains("=500  \\\\$aLast note.", File.ReadAllLines(dst));
+        }
     }
 }
