@@ -1333,10 +1333,12 @@ namespace MarcEdit
                 {
                     inA = sr.ReadLine();
                     // Records are numbered from 0 in file order to match linkIndex from the
-                    // validation pass. The last line of the file closes a record without being
-                    // added to it.
+                    // validation pass. The last line of the file is added to its record and
+                    // closes it.
                     if (inA.Trim().Length == 0 || sr.Peek() == -1)
                     {
+                        if (inA.Trim().Length != 0)
+                            lineA = lineA + inA + Environment.NewLine;
                         if (lineA.Length > 0)
                         {
                             // Only whole records whose number was flagged are written. Their lines
