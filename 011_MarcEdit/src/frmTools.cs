@@ -1393,8 +1393,10 @@ public class frmTools : Form
                             break;
                         }
 
-                        while (rdfReader.Read())
+                        bool skipRead = false;
+                        while (skipRead || rdfReader.Read())
                         {
+                            skipRead = false;
                             if (rdfReader.NodeType == XmlNodeType.Element)
                             {
                                 // Works and Instances are matched by their rdf:about value with
@@ -1412,6 +1414,7 @@ public class frmTools : Form
 
                                     // Read the xml 
                                     string workXml = rdfReader.ReadOuterXml();
+                                    skipRead = true;
 
                                     if (Instances.ContainsKey(id))
                                     {
@@ -1439,6 +1442,7 @@ public class frmTools : Form
 
                                     // Read the xml 
                                     string instanceXml = rdfReader.ReadOuterXml();
+                                    skipRead = true;
 
                                     if (Works.ContainsKey(id))
                                     {
