@@ -328,7 +328,7 @@ namespace MarcEdit
                     // "3|" becomes 3 and 0.
                     if (position[0] == "")
                         position[0] = "0";
-                    if (position[1] == "")
+                    if (position.Length > 1 && position[1] == "")
                         position[1] = "0";
                     if (stype.ToLower() == "subfield_edit")
                         objEdit.PopulateSubfieldReplace(sSubfield, eSubfield, Field, sData, Convert.ToInt32(position[0]), Convert.ToInt32(position[1]), false);
@@ -352,7 +352,7 @@ namespace MarcEdit
                                 positions[1] = "0";
                         }
 
-                        objEdit.PopulateSubfieldRemove(sSubfield, eSubfield, Field, Convert.ToInt32(positions[0]), Convert.ToInt32(positions[1]), false);
+                        objEdit.PopulateSubfieldRemove(sSubfield, eSubfield, Field, Convert.ToInt32(positions[0]), positions.Length > 1 ? Convert.ToInt32(positions[1]) : 0, false);
                     }
                 }
 
