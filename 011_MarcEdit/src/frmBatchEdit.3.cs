@@ -739,10 +739,12 @@ namespace MarcEdit
 						ck_A_not_present.Checked = false;
 						ck_last.Checked = false;
 						// In mode 106, a bDup wrapped in slashes, such as "/^a/", is treated as a
-						// regular expression.
-						if (bDup.StartsWith("/") && bDup.EndsWith("/"))
+						// regular expression. The box gets the bare pattern, as the Add click
+						// wraps it again.
+						if (bDup.Length > 1 && bDup.StartsWith("/") && bDup.EndsWith("/"))
 						{
 							ck_A_regular_Expression.Checked = true;
+							bDup = bDup.Substring(1, bDup.Length - 2);
 						}
 
 						txt_Find_Add.Text = bDup;
