@@ -42,6 +42,30 @@ namespace MarcEdit.Tests
             });
         }
 
+        // Character Conversion MARC-8 -> a Windows code page: every record comes through, its leader no longer marked UTF-8.
+        [Fact]
+        public void Convert_marc8_file_to_a_code_page()
+        {
+            Editor.OnUi(() =>
+            {
+                string dir = Editor.NewDir();
+                string marc8 = Editor.MakeMarc(dir, "m8", "=LDR  00000nam a2200000Ia 4500\r\n=001  r1\r\n=245  10$aCaf\u00e9 society\r\n", 3);
+                string latin = Path.Combine(dir, "cp.mrc");
+                using (var frm = new frmCharacterConversions())
+                {
+                    Text(frm, "txtSource", marc8);
+                    Text(frm, "txtDest", latin);
+                    Editor.Field<ComboBox>(frm, "cmd_encoding").Text = "MARC8";
+                    Editor.Field<ComboBox>(frm, "cmbfinal").Text = "1252";
+                    Editor.Click(frm, "cmdOK_Click");
+                }
+                string converted = File.ReadAllText(latin, Encoding.GetEncoding(1252));
+                Assert.Equal(' ', converted[9]);
+                Assert.Contains("\u001faCaf", converted);
+                Assert.Contains(" society\u001e\u001d", converted);
+            });
+        }
+
         // MARC Validator window, "validate against rules": a repeated non-repeatable field is reported.
         [Fact]
         public void Validator_window_reports_rule_violations()
