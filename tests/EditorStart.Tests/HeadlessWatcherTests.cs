@@ -80,6 +80,44 @@ namespace EditorStart.Tests
             Assert.Contains("=500  \\\\$aNote added", saved);
         }
 
+        // A file the watcher's task leaves unchanged (here its task file lists no steps) gets no output, and the
+        // file itself is kept: moved to "_originals" like every file the watcher has taken.
+        [Fact]
+        public void Headless_watcher_keeps_a_file_its_task_did_not_change()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "mewatchkeep_" + Guid.NewGuid().ToString("N"));
+            string user = Path.Combine(root, "marcedit75");
+            string configs = Path.Combine(user, "configs");
+            string watch = Path.Combine(root, "watch");
+            string output = Path.Combine(root, "out");
+            foreach (string d in new[] { configs, Path.Combine(user, "macros"), watch, output })
+                Directory.CreateDirectory(d);
+            File.WriteAllText(Path.Combine(configs, "config.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><appsettings><default><firstrun>false</firstrun></default>" +
+                "<settings><autoupdate>0</autoupdate><check4settingsonline>0</check4settingsonline></settings></appsettings>", Utf8);
+            File.WriteAllText(Path.Combine(user, "macros", "empty.txt"), "", Utf8);
+            string profile = Path.Combine(configs, "watcher_w1.txt");
+            File.WriteAllText(profile, "name: w1\nfolder: " + watch + "\nsubfolders: False\nfilenames: .mrk\npattern: False\n" +
+                "output: " + output + "\nprocesses:\nTASK_LIST\tempty\tempty.txt\n", Utf8);
+            File.WriteAllText(Path.Combine(configs, "_watchers.txt"), "w1\t" + profile + "\n", Utf8);
+            string record = "=LDR  00000nam  2200000Ia 4500\r\n=001  rec1\r\n=245  10$aFirst title\r\n\r\n";
+            File.WriteAllText(Path.Combine(watch, "in.mrk"), record, Utf8);
+
+            string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", root);
+            try
+            {
+                Assert.Null(RunOneWatchCycle());
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+            }
+
+            Assert.Empty(Directory.GetFiles(output));
+            Assert.Equal(record, File.ReadAllText(Path.Combine(watch, "_originals", "in.mrk"), Utf8));
+        }
+
         // Options off / End Watcher: the running "MarcEdit.exe /headless" process is found through the process id
         // it records, and ended; afterwards no watcher counts as running, so the options may start a new one.
         [Fact]
