@@ -96,6 +96,33 @@ namespace MarcEdit.Tests
             });
         }
 
+        // Select MARC Records with the list sorted by its display column: a search of the whole records checks and
+        // exports the record that matched, not the one that now sits in its file position.
+        [Fact]
+        public void Select_by_a_whole_record_search_after_sorting_the_list()
+        {
+            Editor.OnUi(() =>
+            {
+                string dir = Editor.NewDir();
+                string mrc = Editor.MakeMarc(dir, "in", Editor.Mrk.Replace("First title", "Zebra").Replace("Second title", "Apple")
+                    .Replace("Third title", "Mango"));
+                string picked = Path.Combine(dir, "picked.mrk");
+                using (var select = new frmSelectMARCRecords())
+                {
+                    select.Show();
+                    Text(select, "txtSource", mrc);
+                    Editor.Click(select, "cmdImport_Click");
+                    Editor.Click(select, "lstItems_ColumnClick", new ColumnClickEventArgs(1));
+                    Editor.Field<CheckBox>(select, "ck_find_all").Checked = true;
+                    Text(select, "txt_Find", "rec3");
+                    Editor.Click(select, "cmdFind_Click");
+                    Editor.FileNames.Enqueue(picked);
+                    Editor.Click(select, "cmdExport_Click");
+                }
+                Assert.Equal(new[] { "=001  rec3" }, File.ReadAllLines(picked).Where(l => l.StartsWith("=001")).ToArray());
+            });
+        }
+
         // Deduplicate on the 020, keeping the first record of each match.
         [Fact]
         public void Dedup_removes_later_records_with_the_same_020()
