@@ -334,6 +334,33 @@ namespace MarcEdit.Tests
             Assert.Single(saved, l => l.StartsWith("=880"));
         }
 
+        // Edit > Transfer Fields from the first record into the record with 001 "rec2": the field goes in before the
+        // target's higher tag, and the other records stay as they were.
+        [Fact]
+        public void Transfer_fields_copies_a_field_into_the_target_record_and_keeps_the_others()
+        {
+            string file = Records("two.mrk", 2);
+            File.WriteAllText(file, File.ReadAllText(file, Utf8).Replace("=001  rec1\r\n", "=001  rec1\r\n=100  1\\$aAuthor, A.\r\n"), Utf8);
+            RunEditor(file, ed =>
+            {
+                var ok = new System.Windows.Forms.Timer { Interval = 200 }; // answers the window's message boxes
+                ok.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList().ForEach(f => f.Close());
+                ok.Start();
+                ((RichTextBox)Get(ed, "rtxt_Edit")).SelectionStart = 0;
+                Click(ed, "mnucEditMenuTransferFields_Click");
+                var frm = Opened<frmtransferfields>();
+                Set(frm, "txt_transfer_001", "rec2");
+                Set(frm, "txt_transfer_fields", "=100");
+                Click(frm, "button1_Click");
+                ok.Stop();
+                Click(ed, "mnuFileSave_Click");
+            });
+
+            string[] saved = File.ReadAllLines(file, Utf8).Where(l => l.Length > 0).ToArray();
+            Assert.Equal(new[] { "=LDR  00000nam  2200000Ia 4500", "=001  rec1", "=100  1\\$aAuthor, A.", "=245  10$aTitle number 1",
+                "=LDR  00000nam  2200000Ia 4500", "=001  rec2", "=100  1\\$aAuthor, A.", "=245  10$aTitle number 2" }, saved);
+        }
+
         [Fact]
         public void Bundled_plugins_listed_by_the_plugin_manager_get_their_menu_names()
         {
