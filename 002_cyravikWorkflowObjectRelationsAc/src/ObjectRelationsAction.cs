@@ -138,7 +138,7 @@ namespace cyravik.Workflow.ObjectRelationsAction
 
                     // Any failure in the relation service reaches the catch block, so the success
                     // message below is logged only after this call returns.
-                    var apiMethodResult = (SetObjectRelationsResponse)WorkflowActionHost.RunApiMethod<SetObjectRelationsResponse>(apiMethod);
+                    WorkflowActionHost.RunApiMethod<SetObjectRelationsResponse>(apiMethod);
 
                     WorkflowActionHost.Log.InfoFormat(Properties.Resources.SuccessSetObjectRelations, SourceObjectId, string.Join(", ", relatedObjectIdsParsed), LinkComment);
                 }
@@ -153,7 +153,7 @@ namespace cyravik.Workflow.ObjectRelationsAction
                         RelatedObjectIds = relatedObjectIdsParsed,
                     };
 
-                    var apiMethodResult = (DeleteObjectRelationsResponse)WorkflowActionHost.RunApiMethod<DeleteObjectRelationsResponse>(apiMethod);
+                    WorkflowActionHost.RunApiMethod<DeleteObjectRelationsResponse>(apiMethod);
 
                     WorkflowActionHost.Log.InfoFormat(Properties.Resources.SuccessDeleteObjectRelations, SourceObjectId, string.Join(", ", relatedObjectIdsParsed));
                 }
