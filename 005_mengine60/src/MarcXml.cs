@@ -742,7 +742,7 @@ namespace mengine60 {
 
                                     if (tmpOutput.Trim().Length > 0) {
                                         sXSLTError = tmpOutput;
-                                        return -6;
+                                        return mengine60.ERR_XSLT;
                                     } else
                                         return 0;
                                 } catch {
@@ -751,10 +751,10 @@ namespace mengine60 {
                                         myprocess.Close();
                                     }
 
-                                    return -6;
+                                    return mengine60.ERR_XSLT;
                                 }
                             } catch {
-                                return -6;
+                                return mengine60.ERR_XSLT;
                             }
                         }
 
@@ -765,18 +765,18 @@ namespace mengine60 {
                 sXSLTError += e.ToString();
                 targetFile.Close();
                 txtSource.Close();
-                return -6;
+                return mengine60.ERR_XSLT;
             } catch (XsltException e) {
                 sXSLTError = "LineNumber: " + e.LineNumber.ToString() + "\nLine Position: " + e.LinePosition.ToString() + "\n\n";
                 sXSLTError += e.ToString();
                 targetFile.Close();
                 txtSource.Close();
-                return -6;
+                return mengine60.ERR_XSLT;
             } catch (Exception e) {
                 sXSLTError += e.ToString();
                 targetFile.Close();
                 txtSource.Close();
-                return -6;
+                return mengine60.ERR_XSLT;
             }
             return 0;
 
