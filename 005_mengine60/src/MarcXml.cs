@@ -179,7 +179,7 @@ namespace mengine60 {
                     indicator = Convert.ToInt32(Header.Substring(10, 1));
                 }
 
-                Length = Source_String.ToString().IndexOf(((char)0x1E));
+                Length = Source_String.ToString().IndexOf(mengine60.FT);
                 Data = Source_String.ToString().Substring(Length + 1);
                 Source_String.Remove(Length, Source_String.Length - Length);
                 rec_Length = 0;
@@ -201,7 +201,7 @@ namespace mengine60 {
                     }
                 } else {
                     tmpInd = Input_Length.Substring(0, indicator);
-                    if (tmpInd.IndexOf(((char)0x1F)) < 0) {
+                    if (tmpInd.IndexOf(mengine60.SF) < 0) {
                         tmpInd = tmpInd.Replace(" ", "\\");
                         Input_Length = tmpInd + Input_Length.Substring(indicator,
                                         Input_Length.Length - indicator);
@@ -231,7 +231,7 @@ namespace mengine60 {
                         }
                     } else {
                         tmpInd = Input_Length.Substring(0, indicator);
-                        if (tmpInd.IndexOf(((char)0x1F)) < 0) {
+                        if (tmpInd.IndexOf(mengine60.SF) < 0) {
                             tmpInd = tmpInd.Replace(" ", "\\");
                             Input_Length = tmpInd + Input_Length.Substring(indicator,
                                 Input_Length.Length - indicator);
@@ -269,7 +269,7 @@ namespace mengine60 {
                         ReplaceEntities(ConvertUTF8(tmp_Data.Substring(6), custom_encoding)));
                 else
                     tmp_String.Append("<" + mengine60.gstem + "datafield tag=\"" + ReplaceEntities(tmp_Data.Substring(1, 3)) + "\"");
-            } else if (tmp_Data.Substring(6, 2).IndexOf(((char)0x1F)) == 0) {
+            } else if (tmp_Data.Substring(6, 2).IndexOf(mengine60.SF) == 0) {
                 tmp_String.Append("<" + mengine60.gstem + "controlfield tag=\"" + ReplaceEntities(tmp_Data.Substring(1, 3)) +
                     "\">" +
                     ReplaceEntities(ConvertUTF8(tmp_Data.Substring(6), custom_encoding)));
@@ -280,7 +280,7 @@ namespace mengine60 {
             }
 
             //Split the array
-            string[] tmp_Array = tmp_Data.Split(new char[] { (char)0x1F });
+            string[] tmp_Array = tmp_Data.Split(new char[] { mengine60.SF });
 
             if (i >= 10) {
                 for (int n = 1; n < int_ind + 1; n++) {

@@ -70,7 +70,7 @@ namespace mengine60
                     byte[] b = File.ReadAllBytes(f);
                     w.Write(b, 0, b.Length);
                     // Mnemonic text needs a blank line between the last record of one file and the next.
-                    if (b.Length > 0 && b[b.Length - 1] != 0x1D)
+                    if (b.Length > 0 && b[b.Length - 1] != RT)
                     {
                         byte[] nl = RawEncoding.GetBytes(Environment.NewLine + Environment.NewLine);
                         w.Write(nl, 0, nl.Length);
