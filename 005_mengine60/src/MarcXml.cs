@@ -150,12 +150,12 @@ namespace mengine60 {
                             ref string ret_string, System.Text.Encoding custom_encoding = null) {
             int i = 0,
                 Length = 0,
-                Base_Address = 0,
-                rec_Length = 0;
-            string Rec_leader = "".PadRight(3),
+                Field_Start = 0,
+                Dir_Pos = 0;
+            string Field_Tag = "".PadRight(3),
                    Directory = "".PadRight(2),
                    Header = "".PadRight(24),
-                   Input_Length = "",
+                   Field_Data = "",
                    Data = "",
                    tmpInd = "";
             int indicator = 2;
@@ -182,66 +182,66 @@ namespace mengine60 {
                 Length = Source_String.ToString().IndexOf(mengine60.FT);
                 Data = Source_String.ToString().Substring(Length + 1);
                 Source_String.Remove(Length, Source_String.Length - Length);
-                rec_Length = 0;
-                Rec_leader = Source_String.ToString(0, 3);
-                rec_Length += 3;
+                Dir_Pos = 0;
+                Field_Tag = Source_String.ToString(0, 3);
+                Dir_Pos += 3;
 
-                Length = Convert.ToInt32(Source_String.ToString(rec_Length, 4));
-                rec_Length += 4;
+                Length = Convert.ToInt32(Source_String.ToString(Dir_Pos, 4));
+                Dir_Pos += 4;
 
-                Base_Address = Convert.ToInt32(Source_String.ToString(rec_Length, 5));
-                rec_Length += 5;
+                Field_Start = Convert.ToInt32(Source_String.ToString(Dir_Pos, 5));
+                Dir_Pos += 5;
 
-                Input_Length = Data.ToString().Substring(Base_Address, Length - 1);
+                Field_Data = Data.ToString().Substring(Field_Start, Length - 1);
 
-                if (IsNumeric(Rec_leader)) {
-                    if (Convert.ToInt32(Rec_leader) >= 10) {
-                        Input_Length = Input_Length.Substring(0, indicator).Replace(" ", "\\") +
-                                Input_Length.Substring(indicator, Input_Length.Length - indicator);
+                if (IsNumeric(Field_Tag)) {
+                    if (Convert.ToInt32(Field_Tag) >= 10) {
+                        Field_Data = Field_Data.Substring(0, indicator).Replace(" ", "\\") +
+                                Field_Data.Substring(indicator, Field_Data.Length - indicator);
                     }
                 } else {
-                    tmpInd = Input_Length.Substring(0, indicator);
+                    tmpInd = Field_Data.Substring(0, indicator);
                     if (tmpInd.IndexOf(mengine60.SF) < 0) {
                         tmpInd = tmpInd.Replace(" ", "\\");
-                        Input_Length = tmpInd + Input_Length.Substring(indicator,
-                                        Input_Length.Length - indicator);
+                        Field_Data = tmpInd + Field_Data.Substring(indicator,
+                                        Field_Data.Length - indicator);
                     }
                 }
 
-                Input_Length = ProcessRawMARC("=" + Rec_leader + "  " + Input_Length, indicator, custom_encoding);
+                Field_Data = ProcessRawMARC("=" + Field_Tag + "  " + Field_Data, indicator, custom_encoding);
                 tmp_String.Append("<" + mengine60.gstem + "record><" + mengine60.gstem + "leader>" + ReplaceEntities(ConvertUTF8(Header,
-                                     custom_encoding)) + "</" + mengine60.gstem + "leader>\n" + Input_Length + "\n");
+                                     custom_encoding)) + "</" + mengine60.gstem + "leader>\n" + Field_Data + "\n");
 
-                while (rec_Length < Source_String.Length) {
-                    Rec_leader = Source_String.ToString(rec_Length, 3);
-                    rec_Length += 3;
+                while (Dir_Pos < Source_String.Length) {
+                    Field_Tag = Source_String.ToString(Dir_Pos, 3);
+                    Dir_Pos += 3;
 
-                    Length = Convert.ToInt32(Source_String.ToString(rec_Length, 4));
-                    rec_Length += 4;
+                    Length = Convert.ToInt32(Source_String.ToString(Dir_Pos, 4));
+                    Dir_Pos += 4;
 
-                    Base_Address = Convert.ToInt32(Source_String.ToString(rec_Length, 5));
-                    rec_Length += 5;
+                    Field_Start = Convert.ToInt32(Source_String.ToString(Dir_Pos, 5));
+                    Dir_Pos += 5;
 
-                    Input_Length = Data.ToString().Substring(Base_Address, Length - 1);
+                    Field_Data = Data.ToString().Substring(Field_Start, Length - 1);
 
-                    if (IsNumeric(Rec_leader)) {
-                        if (Convert.ToInt32(Rec_leader) >= 10) {
-                            Input_Length = Input_Length.Substring(0, indicator).Replace(" ", "\\") +
-                                Input_Length.Substring(indicator, Input_Length.Length - indicator);
+                    if (IsNumeric(Field_Tag)) {
+                        if (Convert.ToInt32(Field_Tag) >= 10) {
+                            Field_Data = Field_Data.Substring(0, indicator).Replace(" ", "\\") +
+                                Field_Data.Substring(indicator, Field_Data.Length - indicator);
                         }
                     } else {
-                        tmpInd = Input_Length.Substring(0, indicator);
+                        tmpInd = Field_Data.Substring(0, indicator);
                         if (tmpInd.IndexOf(mengine60.SF) < 0) {
                             tmpInd = tmpInd.Replace(" ", "\\");
-                            Input_Length = tmpInd + Input_Length.Substring(indicator,
-                                Input_Length.Length - indicator);
+                            Field_Data = tmpInd + Field_Data.Substring(indicator,
+                                Field_Data.Length - indicator);
                         }
                     }
 
-                    Input_Length = ProcessRawMARC("=" + Rec_leader + "  " +
-                            Input_Length, indicator, custom_encoding);
+                    Field_Data = ProcessRawMARC("=" + Field_Tag + "  " +
+                            Field_Data, indicator, custom_encoding);
 
-                    tmp_String.Append(Input_Length);
+                    tmp_String.Append(Field_Data);
 
                 }
                 tmp_String.Replace("{bsol}", "\\");
