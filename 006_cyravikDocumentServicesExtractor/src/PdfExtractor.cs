@@ -502,9 +502,8 @@ namespace cyravik.DocumentServices.Extractors
             get
             {
                 int p = (int)Environment.OSVersion.Platform;
-                // 4 is PlatformID.Unix and 6 is PlatformID.MacOSX. 128 is the value older Mono
-                // runtimes reported for Unix.
-                return (p == 4) || (p == 6) || (p == 128);
+                // 128 is the value older Mono runtimes reported for Unix.
+                return (p == (int)PlatformID.Unix) || (p == (int)PlatformID.MacOSX) || (p == 128);
             }
         }
 
