@@ -56,7 +56,7 @@ namespace cyravik.DocumentServices.Extractors
                 mailtype = MailType.EML;
 
             MailFileReader mailreader = new MailFileReader(_sourceFileName);
-            clsAttachmentHelper cAttHaelper = new clsAttachmentHelper(this, _availableExtractors);
+            clsAttachmentHelper cAttHelper = new clsAttachmentHelper(this, _availableExtractors);
 
 
             MailProperties mailprop = null;
@@ -100,11 +100,11 @@ namespace cyravik.DocumentServices.Extractors
                         string uniqueTempName = null;
                         try
                         {
-                            FileInfo atfie = new FileInfo(attfile);
-                            string uppperExtension = atfie.Extension.ToUpper();
+                            FileInfo attFileInfo = new FileInfo(attfile);
+                            string upperExtension = attFileInfo.Extension.ToUpper();
                             // Each attachment gets a fresh temp name carrying its own extension,
                             // so the attachment extractor is chosen by that extension.
-                            uniqueTempName = cAttHaelper.GetUniqueFileName(Path.GetTempPath(), uppperExtension);
+                            uniqueTempName = cAttHelper.GetUniqueFileName(Path.GetTempPath(), upperExtension);
                             if (mailtype == MailType.EML)
                             {
                                 mailreader.SaveAttachmentFromEML(i, uniqueTempName);
@@ -117,7 +117,7 @@ namespace cyravik.DocumentServices.Extractors
                             // The attachment name is added before its content so attachments can
                             // also be found by file name.
                             if (File.Exists(uniqueTempName))
-                                sb.Append(attfile + " " + cAttHaelper.GetContentFromAttFile(_systemReferenceId, ObjectId, VersionId, uniqueTempName, uppperExtension));
+                                sb.Append(attfile + " " + cAttHelper.GetContentFromAttFile(_systemReferenceId, ObjectId, VersionId, uniqueTempName, upperExtension));
                         }
                         catch (Exception)
                         {
