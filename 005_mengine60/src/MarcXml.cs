@@ -74,7 +74,6 @@ namespace mengine60 {
 
         public bool XQueryTransform(string sSource, string sDest, string sXQuery,
           string sbaseUri, string sOutput, Hashtable hashvars) {
-            string fw = System.Runtime.InteropServices.RuntimeInformation.FrameworkDescription;
             try {
                 string strParms = "";
                 if (hashvars != null && hashvars.Count > 0) {
@@ -148,8 +147,7 @@ namespace mengine60 {
         //******************************************************************
         public int sXMLFile(string str_MARC,
                             ref string ret_string, System.Text.Encoding custom_encoding = null) {
-            int i = 0,
-                Length = 0,
+            int Length = 0,
                 Field_Start = 0,
                 Dir_Pos = 0;
             string Field_Tag = "".PadRight(3),
@@ -346,8 +344,7 @@ namespace mengine60 {
                 m8Tool.UTFNormalize = UTFNormalization;
                 s = custom_encoding != null ? custom_encoding.GetString(Encoding.GetEncoding(1252).GetBytes(s)).Normalize(UTFNormalization) : m8Tool.MARC8UTF8(s);
 
-                byte[] arr = new byte[s.Length];
-                arr = Encoding.UTF8.GetBytes(s);
+                byte[] arr = Encoding.UTF8.GetBytes(s);
                 s = Encoding.GetEncoding(1252).GetString(arr);
                 bool_AlreadyUTF8 = true;
             }
@@ -687,12 +684,7 @@ namespace mengine60 {
                         txtSource.Close();
                         break;
                     case XSLT_ENGINE.SAXON:
-                        string fw = System.Runtime.InteropServices.RuntimeInformation.FrameworkDescription;
-                        string rFW = AppContext.TargetFrameworkName;
                         targetFile.Close();
-
-                        if (string.IsNullOrEmpty(rFW))
-                            rFW = "";
 
                         try {
                             ikvm.runtime.Startup.addBootClassPathAssembly(System.Reflection.Assembly.Load("org.xmlresolver.xmlresolver"));
