@@ -24,8 +24,8 @@ namespace mengine60 {
 
         internal XSLT_ENGINE ty_Processor = XSLT_ENGINE.MSXML;
         internal string sXSLTError = "";
-        internal Regex staticReg = new Regex("[\x00-\x1f]", RegexOptions.Compiled);
-        internal Regex staticReg2 =
+        internal Regex controlCharReg = new Regex("[\x00-\x1f]", RegexOptions.Compiled);
+        internal Regex hexEntityReg =
             new Regex("(?<start>\\&#x)(?<chars>[a-zA-Z0-9]*)(?<end>;)",
                 RegexOptions.Compiled | RegexOptions.Singleline);
         internal string staticDate = DateTime.Now.Year.ToString() +
@@ -359,8 +359,8 @@ namespace mengine60 {
             str_pattern = str_pattern.Replace("<", "&lt;");
             str_pattern = str_pattern.Replace("\"", "&quot;");
 
-            if (staticReg.IsMatch(str_pattern.ToString()))
-                return staticReg.Replace(str_pattern.ToString(), " ");
+            if (controlCharReg.IsMatch(str_pattern.ToString()))
+                return controlCharReg.Replace(str_pattern.ToString(), " ");
             else
                 return str_pattern.ToString();
         }
@@ -907,7 +907,7 @@ namespace mengine60 {
         }
 
         internal string CatchEntities(string str, int lFlag) {
-            MatchCollection matches = staticReg2.Matches(str, 0);
+            MatchCollection matches = hexEntityReg.Matches(str, 0);
 
             if (matches.Count > 0) {
                 foreach (Match m in matches) {
