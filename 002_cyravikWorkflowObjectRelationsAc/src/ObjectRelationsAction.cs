@@ -83,12 +83,12 @@ namespace cyravik.Workflow.ObjectRelationsAction
                 var relatedObjectIdsParsed = new List<int>();
                 // Both commas and semicolons separate entries. For example, "12, ;abc;-3;12" gives
                 // the entries "12", " ", "abc", "-3" and "12".
-                var relatedObjectsSentenceResolve = RelatedObjectIds.Replace(',', ';').Split(';').ToList();
+                var relatedObjectIdEntries = RelatedObjectIds.Replace(',', ';').Split(';').ToList();
 
                 // Bad entries are logged and skipped without changing the result, so the step can
                 // still report CONTINUE with fewer IDs than were configured. With the sample
                 // input, the parsed list is [12, 12]. Duplicates are kept and order is preserved.
-                foreach (var relatedObjectIdRaw in relatedObjectsSentenceResolve)
+                foreach (var relatedObjectIdRaw in relatedObjectIdEntries)
                 {
                     int parseRelatedObjectId = 0;
 
