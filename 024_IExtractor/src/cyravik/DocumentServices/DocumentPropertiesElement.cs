@@ -21,7 +21,7 @@ namespace cyravik.DocumentServices
             {
                 // Each mail field is cut to a fixed column length, 900 characters here and 255 for
                 // the message id, so longer headers lose their tail.
-                _mailfrom = CutToMinimumSize(value, 900);
+                _mailfrom = CutToMaximumSize(value, 900);
             }
         }
 
@@ -36,7 +36,7 @@ namespace cyravik.DocumentServices
 
             set
             {
-                _mailto = CutToMinimumSize(value, 900);
+                _mailto = CutToMaximumSize(value, 900);
             }
         }
 
@@ -51,7 +51,7 @@ namespace cyravik.DocumentServices
 
             set
             {
-                _mailcc = CutToMinimumSize(value, 900);
+                _mailcc = CutToMaximumSize(value, 900);
             }
         }
         private string _mailbcc;
@@ -65,7 +65,7 @@ namespace cyravik.DocumentServices
 
             set
             {
-                _mailbcc = CutToMinimumSize(value, 900);
+                _mailbcc = CutToMaximumSize(value, 900);
             }
         }
 
@@ -80,7 +80,7 @@ namespace cyravik.DocumentServices
 
             set
             {
-                _mailsubject = CutToMinimumSize(value, 900);
+                _mailsubject = CutToMaximumSize(value, 900);
             }
         }
         public DateTime? Mailsenddate { get; set; }
@@ -95,16 +95,16 @@ namespace cyravik.DocumentServices
 
             set
             {
-                _mailmessageid = CutToMinimumSize(value, 255);
+                _mailmessageid = CutToMaximumSize(value, 255);
             }
         }
         public int Mailparentmailid { get; set; }
 
         /// <summary>
-        /// Despite the name, this cuts to at most size characters and never pads; null and empty
-        /// input come back unchanged, and a size below zero would throw.
+        /// Cuts to at most size characters and never pads; null and empty input come back
+        /// unchanged, and a size below zero would throw.
         /// </summary>
-        private String CutToMinimumSize(String input, int size)
+        private String CutToMaximumSize(String input, int size)
         {
             if (String.IsNullOrEmpty(input)) return input;
 
