@@ -486,7 +486,6 @@ namespace cyravik.DocumentServices.Extractors
             // For base "x" and ".PDF" this tries x.PDF, then x(1).PDF, x(2).PDF and so on, until a
             // name is unused.
             FileInfo fi = new FileInfo(Path.Combine(folder, string.Format("{0}{1}", baseFileName, fileExtension)));
-            DirectoryInfo di = new DirectoryInfo(folder);
 
             while (fi.Exists)
             {

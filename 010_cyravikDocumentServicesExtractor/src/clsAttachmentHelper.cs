@@ -49,7 +49,6 @@ namespace cyravik.DocumentServices.Extractors
         {
             int tryCounter = 0;
             var fileInfo = new FileInfo(Path.Combine(folder, baseFileName + fileExtension));
-            var di = new DirectoryInfo(folder);
 
             // Appends "(1)", "(2)" and so on until a free name is found, e.g. "20240101020304.PDF"
             // becomes "20240101020304(1).PDF". Nothing reserves the name, so a file created
