@@ -146,7 +146,7 @@ namespace IxveNor.AuthenticationModule
                                             // SingleCall=ForEachRequest vs. Singleton
                                             WellKnownObjectMode.SingleCall);
 
-                _dvSsoChannel = new TcpChannel((int)SingleSignOnServicePort);
+                _dvSsoChannel = new TcpChannel(SingleSignOnServicePort);
                 ChannelServices.RegisterChannel(_dvSsoChannel, true);
             }
 
