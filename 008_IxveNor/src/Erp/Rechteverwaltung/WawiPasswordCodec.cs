@@ -14,15 +14,15 @@ namespace IxveNor.Erp.Rechteverwaltung
 		#region Codieren/Decodieren
 
 		public static string Decode (string encodedText) {
-			return encodedText != null ? WawiPasswordCodec.DecryptPassword(encodedText, 20) : null;
+			return encodedText != null ? WawiPasswordCodec.DecryptPassword(encodedText, MaxLength) : null;
 		}
 
 		public static string Encode (string decodedText) {
-			return decodedText != null ? WawiPasswordCodec.EncryptPassword(decodedText, 20) : null;
+			return decodedText != null ? WawiPasswordCodec.EncryptPassword(decodedText, MaxLength) : null;
 		}
 
 		public static string GetReducedEncodedText (string encodedText) {
-			return encodedText != null ? ReduceEncryptedPassword(encodedText, 20) : null;
+			return encodedText != null ? ReduceEncryptedPassword(encodedText, MaxLength) : null;
 		}
 
 		public static string ReduceEncryptedPassword (string password, int maxLength) {
@@ -80,7 +80,7 @@ namespace IxveNor.Erp.Rechteverwaltung
 				var charcount = resultString[emptyPosition] - (31 - maxLength);
 
 				//decryptiert den CodierungsString und decodiert ihn wieder zurück in einen char-array
-				resultString = Crypt32.Decrypt(Crypt32.Ansi.GetBytes(resultString), 981, 12674, 35891);
+				resultString = Crypt32.Decrypt(Crypt32.Ansi.GetBytes(resultString), Crypt32.Startkey, Crypt32.Multkey, Crypt32.Addkey);
 				// kürzt den String auf die tatsächlich richtige Länge
 				resultString = resultString.Substring(0, charcount);
 			}
@@ -108,7 +108,7 @@ namespace IxveNor.Erp.Rechteverwaltung
 
 			resultString = password1.ToString();
 			//Stringcodierung read only
-			resultString = Crypt32.Encrypt(resultString, 981, 12674, 35891);
+			resultString = Crypt32.Encrypt(resultString, Crypt32.Startkey, Crypt32.Multkey, Crypt32.Addkey);
 
 			// die Anzahl der echten Zeichen wird als (charCount + 31 - FULLENGTH) codiert an die 21. Position angehängt
 			resultString += ((char)(charCount + (31 - maxLength))).ToString();
