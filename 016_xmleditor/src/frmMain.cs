@@ -311,7 +311,7 @@ namespace xmleditor
             // references inside the query resolve against that file's location.
             string dir_path = Path.GetDirectoryName(sfile);
 
-            MARCEngine.ProcessXQuery(ref stemp_file, ref sreturn_file, ref sfile, ref dir_path, -1, (Hashtable)null, ref return_code);
+            MARCEngine.ProcessXQuery(ref stemp_file, ref sreturn_file, ref sfile, ref dir_path, -1, null, ref return_code);
 
             // A positive return code means the engine failed; its error text is shown instead of
             // the output file, which may be empty or missing in that case.
