@@ -55,12 +55,12 @@ namespace xmleditor
         /// <summary>
         /// Loads the whole document for the preview and shows the full exception if loading fails.
         /// </summary>
-        internal void LoadXmlFile(string pSaveNewProfile)
+        internal void LoadXmlFile(string sfilename)
         {
             XmlDocument xmlDoc = new XmlDocument();
             try
             {
-                xmlDoc.Load(pSaveNewProfile);
+                xmlDoc.Load(sfilename);
             }
             catch (Exception ex)
             {
@@ -69,7 +69,7 @@ namespace xmleditor
             }
 
             // Set only after the load succeeds, so a failed load leaves the earlier path in place.
-            this.gsFile = pSaveNewProfile;
+            this.gsFile = sfilename;
 
             try
             {
