@@ -942,11 +942,11 @@ Document:
 
 
         //AWS Bedrock
-        internal static async Task<string> TalktoAWS(string prompt, string aws_key, string aws_secret, string aws_region, string v)
+        internal static async Task<string> TalktoAWS(string prompt, string aws_key, string aws_secret, string aws_region, string smodel)
         {
             // v is passed through as the first constructor argument, together with the key, secret
             // and region.
-            clsAWSBedRock aws = new clsAWSBedRock(v, aws_key, aws_secret, aws_region);
+            clsAWSBedRock aws = new clsAWSBedRock(smodel, aws_key, aws_secret, aws_region);
 
             //insert prompt from user
             string sgr = STRING_GUARDRAILS;
@@ -960,9 +960,9 @@ Document:
             string response = await aws.DescribeDocumentAsync(sgr);
             return response;
         }
-        internal static async Task<string> TalktoAWSImage(string spath, string aws_key, string aws_secret, string aws_region, string v)
+        internal static async Task<string> TalktoAWSImage(string spath, string aws_key, string aws_secret, string aws_region, string smodel)
         {
-            clsAWSBedRock aws = new clsAWSBedRock(v, aws_key, aws_secret, aws_region);
+            clsAWSBedRock aws = new clsAWSBedRock(smodel, aws_key, aws_secret, aws_region);
 
             // if over 10mb then resize before continuing
             if (new FileInfo(spath).Length > 10000000)
