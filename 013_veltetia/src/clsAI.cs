@@ -737,12 +737,12 @@ Document:
 
                 // The header test checks bytes 0 to 3 and 8 to 11 of the file; a match returns
                 // true without any decode.
-                bool hasImageHeader =
+                bool hasWebpHeader =
                     (bytesRead >= headerSize &&
                      header[0] == 0x52 && header[1] == 0x49 && header[2] == 0x46 && header[3] == 0x46 &&
                      header[8] == 0x57 && header[9] == 0x45 && header[10] == 0x42 && header[11] == 0x50);
 
-                if (hasImageHeader)
+                if (hasWebpHeader)
                     return true;
 
                 using var image = System.Drawing.Image.FromStream(fs, useEmbeddedColorManagement: false, validateImageData: true);
