@@ -528,12 +528,12 @@ namespace cyravik.Workflow.AppendZUGFeRDAction
 
                             if (attachment.FileAttachments != null)
                             {
-                                foreach (PdfDocumentFileAttachment zugFird in attachment.FileAttachments)
+                                foreach (PdfDocumentFileAttachment existingAttachment in attachment.FileAttachments)
                                 {
                                     // If the PDF already carries an invoice XML under one of these
                                     // names, the action stops with OK. Nothing is uploaded, and
                                     // the finally block still removes the temp files.
-                                    if (zugFird.FileName == "ZUGFeRD-invoice.xml" || zugFird.FileName == "zugferd-invoice.xml" || zugFird.FileName == "factur-x.xml")
+                                    if (existingAttachment.FileName == "ZUGFeRD-invoice.xml" || existingAttachment.FileName == "zugferd-invoice.xml" || existingAttachment.FileName == "factur-x.xml")
                                     {
                                         _h.Log.Info(Properties.Resources.AlreadyExistingZugferd); 
                                         return WorkflowActionResult.OK;
