@@ -1800,22 +1800,22 @@ namespace cmarcedit
                     string sSrcCodepage = tempVals[0].Trim();
                     string sDestCodepage = tempVals[1].Trim();
 
-                    int ionly = 0;
-                    int ionly2 = 0;
+                    int iSrcCodepage = 0;
+                    int iDestCodepage = 0;
                     // A code page given as a name with a parenthesised suffix, such as "1252
                     // (Western)", is cut to the text before " (" and then parsed as a number.
                     if (sDestCodepage != "" && sDestCodepage.ToLower() != "marc8" && sDestCodepage.ToLower() != "utf8")
                     {
                         if (helpers.IsNumeric(sDestCodepage, "") == true)
                         {
-                            ionly2 = System.Convert.ToInt32(sDestCodepage);
+                            iDestCodepage = System.Convert.ToInt32(sDestCodepage);
                         }
                         else
                         {
                             // This assumes a '(' is present. Without one, IndexOf returns -1, the
                             // Substring call throws, and the outer catch reports it.
                             sDestCodepage = sDestCodepage.Substring(0, sDestCodepage.IndexOf("(") - 1).Trim();
-                            ionly2 = System.Convert.ToInt32(sDestCodepage);
+                            iDestCodepage = System.Convert.ToInt32(sDestCodepage);
                         }
 
                     }
@@ -1826,17 +1826,17 @@ namespace cmarcedit
                         {
                             case "utf8":
                                 {
-                                    ionly2 = (int)helpers.Custom_Codepage.UTF8;
+                                    iDestCodepage = (int)helpers.Custom_Codepage.UTF8;
                                     break;
                                 }
                             case "marc8":
                                 {
-                                    ionly2 = (int)helpers.Custom_Codepage.MARC8;
+                                    iDestCodepage = (int)helpers.Custom_Codepage.MARC8;
                                     break;
                                 }
                             default:
                                 {
-                                    ionly2 = (int)helpers.Custom_Codepage.MARC8;
+                                    iDestCodepage = (int)helpers.Custom_Codepage.MARC8;
                                     break;
                                 }
                         }
@@ -1846,12 +1846,12 @@ namespace cmarcedit
                     {
                         if (helpers.IsNumeric(sSrcCodepage, "") == true)
                         {
-                            ionly = System.Convert.ToInt32(sSrcCodepage);
+                            iSrcCodepage = System.Convert.ToInt32(sSrcCodepage);
                         }
                         else
                         {
                             sSrcCodepage = sSrcCodepage.Substring(0, sSrcCodepage.IndexOf("(") - 1).Trim();
-                            ionly = System.Convert.ToInt32(sSrcCodepage);
+                            iSrcCodepage = System.Convert.ToInt32(sSrcCodepage);
                         }
 
                     }
@@ -1861,14 +1861,14 @@ namespace cmarcedit
                         {
                             case "utf8":
                                 {
-                                    ionly = (int)helpers.Custom_Codepage.UTF8;
+                                    iSrcCodepage = (int)helpers.Custom_Codepage.UTF8;
                                     break;
                                 }
                             // An empty source code page also falls through to MARC-8.
                             case "marc8":
                                 default:
                                     {
-                                        ionly = (int)helpers.Custom_Codepage.MARC8;
+                                        iSrcCodepage = (int)helpers.Custom_Codepage.MARC8;
                                         break;
                                     }
                         }
@@ -1908,7 +1908,7 @@ namespace cmarcedit
                         }
 
                         Console.WriteLine("Starting to process " + s + "\nSaving to: " + sDest);
-                        ConvertEncoding(s, sDest, ionly, ionly2);
+                        ConvertEncoding(s, sDest, iSrcCodepage, iDestCodepage);
                         print2console("Completed processing file: " + s, bSilent);
                     }
 
