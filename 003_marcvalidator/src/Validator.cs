@@ -335,13 +335,13 @@ namespace marcvalidator
                 return -1;
             }
 
-            string sGCS = System.IO.Path.GetTempFileName();
+            string Goodfile = System.IO.Path.GetTempFileName();
             string Badfile = System.IO.Path.GetTempFileName();
 
             //Create a few streams
             Stream SourceFile = new FileStream(sSource, FileMode.Open, FileAccess.Read);
             StreamReader objReader = new StreamReader(SourceFile, Encoding.GetEncoding(1252));
-            StreamWriter objWriter = new StreamWriter(sGCS, false, Encoding.GetEncoding(1252));
+            StreamWriter objWriter = new StreamWriter(Goodfile, false, Encoding.GetEncoding(1252));
             StreamWriter badWriter = new StreamWriter(Badfile, false, Encoding.GetEncoding(1252));
             StringBuilder SB = new StringBuilder(3500, 150000);
 
@@ -396,7 +396,7 @@ namespace marcvalidator
             //Try to delete the file...
             if (ibadCount > 0)
             {
-                sDest = sGCS;
+                sDest = Goodfile;
 
                 sBad = Badfile;
 
@@ -404,9 +404,9 @@ namespace marcvalidator
                 return ibadCount;
             }
 
-            if (System.IO.File.Exists(sGCS))
+            if (System.IO.File.Exists(Goodfile))
             {
-                System.IO.File.Delete(sGCS);
+                System.IO.File.Delete(Goodfile);
             }
 
             if (System.IO.File.Exists(Badfile))
