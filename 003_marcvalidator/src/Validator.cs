@@ -2289,8 +2289,8 @@ namespace marcvalidator
             StringBuilder sb = new StringBuilder(3500, 150000);
             string sRecord = "";
             string sLine = "";
-            string mono = "";
-            string cintent = "";
+            string s001 = "";
+            string s245 = "";
             string sMessage = "";
             int cCount = 1;
             ArrayList rChars = new ArrayList();
@@ -2426,8 +2426,8 @@ namespace marcvalidator
                         if (sMessage != "")
                         {
                             sMessage = "Record #:  " + cCount.ToString() + " www.GoToRecord" + cCount.ToString() + System.Environment.NewLine +
-                                "001 (if defined):  " + mono + System.Environment.NewLine +
-                                "245 (if defined):  " + cintent + System.Environment.NewLine +
+                                "001 (if defined):  " + s001 + System.Environment.NewLine +
+                                "245 (if defined):  " + s245 + System.Environment.NewLine +
                                 "Errors: " + System.Environment.NewLine + sMessage + "\n";
                             objwriter.WriteLine(sMessage);
                             if (bprint == true)
@@ -2611,12 +2611,12 @@ namespace marcvalidator
                             {
                                 // Offset 5 keeps one separator space, which Trim removes. The
                                 // whole 245 line is kept as the title text.
-                                mono = sLine.Substring(5).Trim();
+                                s001 = sLine.Substring(5).Trim();
                             }
 
                             if (strFld == "245")
                             {
-                                cintent = sLine;
+                                s245 = sLine;
                             }
                         }
                     }
