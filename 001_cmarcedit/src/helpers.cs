@@ -32,9 +32,7 @@ namespace cmarcedit
 
                 // The existence check runs on a worker task and is abandoned after the configured
                 // timeout in ms, so a hung network share cannot block the caller.
-                bool returnvalue = VerifyDirectoryExists(new Uri(sPath), System.Convert.ToInt32(sNTO));
-
-                return returnvalue;
+                return VerifyDirectoryExists(new Uri(sPath), System.Convert.ToInt32(sNTO));
             }
             catch
             {
