@@ -50,9 +50,7 @@ namespace cyravik.Tools.MailParser
             if (value == null)
                 return null;
 
-            var sanitized = RemoveControlCharacters(value);
-
-            return sanitized;
+            return RemoveControlCharacters(value);
         }
 
         /// <summary>
@@ -113,9 +111,7 @@ namespace cyravik.Tools.MailParser
 
         private static HtmlSanitizer CreateDefaultHtmlSanitizer()
         {
-            var sanitizer = new HtmlSanitizer();           
-
-            return sanitizer;
+            return new HtmlSanitizer();
         }
 
         private static string RemoveControlCharacters(string input)
