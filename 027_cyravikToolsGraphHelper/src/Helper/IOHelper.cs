@@ -15,8 +15,7 @@ namespace cyravik.Tools.GraphHelper.Helper
         {
             char[] invalids = System.IO.Path.GetInvalidFileNameChars();
             // An all-invalid name yields an empty string.
-            string final = String.Join("_", proposedFileName.Split(invalids, StringSplitOptions.RemoveEmptyEntries)).TrimEnd('.');
-            return final;
+            return String.Join("_", proposedFileName.Split(invalids, StringSplitOptions.RemoveEmptyEntries)).TrimEnd('.');
         }
 
         /// <summary>
