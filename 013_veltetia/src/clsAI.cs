@@ -957,8 +957,7 @@ Document:
 
             sgr = sgr.Replace("{document}", prompt);
 
-            string response = await aws.DescribeDocumentAsync(sgr);
-            return response;
+            return await aws.DescribeDocumentAsync(sgr);
         }
         internal static async Task<string> TalktoAWSImage(string spath, string aws_key, string aws_secret, string aws_region, string smodel)
         {
@@ -988,8 +987,7 @@ Document:
             sgr = sgr.Replace("{document}", "attached image");
 
             // STRING_GUARDRAILS + image_to_use 
-            string response = await aws.DescribeImageAsync(sgr, spath);
-            return response;
+            return await aws.DescribeImageAsync(sgr, spath);
         }
     }
 }
