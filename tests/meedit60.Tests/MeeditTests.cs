@@ -139,6 +139,18 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void CopyField_PutsTheCopyOfAControlFieldOnItsOwnLine()
+        {
+            string src = Mrk(R1), find = "100";
+            var copy = new[] { "=001", "=590", "false", "false", "" };
+            int n = 0;
+            var recs = Records(edit.Copy_Fields(ref src, ref copy, ref find, ref n, true));
+            Assert.Equal(1, n);
+            Assert.Contains("=001  100", recs[0]);
+            Assert.Contains("=590  \\\\$a100", recs[0]);
+        }
+
+        [Fact]
         public void FindAndReplace_PlainAndRegex()
         {
             string src = Mrk(R1, R2), find = "zebra", rep = "Horse", q = "";
@@ -157,6 +169,31 @@ namespace meedit60.Tests
             Assert.Equal(2, n);
             Assert.Contains("=650  \\0$aZebra.", recs[0]);
             Assert.Contains("=650  \\0$aApple.", recs[1]);
+        }
+
+        [Fact]
+        public void Replace_KeepsTheLastLineOfAFileWithoutAClosingBlankLine()
+        {
+            string src = Mrk(R1, R3), find = "mango", rep = "Papaya", q = "";
+            File.WriteAllText(src, File.ReadAllText(src).TrimEnd());
+            int n = 0;
+            var recs = Records(edit.Replace_Special(ref src, ref find, ref rep, (int)meedit60.TextCompare.CaseInsensitive, ref q, 0, ref n, true));
+            Assert.Equal(1, n);
+            Assert.Equal("=245  00$aPapaya.", recs[1].Last());
+        }
+
+        [Fact]
+        public void ConditionalReplace_FoldsAndAndOrTermsOntoTheFirstTerm()
+        {
+            string src = Mrk(R1, R2), find = "$a", rep = "$x", q = "zebra AND apple AND tales";
+            int n = 0;
+            var recs = Records(edit.Replace_Special(ref src, ref find, ref rep, (int)meedit60.TextCompare.CaseInsensitive, ref q, (int)meedit60.TextCompare.text, ref n, true));
+            Assert.Contains("=245  10$aZebra tales /$cAnn.", recs[0]);
+
+            q = "zebra OR mango";
+            recs = Records(edit.Replace_Special(ref src, ref find, ref rep, (int)meedit60.TextCompare.CaseInsensitive, ref q, (int)meedit60.TextCompare.text, ref n, true));
+            Assert.Contains("=245  10$xZebra tales /$cAnn.", recs[0]);
+            Assert.Contains("=245  14$aThe apple book.", recs[1]);
         }
 
         [Fact]
