@@ -158,6 +158,47 @@ namespace MarcEdit.Tests
             Assert.Contains("=245  10$aTitle no. 3", saved);
         }
 
+        // Edit > Replace, Replace pressed twice: the second press replaces the next match, not the text just put in.
+        [Fact]
+        public void Replace_pressed_twice_moves_on_to_the_next_match()
+        {
+            string file = Records("three.mrk", 3);
+            RunEditor(file, ed =>
+            {
+                Click(ed, "mnuEditReplace_Click");
+                var frm = Opened<FindReplace>();
+                Set(frm, "txt_R_Find", "number");
+                Set(frm, "txt_R_Replace", "numbers");
+                Click(frm, "cmd_R_Replace_Click");
+                Click(frm, "cmd_R_Replace_Click");
+                frm.Close();
+                Click(ed, "mnuFileSave_Click");
+            });
+
+            string[] saved = File.ReadAllLines(file, Utf8);
+            Assert.Contains("=245  10$aTitle numbers 1", saved);
+            Assert.Contains("=245  10$aTitle numbers 2", saved);
+        }
+
+        // Edit > Find with direction Up selects the match before the caret.
+        [Fact]
+        public void Find_up_selects_the_match_before_the_caret()
+        {
+            string file = Records("three.mrk", 3);
+            RunEditor(file, ed =>
+            {
+                Click(ed, "mnuEditFind_Click");
+                var frm = Opened<FindReplace>();
+                var box = (RichTextBox)Get(ed, "rtxt_Edit");
+                box.SelectionStart = Text(ed).IndexOf("Title number 2");
+                ((RadioButton)Get(frm, "rd_up")).Checked = true;
+                Set(frm, "txt_F_Find", "Title");
+                Call(frm, "ProcessFindRequest", true, true);
+                Assert.Equal(Text(ed).IndexOf("Title number 1"), box.SelectionStart);
+                frm.Close();
+            });
+        }
+
         // Tools > Add/Delete field: the field is added to every record of the file, not only the page shown.
         [Fact]
         public void Add_field_window_adds_the_field_to_every_record()
