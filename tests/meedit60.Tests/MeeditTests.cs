@@ -77,6 +77,16 @@ namespace meedit60.Tests
         }
 
         [Fact]
+        public void EditField_InASliceIgnoresCaseButKeepsTheCaseOfOtherText()
+        {
+            string src = Mrk(R1), field = "245|2:11", find = "TALES", rep = "stories";
+            int n = 0;
+            var recs = Records(edit.Edit_Field(ref src, ref field, ref find, ref rep, (int)meedit60.TextCompare.text, ref n, true));
+            Assert.Equal(1, n);
+            Assert.Contains("=245  10$aZebra stories /$cAnn.", recs[0]);
+        }
+
+        [Fact]
         public void Subfields_AreEditedAddedAndRemoved()
         {
             string src = Mrk(R1, R2);
