@@ -45,7 +45,7 @@ namespace mengine60
         /// <summary>
         /// Breaks one record. A record whose leader cannot be read gives "" and iError -8. A
         /// directory that does not fit the data is broken loosely (fields taken in order between
-        /// field terminators): iError is -8 and UsedErrorHander is set.
+        /// field terminators): iError is -8 and UsedErrorHandler is set.
         /// </summary>
         public string MarcBreak(string sRecord, int iFlag, bool bUTF8, ref int iError)
         {
@@ -120,7 +120,7 @@ namespace mengine60
             // field terminators.
             fields.Clear();
             iError = ERR_DIRECTORY;
-            UsedErrorHander = true;
+            UsedErrorHandler = true;
             int dirEnd = rec.IndexOf(FT, 24);
             if (dirEnd < 0)
                 return false;
@@ -264,7 +264,7 @@ namespace mengine60
         public int ReadMarc(ref string sSource, ref string sDest, ref int iStatus, int iFlag = 1)
         {
             if (!File.Exists(sSource)) { iStatus = ERR_FILE_NOT_FOUND; return 0; }
-            UsedErrorHander = false;
+            UsedErrorHandler = false;
             MARCEngine_Corrected_Record_List = "";
             string text = File.ReadAllText(sSource, RawEncoding);
             int count = 0, recno = 0;
@@ -284,13 +284,13 @@ namespace mengine60
                         // Data after the last end-of-record marker is only taken when asked for.
                         if (!READMARC_UNSAFE) { iStatus = ERR_NO_END_OF_RECORD; break; }
                         MARCEngine_Corrected_Record_List += "Record " + recno + ": no end of record marker" + Environment.NewLine;
-                        UsedErrorHander = true;
+                        UsedErrorHandler = true;
                     }
                     int err = 0;
                     string broken = MarcBreak(rec, iFlag, ref err);
                     if (err != 0)
                         MARCEngine_Corrected_Record_List += "Record " + recno + ": " + (broken.Length == 0 ? "could not be read" : "Directory is not valid") + Environment.NewLine;
-                    if (broken.Length == 0) { UsedErrorHander = true; continue; }
+                    if (broken.Length == 0) { UsedErrorHandler = true; continue; }
                     w.Write(broken);
                     w.Write(Environment.NewLine);
                     count++;

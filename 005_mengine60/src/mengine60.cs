@@ -91,7 +91,7 @@ namespace mengine60
         public string XQueryError { get; internal set; } = "";
         public string MARCEngine_LastError { get; internal set; } = "";
         public string MARCEngine_Corrected_Record_List { get; internal set; } = "";
-        public bool UsedErrorHander { get; internal set; }
+        public bool UsedErrorHandler { get; internal set; }
         public bool TruncatedXMLRecords { get; internal set; }
         public bool GenericXMLLeaderGenerated { get; internal set; }
 

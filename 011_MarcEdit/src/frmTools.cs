@@ -1172,7 +1172,7 @@ public class frmTools : Form
 
                     elapsed = finish.Subtract(start);
 
-                    if (objEngine.UsedErrorHander || protocol < 0)
+                    if (objEngine.UsedErrorHandler || protocol < 0)
                     {
                         // The retry happens at most once, because pError stays true after the
                         // first -5000 and the second failure falls through to the error report.
@@ -1305,7 +1305,7 @@ public class frmTools : Form
                     elapsed = finish.Subtract(start);
 
 
-                    if (objEngine.UsedErrorHander)
+                    if (objEngine.UsedErrorHandler)
                     {
                         txt_Results.ForeColor = Color.Red;
                         SetText(txt_Results, PrintResults(numforsent, protocol, elapsed, "JSON File may be in error."));
@@ -1344,7 +1344,7 @@ public class frmTools : Form
                     elapsed = finish.Subtract(start);
 
 
-                    if (objEngine.UsedErrorHander)
+                    if (objEngine.UsedErrorHandler)
                     {
                         txt_Results.ForeColor = Color.Red;
                         SetText(txt_Results, PrintResults(numforsent, protocol, elapsed, "XML File may be in error."));
@@ -1477,7 +1477,7 @@ public class frmTools : Form
 
                     finish = DateTime.Now;
 
-                    if (objEngine.UsedErrorHander)
+                    if (objEngine.UsedErrorHandler)
                     {
                         txt_Results.ForeColor = Color.Red;
                         SetText(txt_Results, PrintResults(numforsent, protocol, elapsed, "XML File may be in error."));

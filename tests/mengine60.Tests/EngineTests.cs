@@ -100,7 +100,7 @@ namespace mengine60.Tests
             e.UserDefined_Encoding = Encoding.GetEncoding(5426);
             Assert.Equal(1, e.ReadMarc(ref src, ref mrk, ref status, 4));
             Assert.Contains("$aRenée", File.ReadAllText(mrk, Encoding.UTF8));
-            Assert.False(e.UsedErrorHander);
+            Assert.False(e.UsedErrorHandler);
             string xml = F("iso.xml");
             Assert.Equal(1, e.ReadMARCXML(ref src, ref xml, true, ref status));
             Assert.Contains(">Renée<", File.ReadAllText(xml, Encoding.UTF8));
@@ -164,7 +164,7 @@ namespace mengine60.Tests
             int err = 0;
             string text = e.MarcBreak(bad, 1, ref err);
             Assert.Equal(-8, err);
-            Assert.True(e.UsedErrorHander);
+            Assert.True(e.UsedErrorHandler);
             Assert.Contains("=500  \\\\$aSecond.", text);
 
             // An unreadable leader gives "" (the validator's "Leader Data invalid").
@@ -177,7 +177,7 @@ namespace mengine60.Tests
             int status = 0;
             var e2 = Engine();
             Assert.Equal(2, e2.ReadMarc(ref src, ref mrk, ref status));
-            Assert.True(e2.UsedErrorHander);
+            Assert.True(e2.UsedErrorHandler);
             Assert.Contains("Record 2: Directory is not valid", e2.MARCEngine_Corrected_Record_List);
         }
 
