@@ -642,7 +642,7 @@ namespace MarcEdit {
                 lb_psize.Enabled = false;
             }
 
-            cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "usePreviewSize", ((Int32)1024000).ToString(), ref path_ini);
+            cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "usePreviewSize", mglobal.PREVIEW_BUFFER_SIZE.ToString(), ref path_ini);
             txtPSize.Text = path_ini;
 
             cglobal.cxmlini.GetSettings(cglobal.mglobal.XMLPath(), "settings", "template", "", ref path_ini);
