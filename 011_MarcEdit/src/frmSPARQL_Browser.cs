@@ -65,15 +65,15 @@ namespace MarcEdit
 		/// </summary>
 		private void cmdQuery_Click(object sender, EventArgs e)
 		{
-			((TextBox)this.txtResults).Text = "";
+			this.txtResults.Text = "";
 
-			if (((TextBox)this.txturl).Text.Trim().Length == 0)
+			if (this.txturl.Text.Trim().Length == 0)
 			{
 				cglobal.mglobal.RaiseMessage("You must define a valid SPARQL Endpoint.  Quitting.");
 				return;
 			}
 
-			if (((TextBox)this.txtQuery).Text.Trim().Length == 0)
+			if (this.txtQuery.Text.Trim().Length == 0)
 			{
 				cglobal.mglobal.RaiseMessage("You must define a valid SPARQL Query. Quitting.");
 				return;
@@ -128,7 +128,7 @@ namespace MarcEdit
 			// A non-empty first item takes priority over the success flag and the third item.
 			if (!String.IsNullOrEmpty(RT.Item1))
 			{
-				((TextBox)this.txtResults).Text = RT.Item1;
+				this.txtResults.Text = RT.Item1;
 				return;
 			}
 
@@ -136,25 +136,25 @@ namespace MarcEdit
 			// from the tuple.
 			if (RT.Item2 == true)
 			{
-				((TextBox)this.txtResults).Text = RT.Item3;
+				this.txtResults.Text = RT.Item3;
 				return;
 			}
 			else
 			{
-				((TextBox)this.txtResults).Text = this.objS.LastError;
+				this.txtResults.Text = this.objS.LastError;
 			}
 
 		}
 
 		private void cmdQueryEx_Click(object sender, EventArgs e)
 		{
-			if (((TextBox)this.txturl).Text.Trim().Length == 0)
+			if (this.txturl.Text.Trim().Length == 0)
 			{
 				cglobal.mglobal.RaiseMessage("You must define a valid SPARQL Endpoint.  Quitting.");
 				return;
 			}
 
-			if (((TextBox)this.txtQuery).Text.Trim().Length == 0)
+			if (this.txtQuery.Text.Trim().Length == 0)
 			{
 				cglobal.mglobal.RaiseMessage("You must define a valid SPARQL Query. Quitting.");
 				return;
@@ -166,8 +166,8 @@ namespace MarcEdit
 				return;
 			}
 			Uri baseUri = new Uri(txturl.Text);
-			string query = Uri.EscapeDataString(((TextBox)this.txtQuery).Text);
-			((TextBox)this.txtResults).Clear();
+			string query = Uri.EscapeDataString(this.txtQuery.Text);
+			this.txtResults.Clear();
 
 			// The escaped query is appended straight onto the endpoint text, so the endpoint must
 			// already end in something like "?query=" for the request to be well formed.
@@ -191,7 +191,7 @@ namespace MarcEdit
 			if (System.IO.File.Exists(fileName))
 			{
 				System.IO.StreamReader objReader = new System.IO.StreamReader(fileName);
-				((TextBox)this.txtResults).AppendText(objReader.ReadToEnd());
+				this.txtResults.AppendText(objReader.ReadToEnd());
 				objReader.Close();
 			}
 
@@ -204,13 +204,13 @@ namespace MarcEdit
 			catch { }
 
 			//Flip the default picture
-			if (((TextBox)this.txtResults).Text.Length > 0)
+			if (this.txtResults.Text.Length > 0)
 			{
-				((PictureBox)this.pictSave).Visible = true;
+				this.pictSave.Visible = true;
 			}
 			else
 			{
-				((PictureBox)this.pictSave).Visible = false;
+				this.pictSave.Visible = false;
 			}
 		}
 
@@ -221,11 +221,11 @@ namespace MarcEdit
 		{
 			if (cklocal.Checked == true)
 			{
-				((PictureBox)this.cmdOpen).Visible = true;
+				this.cmdOpen.Visible = true;
 			}
 			else
 			{
-				((PictureBox)this.cmdOpen).Visible = false;
+				this.cmdOpen.Visible = false;
 			}
 		}
 
@@ -243,7 +243,7 @@ namespace MarcEdit
 				try
 				{
 					System.IO.StreamWriter objWriter = new System.IO.StreamWriter(fileName, false, new System.Text.UTF8Encoding(false));
-					objWriter.Write(((TextBox)this.txtResults).Text);
+					objWriter.Write(this.txtResults.Text);
 					objWriter.Close();
 				}
 				catch { }
