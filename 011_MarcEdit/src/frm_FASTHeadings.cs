@@ -49,29 +49,29 @@ namespace MarcEdit
 
 		/// <summary>
 		/// Runs on its own thread (this.pThread) and shows a status window until the click handler
-		/// interrupts that thread. The local pThread is the status form.
+		/// interrupts that thread.
 		/// </summary>
 		private void Working()
 		{
-			var pThread = new frmStatus();
-			((Control) pThread.lbCaption).Text = "Processing Records...Please wait.";
-			pThread.ShowInTaskbar = true;
-			((Form) pThread).Show();
+			var statusForm = new frmStatus();
+			statusForm.lbCaption.Text = "Processing Records...Please wait.";
+			statusForm.ShowInTaskbar = true;
+			statusForm.Show();
 			try
 			{
 				do
 				{
 					if (pbringtofront)
-					{ pThread.TopMost = true; }
+					{ statusForm.TopMost = true; }
 
-					((Control) pThread.lbCaption).Text = "Records Processed: " + processed;
+					statusForm.lbCaption.Text = "Records Processed: " + processed;
 					Application.DoEvents();
 					Thread.Sleep(500);
 				}
 				while (this.pThread.IsAlive);
 			}
 			catch (ThreadInterruptedException)
-			{ pThread.Close(); }
+			{ statusForm.Close(); }
 		}
 
 		private void button1_Click(object sender, EventArgs e)
