@@ -24,7 +24,7 @@ public partial class frmOptions
 		this.PUpdates.Name = "PUpdates";
 		this.PUpdates.Size = new System.Drawing.Size( 496, 399);
 		this.PUpdates.TabIndex = 19;
-		this.PUpdates.Tag = (object) "Automatic Update Settings";
+		this.PUpdates.Tag = "Automatic Update Settings";
 		this.PUpdates.Scroll += new ScrollEventHandler(this.PUpdates_Scroll);
 		this.ckForSettingsUpdatesOnline.AutoSize = true;
 		this.ckForSettingsUpdatesOnline.Checked = true;
@@ -167,7 +167,7 @@ public partial class frmOptions
 		this.PFileAssociations.Name = "PFileAssociations";
 		this.PFileAssociations.Size = new System.Drawing.Size( 496, 399);
 		this.PFileAssociations.TabIndex = 20;
-		this.PFileAssociations.Tag = (object) "File Associations";
+		this.PFileAssociations.Tag = "File Associations";
 		this.PFileAssociations.Scroll += new ScrollEventHandler(this.PFileAssociations_Scroll);
 		this.groupBox5.Controls.Add(this.pictureBox11);
 		this.groupBox5.Controls.Add(this.cmdResetAssociations);
@@ -303,7 +303,7 @@ public partial class frmOptions
 		this.PILSInt.Name = "PILSInt";
 		this.PILSInt.Size = new System.Drawing.Size( 496, 399);
 		this.PILSInt.TabIndex = 22;
-		this.PILSInt.Tag = (object) "ILS Integration";
+		this.PILSInt.Tag = "ILS Integration";
 		this.PILSInt.Scroll += new ScrollEventHandler(this.PILSInt_Scroll);
 		this.PILSInt.Paint += new PaintEventHandler(this.PILSInt_Paint);
 		tableLayoutPanel1.ColumnCount = 10;
@@ -483,7 +483,7 @@ public partial class frmOptions
 		this.POCLCAPI.Name = "POCLCAPI";
 		this.POCLCAPI.Size = new System.Drawing.Size( 496, 399);
 		this.POCLCAPI.TabIndex = 23;
-		this.POCLCAPI.Tag = (object) "OCLC API Integration Settings";
+		this.POCLCAPI.Tag = "OCLC API Integration Settings";
 		this.POCLCAPI.Scroll += new ScrollEventHandler(this.POCLCAPI_Scroll);
 		this.POCLCAPI.Paint += new PaintEventHandler(this.POCLCAPI_Paint);
 		this.label16.AutoSize = true;
@@ -541,7 +541,7 @@ public partial class frmOptions
 		this.lstOCLCProfileBox.FormattingEnabled = true;
 		this.lstOCLCProfileBox.IntegralHeight = false;
 		this.lstOCLCProfileBox.ItemHeight = 15;
-		this.lstOCLCProfileBox.Items.AddRange(new object[1]{ (object) "default"});
+		this.lstOCLCProfileBox.Items.AddRange(new object[1]{ "default"});
 		this.lstOCLCProfileBox.Location = new System.Drawing.Point( 350, 21);
 		this.lstOCLCProfileBox.Margin = new Padding( 2);
 		this.lstOCLCProfileBox.Name = "lstOCLCProfileBox";
@@ -581,13 +581,13 @@ public partial class frmOptions
 		this.cmb_schema.FormattingEnabled = true;
 		this.cmb_schema.Items.AddRange(new object[7]
     {
-      (object) "Library Of Congress",
-      (object) "Dewey Decimal",
-      (object) "National Library Of Medicine",
-      (object) "National Agricultural Library",
-      (object) "Government Document",
-      (object) "Universal Decimal",
-      (object) "Canadian National Library"
+      "Library Of Congress",
+      "Dewey Decimal",
+      "National Library Of Medicine",
+      "National Agricultural Library",
+      "Government Document",
+      "Universal Decimal",
+      "Canadian National Library"
     });
 		this.cmb_schema.Location = new System.Drawing.Point( 18, 199);
 		this.cmb_schema.Margin = new Padding( 2);
