@@ -235,7 +235,7 @@ namespace MarcEdit
 			InitializeComponent();
 			// Labels are sized after InitializeComponent has created the controls. The Load
 			// handler repeats this once the form is about to be shown.
-			cglobal.mglobal.SizeLabels((Form)this, false);
+			cglobal.mglobal.SizeLabels(this, false);
 		}
 
 		/// <summary>
@@ -556,7 +556,7 @@ namespace MarcEdit
 
 		private void frm008_Load(object sender, System.EventArgs e)
 		{
-			cglobal.mglobal.SizeLabels((Form)this, false);
+			cglobal.mglobal.SizeLabels(this, false);
 		}
 		private void cmd_Close_Click(object sender, System.EventArgs e)
 		{

@@ -3116,7 +3116,7 @@ namespace MarcEdit
               if (newItem.GetType() == typeof(ToolStripMenuItem))
               {
                 ToolStripMenuItem tmp = (ToolStripMenuItem)newItem;
-                if (((ToolStripMenuItem)tmp).Enabled == true)
+                if (tmp.Enabled == true)
                   yield return tmp;
               }
             }

@@ -906,7 +906,7 @@ namespace me_tabbed
                     // A MenuStrip is sized from the form's own font, cfont, and then given that
                     // same font.
                     System.Drawing.SizeF stringSize = fm.CreateGraphics().MeasureString(ctr.Text, cfont);
-                    float height = ((System.Drawing.SizeF)(stringSize)).Height + (float)(((System.Drawing.SizeF)(stringSize)).Height * 0.25);
+                    float height = stringSize.Height + (float)(stringSize.Height * 0.25);
                     float width = stringSize.Width - ctr.Width;
                     
                     ctr.Height = (int)height + 3;
@@ -926,7 +926,7 @@ namespace me_tabbed
                     // rounds to even and gives 2. Then 250 % 100 = 50 leaves a remainder, so the
                     // line count becomes 3. The height is (int)(16+4)+3 = 23, times 3 = 69.
                     System.Drawing.SizeF stringSize = ctr.CreateGraphics().MeasureString(ctr.Text, ctr.Font);
-                    float height = stringSize.Height + (float)(((System.Drawing.SizeF)(stringSize)).Height * 0.25);
+                    float height = stringSize.Height + (float)(stringSize.Height * 0.25);
                     float width = stringSize.Width;
                     float formwidth = ctr.Width;
                     int SizeModifier = 1;
