@@ -338,20 +338,20 @@ namespace MarcEdit
 
         private List<string> GetSubjectsFromLC(string sCallNumber, string sTitle = "")
         {
-            List<string> list = new List<string>();
-            string[] array = sCallNumber.Split("|".ToCharArray());
+            List<string> subjects = new List<string>();
+            string[] callNumbers = sCallNumber.Split("|".ToCharArray());
             mengine60.mengine60 myEngine = cglobal.mglobal.CreateMARCEngine();
-            string text = "";
-            string text2 = "";
+            string titleTerms = "";
+            string andOperators = "";
             if (!string.IsNullOrEmpty(sTitle))
             {
                 // Stop words are dropped after trimming punctuation and lowering case, so "The"
                 // and "the," are both skipped.
-                string[] array2 = sTitle.Split(" ".ToCharArray());
-                foreach (string value in array2)
+                string[] titleWords = sTitle.Split(" ".ToCharArray());
+                foreach (string value in titleWords)
                 {
-                    string text3 = value.Trim("\".:;,/\\[]{}()".ToCharArray()).ToLower();
-                    switch (text3)
+                    string word = value.Trim("\".:;,/\\[]{}()".ToCharArray()).ToLower();
+                    switch (word)
                     {
                         case "and":
                         case "are":
@@ -383,15 +383,15 @@ namespace MarcEdit
                         case "a":
                             break;
                         default:
-                            text = text + "@attr 1=1016 \"" + text3 + "\" ";
-                            text2 += "@and ";
+                            titleTerms = titleTerms + "@attr 1=1016 \"" + word + "\" ";
+                            andOperators += "@and ";
                             break;
                     }
                 }
 
-                if (text.Length > 0)
+                if (titleTerms.Length > 0)
                 {
-                    text = " " + text.TrimEnd();
+                    titleTerms = " " + titleTerms.TrimEnd();
                 }
             }
 
@@ -401,18 +401,17 @@ namespace MarcEdit
             {
                 // The server is asked for 4 records, and the limits below never read more than 4
                 // per call number.
-                ulong num = (ulong)Convert.ToUInt32(4);
-                Zoom.Net.YazSharp.Connection val = new Zoom.Net.YazSharp.Connection("lx2.loc.gov", 210);
-                val.DatabaseName = "LCDB";
-                val.Options["charset"] = "UTF-8";
-                val.Options["preferredRecordSyntax"] = "marc21";
-                val.Options["count"] = num.ToString();
-                string[] array3 = array;
-                Zoom.Net.IQuery val2 = default;
-                Zoom.Net.IResultSet val3 = default;
-                foreach (string text4 in array3)
+                ulong recordCount = 4;
+                Zoom.Net.YazSharp.Connection connection = new Zoom.Net.YazSharp.Connection("lx2.loc.gov", 210);
+                connection.DatabaseName = "LCDB";
+                connection.Options["charset"] = "UTF-8";
+                connection.Options["preferredRecordSyntax"] = "marc21";
+                connection.Options["count"] = recordCount.ToString();
+                Zoom.Net.IQuery query = default;
+                Zoom.Net.IResultSet results = default;
+                foreach (string callNumber in callNumbers)
                 {
-                    if (string.IsNullOrEmpty(text4))
+                    if (string.IsNullOrEmpty(callNumber))
                     {
                         continue;
                     }
@@ -422,48 +421,48 @@ namespace MarcEdit
                     // word adds one operand after the call number. With call number "QA76" and
                     // title "The history of Rome", it becomes @and @and @attr 1=16 "QA76" @attr
                     // 1=1016 "history" @attr 1=1016 "rome".
-                    sb.Append(text2 + "@attr 1=16 \"" + text4 + "\"" + text);
-                    val2 = new Zoom.Net.YazSharp.PrefixQuery(sb.ToString());
-                    val3 = null;
+                    sb.Append(andOperators + "@attr 1=16 \"" + callNumber + "\"" + titleTerms);
+                    query = new Zoom.Net.YazSharp.PrefixQuery(sb.ToString());
+                    results = null;
                     try
                     {
-                        val3 = val.Search(val2);
+                        results = connection.Search(query);
                     }
                     catch
                     {
                     }
 
-                    uint num2 = (uint)((System.Collections.ICollection)val3).Count;
-                    if (num2 > 5)
+                    uint hits = (uint)results.Count;
+                    if (hits > 5)
                     {
-                        num2 = 4u;
+                        hits = 4u;
                     }
 
-                    int num3 = 4;
-                    int num4 = (int)num2;
-                    if (num4 < num3)
+                    int toRead = 4;
+                    int hitCount = (int)hits;
+                    if (hitCount < toRead)
                     {
-                        num3 = num4;
+                        toRead = hitCount;
                     }
 
-                    for (int j = 0; j < num3; j++)
+                    for (int j = 0; j < toRead; j++)
                     {
-                        Zoom.Net.IRecord val4 = null;
+                        Zoom.Net.IRecord record = null;
                         try
                         {
-                            val4 = val3[j];
+                            record = results[j];
                         }
                         catch
                         {
                         }
 
-                        byte[] content = val4.Content;
-                        string text5 = "";
+                        byte[] content = record.Content;
+                        string recordText = "";
                         try
                         {
                             // Records are decoded as UTF-8 first and re-decoded as code page 1252
                             // when the bytes are not valid UTF-8.
-                            text5 = Encoding.UTF8.GetString(content);
+                            recordText = Encoding.UTF8.GetString(content);
                         }
                         catch
                         {
@@ -473,7 +472,7 @@ namespace MarcEdit
                         {
                             try
                             {
-                                text5 = Encoding.GetEncoding(1252).GetString(content);
+                                recordText = Encoding.GetEncoding(1252).GetString(content);
                             }
                             catch
                             {
@@ -482,8 +481,8 @@ namespace MarcEdit
 
                         string sMARC = "";
                         int iRecordCount = 0;
-                        sMARC = myEngine.MarcBreak(text5, 2, ref iRecordCount);
-                        this.ExtractSubjects(sMARC, ref list);
+                        sMARC = myEngine.MarcBreak(recordText, 2, ref iRecordCount);
+                        this.ExtractSubjects(sMARC, ref subjects);
                     }
                 }
             }
@@ -491,7 +490,7 @@ namespace MarcEdit
             {
             }
 
-            return list;
+            return subjects;
         }
 
         private void ExtractSubjects(string sMARC, ref List<string> returned_subjects)
