@@ -288,19 +288,18 @@ namespace MarcEdit
 
         private List<string> GetSubjectsFromWorldCat(string sCallNumber, string sTitle = "")
         {
-            List<string> list = new List<string>();
-            string[] array = sCallNumber.Split("|".ToCharArray());
+            List<string> subjects = new List<string>();
+            string[] callNumbers = sCallNumber.Split("|".ToCharArray());
             mengine60.mengine60 val = cglobal.mglobal.CreateMARCEngine();
             // Any failure stops the lookup, and the headings already collected are returned.
             try
             {
-                string[] array2 = array;
-                foreach (string text in array2)
+                foreach (string callNumber in callNumbers)
                 {
-                    if (!string.IsNullOrEmpty(text))
+                    if (!string.IsNullOrEmpty(callNumber))
                     {
-                        string sMARC = this.GetOCLCRecords(text, sTitle);
-                        this.ExtractSubjects(sMARC, ref list);
+                        string sMARC = this.GetOCLCRecords(callNumber, sTitle);
+                        this.ExtractSubjects(sMARC, ref subjects);
                     }
                 } 
             }
@@ -308,31 +307,31 @@ namespace MarcEdit
             {
             }
 
-            return list;
+            return subjects;
         }
 
         private string GetOCLCRecords(string cs, string stitle = "")
         {
-            oclc_api.oclc_api_search val = new oclc_api.oclc_api_search(cglobal.mglobal.LoadOCLCCurrentProfile("").metadata_key);
-            ArrayList val2 = new ArrayList();
-            ArrayList val3 = new ArrayList();
-            string text = "";
-            val2.Add(cs);
-            val3.Add(oclc_api.oclc_api_search.Query_Type.gr_srw_lcs_any_creator);
+            oclc_api.oclc_api_search search = new oclc_api.oclc_api_search(cglobal.mglobal.LoadOCLCCurrentProfile("").metadata_key);
+            ArrayList termList = new ArrayList();
+            ArrayList typeList = new ArrayList();
+            string boolean = "";
+            termList.Add(cs);
+            typeList.Add(oclc_api.oclc_api_search.Query_Type.gr_srw_lcs_any_creator);
             if (!string.IsNullOrEmpty(stitle))
             {
-                val2.Add(stitle);
-                val3.Add(oclc_api.oclc_api_search.Query_Type.gr_srw_lcs_title_first_http___www_loc_gov_zing_srw_indexes_title_);
-                text = "and";
+                termList.Add(stitle);
+                typeList.Add(oclc_api.oclc_api_search.Query_Type.gr_srw_lcs_title_first_http___www_loc_gov_zing_srw_indexes_title_);
+                boolean = "and";
             }
 
-            string[] array = new string[val2.Count];
-            oclc_api.oclc_api_search.Query_Type[] array2 = new oclc_api.oclc_api_search.Query_Type[val3.Count];
-            val2.CopyTo(array);
-            val3.CopyTo(array2);
+            string[] terms = new string[termList.Count];
+            oclc_api.oclc_api_search.Query_Type[] types = new oclc_api.oclc_api_search.Query_Type[typeList.Count];
+            termList.CopyTo(terms);
+            typeList.CopyTo(types);
             // Results are sorted by relevance and capped at 4 records per query.
-            string text2 = "&sortKeys=relevance,Date,0&maxrecords=4";
-            string sResult = val.SearchWorldCatMulti(array, array2, text, text2);
+            string extraParameters = "&sortKeys=relevance,Date,0&maxrecords=4";
+            string sResult = search.SearchWorldCatMulti(terms, types, boolean, extraParameters);
             return this.ParseSRU(sResult);
         }
 
@@ -496,45 +495,45 @@ namespace MarcEdit
         private void ExtractSubjects(string sMARC, ref List<string> returned_subjects)
         {
             sMARC = sMARC.Replace(Environment.NewLine, "\n");
-            string[] array = sMARC.Split("\n".ToCharArray());
-            foreach (string text in array)
+            string[] lines = sMARC.Split("\n".ToCharArray());
+            foreach (string line in lines)
             {
-                if (text.Trim().Length <= 0)
+                if (line.Trim().Length <= 0)
                 {
                     continue;
                 }
 
                 // When ckfast is unchecked, any 650/651 line containing "fast" in any case is
                 // dropped before counting.
-                if ((text.StartsWith("=650") || text.StartsWith("=651")) && (this.ckfast.Checked || text.ToLower().IndexOf("fast") <= -1))
+                if ((line.StartsWith("=650") || line.StartsWith("=651")) && (this.ckfast.Checked || line.ToLower().IndexOf("fast") <= -1))
                 {
-                    if (!returned_subjects.Contains(text))
+                    if (!returned_subjects.Contains(line))
                     {
                         // In a mnemonic line the character four places after the tag must be 0;
                         // lines mentioning "fast" pass as well. A heading already in the list is
                         // only counted again. This count is what AddSubjects uses to rank
                         // headings.
-                        if (Regex.IsMatch(text, "=65[01].{3}0") || text.ToLower().IndexOf("fast") > -1)
+                        if (Regex.IsMatch(line, "=65[01].{3}0") || line.ToLower().IndexOf("fast") > -1)
                         {
-                            if (this.subject_count.ContainsKey(text))
+                            if (this.subject_count.ContainsKey(line))
                             {
-                                this.subject_count[text]++;
+                                this.subject_count[line]++;
                             }
                             else
                             {
-                                this.subject_count.Add(text, 1);
-                                returned_subjects.Add(text);
+                                this.subject_count.Add(line, 1);
+                                returned_subjects.Add(line);
                             }
                         }
                     }
-                    else if (this.subject_count.ContainsKey(text))
+                    else if (this.subject_count.ContainsKey(line))
                     {
-                        this.subject_count[text]++;
+                        this.subject_count[line]++;
                     }
                     else
                     {
-                        returned_subjects.Add(text);
-                        this.subject_count.Add(text, 1);
+                        returned_subjects.Add(line);
+                        this.subject_count.Add(line, 1);
                     }
                 }
             }
