@@ -76,70 +76,70 @@ namespace MarcEdit
         {
             this.inserted = 0;
             this.processed = 0;
-            string text = this.txt_Source.Text;
-            string text2 = this.txtDest.Text;
-            if (string.IsNullOrEmpty(text) || System.IO.File.Exists(text) == false)
+            string sSource = this.txt_Source.Text;
+            string sDest = this.txtDest.Text;
+            if (string.IsNullOrEmpty(sSource) || System.IO.File.Exists(sSource) == false)
             {
                 cglobal.mglobal.RaiseError("Source File cannot be left blank.");
                 return;
             }
 
-            if (string.IsNullOrEmpty(text2))
+            if (string.IsNullOrEmpty(sDest))
             {
                 cglobal.mglobal.RaiseError("Destination file cannot be left blank.");
                 return;
             }
 
-            mengine60.mengine60 val = cglobal.mglobal.CreateMARCEngine();
-            string text3 = "";
-            string text4 = cglobal.mglobal.GenerateTempFile("");
+            mengine60.mengine60 breaker = cglobal.mglobal.CreateMARCEngine();
+            string sMnemonicTemp = "";
+            string sOutputTemp = cglobal.mglobal.GenerateTempFile("");
             // Binary MARC is first turned into mnemonic text in a temporary file, because the loop
             // below parses "=tag" lines.
-            if (cglobal.mglobal.IsMARC(text))
+            if (cglobal.mglobal.IsMARC(sSource))
             {
-                text3 = cglobal.mglobal.GenerateTempFile("");
-                int num = 0;
-                if (val.ReadMarc(ref text, ref text3, ref num) == -1)
+                sMnemonicTemp = cglobal.mglobal.GenerateTempFile("");
+                int iStatus = 0;
+                if (breaker.ReadMarc(ref sSource, ref sMnemonicTemp, ref iStatus) == -1)
                 {
                     cglobal.mglobal.RaiseError("Error processing MARC file...stopping");
                     return;
                 }
 
-                text = text3;
+                sSource = sMnemonicTemp;
             }
 
             // Both the reader and the writer use code page 1252, so every byte read is written
             // back unchanged whatever the record's real encoding.
-            StreamReader val2 = new StreamReader(text, Encoding.GetEncoding(1252), false);
-            StreamWriter val3 = new StreamWriter(text4, false, Encoding.GetEncoding(1252));
-            mengine60.mengine60 val4 = cglobal.mglobal.CreateMARCEngine();
-            string text5 = "";
-            string text6 = "";
-            string text7 = "";
-            string text8 = "";
-            while (val2.Peek() > -1)
+            StreamReader reader = new StreamReader(sSource, Encoding.GetEncoding(1252), false);
+            StreamWriter writer = new StreamWriter(sOutputTemp, false, Encoding.GetEncoding(1252));
+            mengine60.mengine60 converter = cglobal.mglobal.CreateMARCEngine();
+            string sRecord = "";
+            string sLine = "";
+            string sCallNumber = "";
+            string sTitle = "";
+            while (reader.Peek() > -1)
             {
-                text6 = val2.ReadLine();
+                sLine = reader.ReadLine();
                 // A blank line or the last line of input closes a record. The record is written
                 // even when no call number or title was found, so records pass through unchanged.
                 // The extra NewLine leaves a blank line between records.
-                if (text6.Trim().Length == 0 || val2.Peek() == -1)
+                if (sLine.Trim().Length == 0 || reader.Peek() == -1)
                 {
-                    if (text6.Trim().Length != 0)
+                    if (sLine.Trim().Length != 0)
                     {
-                        text5 = text5 + text6 + Environment.NewLine;
+                        sRecord = sRecord + sLine + Environment.NewLine;
                     }
 
-                    if (!string.IsNullOrEmpty(text5) && !string.IsNullOrEmpty(text7))
+                    if (!string.IsNullOrEmpty(sRecord) && !string.IsNullOrEmpty(sCallNumber))
                     {
-                        string[] subjects = GetSubjects(text7, text8);
+                        string[] subjects = GetSubjects(sCallNumber, sTitle);
                         if (subjects != null && subjects.Length != 0)
                         {
-                            byte[] bytes = Encoding.GetEncoding(1252).GetBytes(text5);
+                            byte[] bytes = Encoding.GetEncoding(1252).GetBytes(sRecord);
                             // Conversion runs only when the record text is not recognised as
                             // UTF-8, so that added headings use the same encoding as the record
                             // they join.
-                            if (val4.RecognizeUTF8(bytes) != 1)
+                            if (converter.RecognizeUTF8(bytes) != 1)
                             {
                                 for (int i = 0; i < subjects.Length; i++)
                                 {
@@ -151,26 +151,26 @@ namespace MarcEdit
                                     {
                                         int value = this.subject_count[subjects[i]];
                                         this.subject_count.Remove(subjects[i]);
-                                        this.subject_count.Add(val4.ConvertUTF8String(subjects[i]), value);
+                                        this.subject_count.Add(converter.ConvertUTF8String(subjects[i]), value);
                                     }
 
-                                    subjects[i] = val4.ConvertUTF8String(subjects[i]);
+                                    subjects[i] = converter.ConvertUTF8String(subjects[i]);
                                 }
                             }
 
-                            text5 = AddSubjects(text5, subjects);
+                            sRecord = AddSubjects(sRecord, subjects);
                         }
                     }
 
-                    val3.WriteLine(text5 + Environment.NewLine);
-                    text7 = "";
-                    text8 = "";
-                    text5 = "";
+                    writer.WriteLine(sRecord + Environment.NewLine);
+                    sCallNumber = "";
+                    sTitle = "";
+                    sRecord = "";
                     continue;
                 }
 
                 // Records are counted by their leader line, in either the "=000" or "=LDR" form.
-                if (text6.StartsWith("=000") || text6.ToLower().StartsWith("=ldr"))
+                if (sLine.StartsWith("=000") || sLine.ToLower().StartsWith("=ldr"))
                 {
                     this.processed++;
                     lbStatus.Text = "Processing Record...." + this.processed;
@@ -179,55 +179,55 @@ namespace MarcEdit
                     Application.DoEvents();
                 }
 
-                if (text6.StartsWith("=050") || text6.StartsWith("=090") || text6.StartsWith("=099"))
+                if (sLine.StartsWith("=050") || sLine.StartsWith("=090") || sLine.StartsWith("=099"))
                 {
-                    string[] array = text6.Split("$".ToCharArray());
-                    if (array.Length >= 2 && array[1].StartsWith("a"))
+                    string[] subfields = sLine.Split("$".ToCharArray());
+                    if (subfields.Length >= 2 && subfields[1].StartsWith("a"))
                     {
                         // Only subfield a of the last 050/090/099 line is kept. The trailing "|"
                         // makes the later Split give an empty element, and the loops skip it.
-                        text7 = array[1].Substring(1) + "|";
+                        sCallNumber = subfields[1].Substring(1) + "|";
                     }
                 }
 
-                if (text6.StartsWith("=245") || text6.StartsWith("=240"))
+                if (sLine.StartsWith("=245") || sLine.StartsWith("=240"))
                 {
-                    string[] array2 = text6.Split("$".ToCharArray());
-                    if (array2.Length >= 2 && array2[1].StartsWith("a"))
+                    string[] subfields = sLine.Split("$".ToCharArray());
+                    if (subfields.Length >= 2 && subfields[1].StartsWith("a"))
                     {
                         // Only subfield a of the last 240/245 line is kept, with surrounding
                         // punctuation and spaces trimmed so it can be used as a search term.
-                        text8 = array2[1].Substring(1).Trim(",;[]{}./:\\ ".ToCharArray());
+                        sTitle = subfields[1].Substring(1).Trim(",;[]{}./:\\ ".ToCharArray());
                     }
                 }
 
-                if (text6.StartsWith("=650") || text6.StartsWith("=651"))
+                if (sLine.StartsWith("=650") || sLine.StartsWith("=651"))
                 {
                     _ = ckAddSubject.Checked;
                 }
 
-                text5 = text5 + text6 + Environment.NewLine;
+                sRecord = sRecord + sLine + Environment.NewLine;
             }
 
-            val2.Close();
-            val3.Close();
+            reader.Close();
+            writer.Close();
             // The result is compiled back to binary only when the destination ends in .mrc; any
             // other name gets the mnemonic text as is.
-            if (text2.ToLower().EndsWith(".mrc"))
+            if (sDest.ToLower().EndsWith(".mrc"))
             {
-                int num2 = 0;
-                val4.ReadMnemonic(ref text4, ref text2, ref num2);
+                int iStatus = 0;
+                converter.ReadMnemonic(ref sOutputTemp, ref sDest, ref iStatus);
             }
             else
             {
-                File.Copy(text4, text2, true);
+                File.Copy(sOutputTemp, sDest, true);
             }
 
             try
             {
-                if (!string.IsNullOrEmpty(text4) && File.Exists(text4))
+                if (!string.IsNullOrEmpty(sOutputTemp) && File.Exists(sOutputTemp))
                 {
-                    File.Delete(text4);
+                    File.Delete(sOutputTemp);
                 }
             }
             catch
@@ -236,9 +236,9 @@ namespace MarcEdit
 
             try
             {
-                if (!string.IsNullOrEmpty(text3) && File.Exists(text3))
+                if (!string.IsNullOrEmpty(sMnemonicTemp) && File.Exists(sMnemonicTemp))
                 {
-                    File.Delete(text3);
+                    File.Delete(sMnemonicTemp);
                 }
             }
             catch
@@ -247,9 +247,9 @@ namespace MarcEdit
 
             try
             {
-                if (!string.IsNullOrEmpty(text4) && File.Exists(text4))
+                if (!string.IsNullOrEmpty(sOutputTemp) && File.Exists(sOutputTemp))
                 {
-                    File.Delete(text4);
+                    File.Delete(sOutputTemp);
                 }
             }
             catch
