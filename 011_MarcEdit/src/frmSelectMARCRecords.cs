@@ -118,9 +118,9 @@ namespace MarcEdit
 
             string str = txtSource.Text; string d = "";
             string str2 = txtDisplayField.Text;
-            string[] text5;
-            string text9 = "";
-            string text10 = "";
+            string[] subfields;
+            string sLine = "";
+            string sMessage = "";
             string value = "";
 
             bool bNotFound = false;
@@ -172,11 +172,11 @@ namespace MarcEdit
 
             // The dictionary text may carry a {record_number} token, which is filled with the
             // display field spec rather than a number.
-            text10 = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "frmSelectMARCRecords/display_field",
+            sMessage = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "frmSelectMARCRecords/display_field",
                 "Display Field (" + str2 + ")");
-            text10 = text10.Replace("{record_number}", str2);
+            sMessage = sMessage.Replace("{record_number}", str2);
 
-            lstItems.Columns[1].Text = text10;
+            lstItems.Columns[1].Text = sMessage;
 
             objStatus.lbCaption.Text = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "global",
                 "messages/status_bar", "Processing file...please wait.");
@@ -231,11 +231,11 @@ namespace MarcEdit
             objSR = new StreamReader(fs, Encoding.UTF8);
             while (objSR.Peek() > -1)
             {
-                text9 = objSR.ReadLine();
+                sLine = objSR.ReadLine();
                 // A blank line closes a record. The last line of the file also closes one, so a
                 // file without a trailing blank line still yields its final record. That last line
                 // is not parsed for display data.
-                if (text9.Trim().Length == 0 || objSR.Peek() == -1)
+                if (sLine.Trim().Length == 0 || objSR.Peek() == -1)
                 {
                     // eOffset holds a length measured from sOffset, not an end position.
                     ro.eOffset = fs.Position - ro.sOffset;
@@ -282,11 +282,11 @@ namespace MarcEdit
                     {
                         if (int2 % 10 == 0)
                         {
-                            text10 = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages",
+                            sMessage = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages",
                                 "frmSelectMARCRecords/status_bar", "Processing Record " +
                                                                    int2.ToString());
-                            text10 = text10.Replace("{record_number}", int2.ToString());
-                            objStatus.lbCaption.Text = text10;
+                            sMessage = sMessage.Replace("{record_number}", int2.ToString());
+                            objStatus.lbCaption.Text = sMessage;
                             Application.DoEvents();
                         }
                     }
@@ -294,11 +294,11 @@ namespace MarcEdit
                     {
                         if (int2 % 25 == 0)
                         {
-                            text10 = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages",
+                            sMessage = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages",
                                 "frmSelectMARCRecords/status_bar", "Processing Record " +
                                                                    int2.ToString());
-                            text10 = text10.Replace("{record_number}", int2.ToString());
-                            objStatus.lbCaption.Text = text10;
+                            sMessage = sMessage.Replace("{record_number}", int2.ToString());
+                            objStatus.lbCaption.Text = sMessage;
                             Application.DoEvents();
                         }
                     }
@@ -319,11 +319,11 @@ namespace MarcEdit
                     // 3 are the tag. A record's start offset is taken from its leader line, and
                     // bStarted marks that a record has begun, so blank lines before the first
                     // leader add no list item.
-                    if (text9.Substring(1, 3).ToLower() == "ldr" || text9.Substring(1, 3).ToLower() == "000")
+                    if (sLine.Substring(1, 3).ToLower() == "ldr" || sLine.Substring(1, 3).ToLower() == "000")
                     {
                         // The offset is computed back from the reader's base stream position, so
                         // it reflects how far the reader has buffered, not an exact line start.
-                        ro.sOffset = objSR.BaseStream.Position - (text9.Length);
+                        ro.sOffset = objSR.BaseStream.Position - (sLine.Length);
                         bStarted = true;
                     }
                     foreach (var display in display_fields)
@@ -331,7 +331,7 @@ namespace MarcEdit
                         // The tag part of the display spec is used as a regex, so the "."
                         // wildcards made earlier match any digit. Example: "6..$a" matches tags
                         // 600 through 699.
-                        if (Regex.IsMatch(text9.Substring(1, 3), display.Substring(0, 3)) != false)
+                        if (Regex.IsMatch(sLine.Substring(1, 3), display.Substring(0, 3)) != false)
                         {
                             int starting_position = 1;
                             int ind;
@@ -339,33 +339,33 @@ namespace MarcEdit
                             // second indicator, and its digit is skipped as leading characters.
                             // Example: "=245  14$aThe cat" gives ind 4 and starting_position 5,
                             // and "aThe cat".Substring(5) gives "cat".
-                            if (display == value && cglobal.mglobal.IsNumeric(text9.Substring(7, 1), ""))
+                            if (display == value && cglobal.mglobal.IsNumeric(sLine.Substring(7, 1), ""))
                             {
-                                ind = Convert.ToInt32(text9.Substring(7, 1));
+                                ind = Convert.ToInt32(sLine.Substring(7, 1));
                                 starting_position = starting_position + ind;
                             }
                             // A five-character spec is "tag$code". Only the first matching
                             // subfield on the line is taken, because of the break.
                             if (display.Length == 5)
                             {
-                                text5 = text9.Split(new char[] {'$'});
-                                for (int j = 1; j < text5.Length; j++)
+                                subfields = sLine.Split(new char[] {'$'});
+                                for (int j = 1; j < subfields.Length; j++)
                                 {
-                                    if (text5[j].Substring(0, 1) == display.Substring(4, 1))
+                                    if (subfields[j].Substring(0, 1) == display.Substring(4, 1))
                                     {
                                         // The offset is applied only when the subfield is longer
                                         // than it. Otherwise the whole value after the code
                                         // character is used.
-                                        if (text5[j].Length > starting_position)
+                                        if (subfields[j].Length > starting_position)
                                         {
                                             // Each value found ends with "|end|". When the item is
                                             // built, one trailing marker is removed; markers
                                             // between repeated values stay in the stored text.
-                                            d = d + text5[j].Substring(starting_position) + "|end|";
+                                            d = d + subfields[j].Substring(starting_position) + "|end|";
                                         }
                                         else
                                         {
-                                            d = d + text5[j].Substring(1) + "|end|";
+                                            d = d + subfields[j].Substring(1) + "|end|";
                                         }
                                         bNotFound = true;
                                         break;
@@ -377,21 +377,21 @@ namespace MarcEdit
                                 // A spec without a subfield takes everything after "=tag  ",
                                 // whether or not the tag is numeric.
                                 bNotFound = true;
-                                if (cglobal.mglobal.IsNumeric(text9.Substring(1, 3), ""))
+                                if (cglobal.mglobal.IsNumeric(sLine.Substring(1, 3), ""))
                                 {
-                                    ind = Convert.ToInt32(text9.Substring(1, 3));
+                                    ind = Convert.ToInt32(sLine.Substring(1, 3));
                                     if (ind < 10)
                                     {
-                                        d = d + text9.Substring(6) + "|end|";
+                                        d = d + sLine.Substring(6) + "|end|";
                                     }
                                     else
                                     {
-                                        d = d + text9.Substring(6) + "|end|";
+                                        d = d + sLine.Substring(6) + "|end|";
                                     }
                                 }
                                 else
                                 {
-                                    d = d + text9.Substring(6) + "|end|";
+                                    d = d + sLine.Substring(6) + "|end|";
                                 }
                             }
                         }
