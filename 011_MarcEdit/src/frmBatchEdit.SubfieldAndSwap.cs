@@ -18,14 +18,14 @@ namespace MarcEdit
         private void cmd_Sub_Remove_Click(object sender, EventArgs e)
         {
             StreamWriter streamWriter = null;
-            var text = cglobal.mglobal.GenerateTempFile();
+            var sPreviewLog = cglobal.mglobal.GenerateTempFile();
             var meedit60 = cglobal.mglobal.CreateMEditObject();
             string s = "";
-            var text2 = "";
-            var array = new string[4];
-            var array2 = new int[3];
+            var sWorkFile = "";
+            var sArgs = new string[4];
+            var iOptions = new int[3];
             var dialogResult = DialogResult.No;
-            var num = 0;
+            var iChanges = 0;
             if (cmd_Sub_Field.Text.Length == 0)
             {
                 cglobal.mglobal.RaiseMessage(cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/field_undefined", "Field cannot be left undefined."));
@@ -54,54 +54,54 @@ namespace MarcEdit
 
                 if (dialogResult == DialogResult.Yes)
                 {
-                    // array[3] keeps these two spaces when passed to meedit60. The padding of
-                    // array[1] is replaced on the next lines.
-                    array[1] = "".PadRight(2);
-                    array[3] = "".PadRight(2);
-                    array[0] = "=" + cmd_Sub_Field.Text;
-                    array[1] = txt_Sub_Subfield.Text;
-                    array[2] = txt_Sub_Find.Text;
+                    // sArgs[3] keeps these two spaces when passed to meedit60. The padding of
+                    // sArgs[1] is replaced on the next lines.
+                    sArgs[1] = "".PadRight(2);
+                    sArgs[3] = "".PadRight(2);
+                    sArgs[0] = "=" + cmd_Sub_Field.Text;
+                    sArgs[1] = txt_Sub_Subfield.Text;
+                    sArgs[2] = txt_Sub_Find.Text;
                     if (ck_edit_subfield_delete_subfield.Checked)
                     {
-                        array2[0] = Convert.ToInt32(107);
+                        iOptions[0] = 107;
                     }
                     else if (ck_Delete_invalid_chars.Checked)
                     {
-                        array2[0] = Convert.ToInt32(109);
+                        iOptions[0] = 109;
                     }
                     else
                     {
-                        array2[0] = 0;
+                        iOptions[0] = 0;
                     }
 
-                    // num2 records the mode before the duplicate option can change it. The task
-                    // line stores num2, so a saved task keeps 9 for duplicate deletion, while an
-                    // immediate run uses 107 plus the flag in array2[2].
-                    var num2 = array2[0];
+                    // iTaskMode records the mode before the duplicate option can change it. The task
+                    // line stores iTaskMode, so a saved task keeps 9 for duplicate deletion, while an
+                    // immediate run uses 107 plus the flag in iOptions[2].
+                    var iTaskMode = iOptions[0];
                     if (ckDeleteDuplicate.Checked)
                     {
                         // Duplicate deletion wins over both checkboxes above. It forces the
-                        // whole-subfield path (107) and marks the run with array2[2] = 1.
-                        array2[2] = 1;
-                        array2[0] = Convert.ToInt32(107);
-                        num2 = 9;
+                        // whole-subfield path (107) and marks the run with iOptions[2] = 1.
+                        iOptions[2] = 1;
+                        iOptions[0] = 107;
+                        iTaskMode = 9;
                     }
                     else
                     {
-                        array2[2] = 0;
+                        iOptions[2] = 0;
                     }
 
                     // Case-sensitive matching takes priority when both it and regular expressions
                     // are checked. The click handlers normally keep the two exclusive.
                     if (ck_Sub_Case.Checked)
                     {
-                        array2[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.CaseSensitive);
+                        iOptions[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.CaseSensitive);
                     }
                     else if (ck_Reg_Express.Checked)
                     {
-                        array2[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.RegularExpression);
+                        iOptions[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.RegularExpression);
 
-                        (bool isValid, string message) = meedit60.IsValidRegexPattern(array[2]);
+                        (bool isValid, string message) = meedit60.IsValidRegexPattern(sArgs[2]);
                         // An invalid pattern ends the click before any task is saved or file is
                         // written.
                         if (isValid == false)
@@ -114,12 +114,12 @@ namespace MarcEdit
                         // while regular expressions are on.
                         if (ckEditSubfieldRemoveSubfieldCodeFromScope.Checked)
                         {
-                            array2[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.RegularExpressionPreserveSubfieldCode);
+                            iOptions[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.RegularExpressionPreserveSubfieldCode);
                         }
                     }
                     else
                     {
-                        array2[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.CaseInsensitive);
+                        iOptions[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.CaseInsensitive);
                     }
 
                     // Both flags are evaluated. Either one turns the click into task output rather
@@ -129,10 +129,10 @@ namespace MarcEdit
                         // Task line format: tab-separated fields, with the last field
                         // "mode|compare". For example, deleting whole subfields case-insensitively
                         // gives "107|" followed by the CaseInsensitive value.
-                        var text3 = "SUBFIELD_REMOVE\t" + cmd_Sub_Field.Text + "\t" + txt_Sub_Subfield.Text + "\t" + txt_Sub_Find.Text + "\t" + num2 + "|" + array2[1];
+                        var sTask = "SUBFIELD_REMOVE\t" + cmd_Sub_Field.Text + "\t" + txt_Sub_Subfield.Text + "\t" + txt_Sub_Find.Text + "\t" + iTaskMode + "|" + iOptions[1];
                         if (bCopyTask)
                         {
-                            cglobal._TaskClipboard.CopyData(text3);
+                            cglobal._TaskClipboard.CopyData(sTask);
                             // Cleared so the next click runs normally instead of copying again.
                             bCopyTask = false;
                             // This text is shown as written; it is not looked up in the
@@ -142,7 +142,7 @@ namespace MarcEdit
                         else
                         {
                             // Saving to the task editor ends the dialog's use, so it closes here.
-                            pTEdit.SetTask = text3;
+                            pTEdit.SetTask = sTask;
                             Close();
                         }
                     }
@@ -150,7 +150,7 @@ namespace MarcEdit
                     {
                         // The edit works on a temp copy of the editor's content, not on the editor
                         // directly.
-                        text2 = cglobal.mglobal.GenerateTempFile();
+                        sWorkFile = cglobal.mglobal.GenerateTempFile();
                         if (!SuppressMessages)
                         {
                             if (pobjStatus == null || pobjStatus.IsDisposed)
@@ -164,7 +164,7 @@ namespace MarcEdit
                             Application.DoEvents();
                         }
 
-                        pCaller.SaveFile(text2);
+                        pCaller.SaveFile(sWorkFile);
                         meedit60.FileEncoding = pCaller.pEncoding;
                         // A preview logs changes to a private temp file so the editor's own log is
                         // left untouched.
@@ -176,21 +176,21 @@ namespace MarcEdit
                         {
                             // The file is written as UTF-8 without a byte order mark. It is closed
                             // before the preview grid reads it.
-                            streamWriter = new StreamWriter(text, false, new System.Text.UTF8Encoding(false));
+                            streamWriter = new StreamWriter(sPreviewLog, false, new System.Text.UTF8Encoding(false));
                             meedit60.LogFileHandle = streamWriter;
                         }
 
                         // 107 (whole subfield) and 109 (invalid characters) go to Remove_Subfield.
                         // Mode 0 removes only matching text.
-                        if (array2[0] == 107 | array2[0] == 109)
+                        if (iOptions[0] == 107 | iOptions[0] == 109)
                         {
-                            // num is passed by reference and comes back as the modification count
+                            // iChanges is passed by reference and comes back as the modification count
                             // that drives the messages below.
-                            s = meedit60.Remove_Subfield(ref text2, ref array, ref array2, ref num);
+                            s = meedit60.Remove_Subfield(ref sWorkFile, ref sArgs, ref iOptions, ref iChanges);
                         }
                         else
                         {
-                            s = meedit60.Remove_Subfield_Text(ref text2, ref array, ref array2, ref num);
+                            s = meedit60.Remove_Subfield_Text(ref sWorkFile, ref sArgs, ref iOptions, ref iChanges);
                         }
 
                         if (!SuppressMessages)
@@ -210,21 +210,20 @@ namespace MarcEdit
                         if (!bPreviewAction)
                         {
                             // Only a real run writes the result back into the editor.
-                            cglobal.mglobal.UpdateEditor(pCaller, text2, s, num, true);
+                            cglobal.mglobal.UpdateEditor(pCaller, sWorkFile, s, iChanges, true);
                             if (!SuppressMessages)
                             {
-                                var text4 = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/changes_made", num + " modifications were made.");
+                                var sMessage = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/changes_made", iChanges + " modifications were made.");
                                 // A localized message may carry a {record_number} placeholder
                                 // instead of a leading count. This fills it in.
-                                text4 = text4.Replace("{record_number}", num.ToString());
-                                cglobal.mglobal.RaiseMessage(text4);
+                                sMessage = sMessage.Replace("{record_number}", iChanges.ToString());
+                                cglobal.mglobal.RaiseMessage(sMessage);
                             }
                             else
                             {
-                                var meEditor = pCaller;
                                 // In suppressed (task) mode, results build up in the caller's
                                 // status text instead of a message box.
-                                meEditor.TaskStatusMessage = meEditor.TaskStatusMessage + "Subfield Deletion Results: " + num + " modifications were made." + "\n\n";
+                                pCaller.TaskStatusMessage = pCaller.TaskStatusMessage + "Subfield Deletion Results: " + iChanges + " modifications were made." + "\n\n";
                             }
                         }
                         else
@@ -235,11 +234,11 @@ namespace MarcEdit
                             }
 
                             // The preview grid opens only when at least one change was logged.
-                            if (num > 0)
+                            if (iChanges > 0)
                             {
                                 var frmPreviewReport = new frmPreviewReport();
                                 frmPreviewReport.Show();
-                                frmPreviewReport.LoadGrid(text, num, 0);
+                                frmPreviewReport.LoadGrid(sPreviewLog, iChanges, 0);
                             }
                             else
                             {
