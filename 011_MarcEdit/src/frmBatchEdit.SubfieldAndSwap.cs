@@ -344,14 +344,14 @@ namespace MarcEdit
         {
 
             StreamWriter streamWriter = null;
-            var text = cglobal.mglobal.GenerateTempFile();
+            var sPreviewLog = cglobal.mglobal.GenerateTempFile();
             var meedit60 = cglobal.mglobal.CreateMEditObject();
-            var num = 0;
-            var array = new int[2];
+            var iChanges = 0;
+            var iOptions = new int[2];
             if (ck_Reg_Express.Checked)
             {
                 meedit60.fixRegEx(txt_Sub_Replace.Text);
-                array[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.RegularExpression);
+                iOptions[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.RegularExpression);
 
                 (bool isValid, string message) = meedit60.IsValidRegexPattern(txt_Sub_Find.Text);
                 if (isValid == false)
@@ -362,48 +362,48 @@ namespace MarcEdit
 
                 if (ckEditSubfieldRemoveSubfieldCodeFromScope.Checked)
                 {
-                    array[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.RegularExpressionPreserveSubfieldCode);
+                    iOptions[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.RegularExpressionPreserveSubfieldCode);
                 }
             }
             else if (ck_Sub_Case.Checked)
             {
-                array[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.CaseSensitive);
+                iOptions[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.CaseSensitive);
             }
             else
             {
-                array[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.CaseInsensitive);
+                iOptions[1] = Convert.ToInt32(global::meedit60.meedit60.TextCompare.CaseInsensitive);
             }
 
             if (bTask | bCopyTask)
             {
                 // Task mode precedence is new (102), then not present (101), then move (103). 0
                 // means a plain edit.
-                var num2 = 0;
+                var iTaskMode = 0;
                 if (ck_Sub_New.Checked)
                 {
-                    num2 = Convert.ToInt32(102);
+                    iTaskMode = 102;
                 }
                 else if (ck_Sub_NotPresent.Checked)
                 {
-                    num2 = Convert.ToInt32(101);
+                    iTaskMode = 101;
                 }
                 else if (ck_move_subfield.Checked)
                 {
-                    num2 = Convert.ToInt32(103);
+                    iTaskMode = 103;
                 }
 
                 // Task line format: tab-separated fields, with the last field "mode|compare", as
                 // for SUBFIELD_REMOVE.
-                var text3 = "SUBFIELD_EDIT\t" + cmd_Sub_Field.Text + "\t" + txt_Sub_Subfield.Text + "\t" + txt_Sub_Find.Text + "\t" + txt_Sub_Replace.Text + "\t" + num2 + "|" + array[1];
+                var sTask = "SUBFIELD_EDIT\t" + cmd_Sub_Field.Text + "\t" + txt_Sub_Subfield.Text + "\t" + txt_Sub_Find.Text + "\t" + txt_Sub_Replace.Text + "\t" + iTaskMode + "|" + iOptions[1];
                 if (bCopyTask)
                 {
-                    cglobal._TaskClipboard.CopyData(text3);
+                    cglobal._TaskClipboard.CopyData(sTask);
                     bCopyTask = false;
                     cglobal.mglobal.RaiseMessage("Task as been copied to clipboard.  Select your task and paste into the task editor.");
                 }
                 else
                 {
-                    pTEdit.SetTask = text3;
+                    pTEdit.SetTask = sTask;
                     Close();
                 }
             }
@@ -417,7 +417,7 @@ namespace MarcEdit
                 }
                 else
                 {
-                    streamWriter = new StreamWriter(text, false, new System.Text.UTF8Encoding(false));
+                    streamWriter = new StreamWriter(sPreviewLog, false, new System.Text.UTF8Encoding(false));
                     meedit60.LogFileHandle = streamWriter;
                 }
 
@@ -464,30 +464,30 @@ namespace MarcEdit
                     // Control fields use Edit_ControlField unless a move is requested.
                     if (cmd_Sub_Field.Text.ToLower() == "ldr" || Convert.ToInt32(cmd_Sub_Field.Text) < 10)
                     {
-                        var text4 = cglobal.mglobal.GenerateTempFile();
-                        var text5 = "";
-                        var array2 = new string[4];
-                        pCaller.SaveFile(text4);
-                        array2[0] = "=" + cmd_Sub_Field.Text;
-                        array2[1] = txt_Sub_Subfield.Text;
-                        array2[2] = txt_Sub_Find.Text;
-                        array2[3] = txt_Sub_Replace.Text;
+                        var sWorkFile = cglobal.mglobal.GenerateTempFile();
+                        var sResult = "";
+                        var sArgs = new string[4];
+                        pCaller.SaveFile(sWorkFile);
+                        sArgs[0] = "=" + cmd_Sub_Field.Text;
+                        sArgs[1] = txt_Sub_Subfield.Text;
+                        sArgs[2] = txt_Sub_Find.Text;
+                        sArgs[3] = txt_Sub_Replace.Text;
                         if (ck_Reg_Express.Checked)
                         {
                             // With regex on, the replacement goes through fixRegEx before use.
-                            array2[3] = meedit60.fixRegEx(array2[3]);
+                            sArgs[3] = meedit60.fixRegEx(sArgs[3]);
                         }
 
                         if (ck_move_subfield.Checked)
                         {
                             // A move always runs as mode 103 through Advanced_Edit, whatever other
                             // mode was picked.
-                            array[0] = 103;
-                            text5 = meedit60.Advanced_Edit(ref text4, ref array2, ref array, ref num);
+                            iOptions[0] = 103;
+                            sResult = meedit60.Advanced_Edit(ref sWorkFile, ref sArgs, ref iOptions, ref iChanges);
                         }
                         else
                         {
-                            text5 = meedit60.Edit_ControlField(ref text4, ref array2, ref num);
+                            sResult = meedit60.Edit_ControlField(ref sWorkFile, ref sArgs, ref iChanges);
                         }
 
                         if (!SuppressMessages)
@@ -504,17 +504,16 @@ namespace MarcEdit
 
                         if (!bPreviewAction)
                         {
-                            cglobal.mglobal.UpdateEditor(pCaller, text4, text5, num, true);
+                            cglobal.mglobal.UpdateEditor(pCaller, sWorkFile, sResult, iChanges, true);
                             if (!SuppressMessages)
                             {
-                                var text6 = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/changes_made", num + " modifications were made.");
-                                text6 = text6.Replace("{record_number}", num.ToString());
-                                cglobal.mglobal.RaiseMessage(text6);
+                                var sMessage = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/changes_made", iChanges + " modifications were made.");
+                                sMessage = sMessage.Replace("{record_number}", iChanges.ToString());
+                                cglobal.mglobal.RaiseMessage(sMessage);
                             }
                             else
                             {
-                                var meEditor2 = pCaller;
-                                meEditor2.TaskStatusMessage = meEditor2.TaskStatusMessage + "Subfield Edit Results: " + num + " modifications were made." + "\n\n";
+                                pCaller.TaskStatusMessage = pCaller.TaskStatusMessage + "Subfield Edit Results: " + iChanges + " modifications were made." + "\n\n";
                             }
 
                             return;
@@ -525,11 +524,11 @@ namespace MarcEdit
                             streamWriter.Close();
                         }
 
-                        if (num > 0)
+                        if (iChanges > 0)
                         {
                             var frmPreviewReport2 = new frmPreviewReport();
                             frmPreviewReport2.Show();
-                            frmPreviewReport2.LoadGrid(text, num, 0);
+                            frmPreviewReport2.LoadGrid(sPreviewLog, iChanges, 0);
                             return;
                         }
 
@@ -544,28 +543,28 @@ namespace MarcEdit
                             // not-present modes. In that case a plain edit (0) runs.
                             if (ck_Sub_New.Checked && !txt_Sub_Find.Text.ToLower().StartsWith("^c", StringComparison.Ordinal))
                             {
-                                array[0] = 102;
+                                iOptions[0] = 102;
                             }
                             else if (ck_Sub_NotPresent.Checked && !txt_Sub_Find.Text.ToLower().StartsWith("^c", StringComparison.Ordinal))
                             {
-                                array[0] = 101;
+                                iOptions[0] = 101;
                             }
                             else
                             {
-                                array[0] = 0;
+                                iOptions[0] = 0;
                             }
                         }
                         else if (ck_Sub_New.Checked)
                         {
-                            array[0] = 102;
+                            iOptions[0] = 102;
                         }
                         else if (ck_Sub_NotPresent.Checked)
                         {
-                            array[0] = 101;
+                            iOptions[0] = 101;
                         }
                         else
                         {
-                            array[0] = 0;
+                            iOptions[0] = 0;
                         }
 
                         if (txt_Sub_Subfield.Text.Length == 0 && Convert.ToInt32(cmd_Sub_Field.Text) >= 10)
@@ -581,32 +580,32 @@ namespace MarcEdit
                             txt_Sub_Subfield.Text = txt_Sub_Subfield.Text.Replace("$", "");
                         }
 
-                        var array4 = new string[4];
-                        array4[0] = "=" + cmd_Sub_Field.Text;
-                        array4[1] = txt_Sub_Subfield.Text;
-                        array4[2] = txt_Sub_Find.Text;
-                        array4[3] = txt_Sub_Replace.Text;
+                        var sArgs = new string[4];
+                        sArgs[0] = "=" + cmd_Sub_Field.Text;
+                        sArgs[1] = txt_Sub_Subfield.Text;
+                        sArgs[2] = txt_Sub_Find.Text;
+                        sArgs[3] = txt_Sub_Replace.Text;
                         if (ck_Reg_Express.Checked)
                         {
-                            array4[3] = meedit60.fixRegEx(array4[3]);
+                            sArgs[3] = meedit60.fixRegEx(sArgs[3]);
                         }
 
                         // The wait cursor and status bar text are reset only after a real run. A
                         // preview leaves them set.
                         Cursor = Cursors.WaitCursor;
-                        var text7 = "";
-                        var text8 = "";
-                        text7 = cglobal.mglobal.GenerateTempFile();
-                        pCaller.SaveFile(text7);
+                        var sWorkFile = "";
+                        var sResult = "";
+                        sWorkFile = cglobal.mglobal.GenerateTempFile();
+                        pCaller.SaveFile(sWorkFile);
                         pCaller.SBar1.Text = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "global", "messages/status_bar", "Processing file...please wait.");
                         if (ck_move_subfield.Checked)
                         {
-                            array[0] = 103;
-                            text8 = meedit60.Advanced_Edit(ref text7, ref array4, ref array, ref num);
+                            iOptions[0] = 103;
+                            sResult = meedit60.Advanced_Edit(ref sWorkFile, ref sArgs, ref iOptions, ref iChanges);
                         }
                         else
                         {
-                            text8 = meedit60.Edit_Subfield(ref text7, ref array4, ref array, ref num);
+                            sResult = meedit60.Edit_Subfield(ref sWorkFile, ref sArgs, ref iOptions, ref iChanges);
                         }
 
                         if (!SuppressMessages)
@@ -623,19 +622,18 @@ namespace MarcEdit
 
                         if (!bPreviewAction)
                         {
-                            cglobal.mglobal.UpdateEditor(pCaller, text7, text8, num, true);
+                            cglobal.mglobal.UpdateEditor(pCaller, sWorkFile, sResult, iChanges, true);
                             Cursor = Cursors.Default;
                             pCaller.SBar1.Text = "";
                             if (!SuppressMessages)
                             {
-                                var text9 = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/changes_made", num + " modifications were made.");
-                                text9 = text9.Replace("{record_number}", num.ToString());
-                                cglobal.mglobal.RaiseMessage(text9);
+                                var sMessage = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/changes_made", iChanges + " modifications were made.");
+                                sMessage = sMessage.Replace("{record_number}", iChanges.ToString());
+                                cglobal.mglobal.RaiseMessage(sMessage);
                             }
                             else
                             {
-                                var meEditor3 = pCaller;
-                                meEditor3.TaskStatusMessage = meEditor3.TaskStatusMessage + "Subfield Edit Results: " + num + " modifications were made." + "\n\n";
+                                pCaller.TaskStatusMessage = pCaller.TaskStatusMessage + "Subfield Edit Results: " + iChanges + " modifications were made." + "\n\n";
                             }
                         }
                         else
@@ -645,11 +643,11 @@ namespace MarcEdit
                                 streamWriter.Close();
                             }
 
-                            if (num > 0)
+                            if (iChanges > 0)
                             {
                                 var frmPreviewReport3 = new frmPreviewReport();
                                 frmPreviewReport3.Show();
-                                frmPreviewReport3.LoadGrid(text, num, 0);
+                                frmPreviewReport3.LoadGrid(sPreviewLog, iChanges, 0);
                             }
                             else
                             {
@@ -667,28 +665,28 @@ namespace MarcEdit
                 {
                     if (ck_Sub_New.Checked && !txt_Sub_Find.Text.ToLower().StartsWith("^c", StringComparison.Ordinal))
                     {
-                        array[0] = 102;
+                        iOptions[0] = 102;
                     }
                     else if (ck_Sub_NotPresent.Checked && !txt_Sub_Find.Text.ToLower().StartsWith("^c", StringComparison.Ordinal))
                     {
-                        array[0] = 101;
+                        iOptions[0] = 101;
                     }
                     else
                     {
-                        array[0] = 0;
+                        iOptions[0] = 0;
                     }
                 }
                 else if (ck_Sub_New.Checked)
                 {
-                    array[0] = 102;
+                    iOptions[0] = 102;
                 }
                 else if (ck_Sub_NotPresent.Checked)
                 {
-                    array[0] = 101;
+                    iOptions[0] = 101;
                 }
                 else
                 {
-                    array[0] = 0;
+                    iOptions[0] = 0;
                 }
 
                 if (txt_Sub_Subfield.Text.Length == 0 && Convert.ToInt32(cmd_Sub_Field.Text) >= 10)
@@ -702,25 +700,25 @@ namespace MarcEdit
                         txt_Sub_Subfield.Text = txt_Sub_Subfield.Text.Replace("$", "");
                     }
 
-                    var array5 = new string[4];
-                    array5[0] = "=" + cmd_Sub_Field.Text;
-                    array5[1] = txt_Sub_Subfield.Text;
-                    array5[2] = txt_Sub_Find.Text;
-                    array5[3] = txt_Sub_Replace.Text;
+                    var sArgs = new string[4];
+                    sArgs[0] = "=" + cmd_Sub_Field.Text;
+                    sArgs[1] = txt_Sub_Subfield.Text;
+                    sArgs[2] = txt_Sub_Find.Text;
+                    sArgs[3] = txt_Sub_Replace.Text;
                     Cursor = Cursors.WaitCursor;
-                    var text10 = "";
-                    var text11 = "";
-                    text10 = cglobal.mglobal.GenerateTempFile();
-                    pCaller.SaveFile(text10);
+                    var sWorkFile = "";
+                    var sResult = "";
+                    sWorkFile = cglobal.mglobal.GenerateTempFile();
+                    pCaller.SaveFile(sWorkFile);
                     pCaller.SBar1.Text = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "global", "messages/status_bar", "Processing file...please wait.");
                     if (ck_move_subfield.Checked)
                     {
-                        array[0] = 103;
-                        text11 = meedit60.Advanced_Edit(ref text10, ref array5, ref array, ref num);
+                        iOptions[0] = 103;
+                        sResult = meedit60.Advanced_Edit(ref sWorkFile, ref sArgs, ref iOptions, ref iChanges);
                     }
                     else
                     {
-                        text11 = meedit60.Edit_Subfield(ref text10, ref array5, ref array, ref num);
+                        sResult = meedit60.Edit_Subfield(ref sWorkFile, ref sArgs, ref iOptions, ref iChanges);
                     }
 
                     if (!SuppressMessages)
@@ -737,19 +735,18 @@ namespace MarcEdit
 
                     if (!bPreviewAction)
                     {
-                        cglobal.mglobal.UpdateEditor(pCaller, text10, text11, num, true);
+                        cglobal.mglobal.UpdateEditor(pCaller, sWorkFile, sResult, iChanges, true);
                         Cursor = Cursors.Default;
                         pCaller.SBar1.Text = "";
                         if (!SuppressMessages)
                         {
-                            var text12 = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/changes_made", num + " modifications were made.");
-                            text12 = text12.Replace("{record_number}", num.ToString());
-                            cglobal.mglobal.RaiseMessage(text12);
+                            var sMessage = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/changes_made", iChanges + " modifications were made.");
+                            sMessage = sMessage.Replace("{record_number}", iChanges.ToString());
+                            cglobal.mglobal.RaiseMessage(sMessage);
                         }
                         else
                         {
-                            var meEditor4 = pCaller;
-                            meEditor4.TaskStatusMessage = meEditor4.TaskStatusMessage + "Subfield Edit Results: " + num + " modifications were made." + "\n\n";
+                            pCaller.TaskStatusMessage = pCaller.TaskStatusMessage + "Subfield Edit Results: " + iChanges + " modifications were made." + "\n\n";
                         }
                     }
                     else
@@ -759,11 +756,11 @@ namespace MarcEdit
                             streamWriter.Close();
                         }
 
-                        if (num > 0)
+                        if (iChanges > 0)
                         {
                             var frmPreviewReport4 = new frmPreviewReport();
                             frmPreviewReport4.Show();
-                            frmPreviewReport4.LoadGrid(text, num, 0);
+                            frmPreviewReport4.LoadGrid(sPreviewLog, iChanges, 0);
                         }
                         else
                         {
