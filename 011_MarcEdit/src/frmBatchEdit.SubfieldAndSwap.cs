@@ -783,119 +783,119 @@ namespace MarcEdit
         {
 
             StreamWriter streamWriter = null;
-            var text = cglobal.mglobal.GenerateTempFile();
+            var sPreviewLog = cglobal.mglobal.GenerateTempFile();
             var meedit60 = cglobal.mglobal.CreateMEditObject();
-            var text2 = cglobal.mglobal.GenerateTempFile();
-            var text3 = "";
-            var array = new string[5];
-            var array2 = new string[5];
-            var array3 = new int[4];
-            var num = 0;
+            var sWorkFile = cglobal.mglobal.GenerateTempFile();
+            var sResult = "";
+            var sSource = new string[5];
+            var sTarget = new string[5];
+            var iOptions = new int[4];
+            var iChanges = 0;
             if (cmd_Swap_Orig_Field.Text.Length == 0 || cmd_Swap_Mod_Field.Text.Length == 0)
             {
                 cglobal.mglobal.RaiseMessage(cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/field_undefined", "Field cannot be left undefined."));
             }
             else
             {
-                array[0] = cmd_Swap_Orig_Field.Text;
-                array[1] = txt_Swap_Orig_Ind.Text;
-                array[2] = txt_Swap_Orig_Subfield.Text;
-                array[3] = txt_Swap_Orig_Find.Text;
-                // The match-all flag is passed as "1"/"0", while array2[4] below holds
+                sSource[0] = cmd_Swap_Orig_Field.Text;
+                sSource[1] = txt_Swap_Orig_Ind.Text;
+                sSource[2] = txt_Swap_Orig_Subfield.Text;
+                sSource[3] = txt_Swap_Orig_Find.Text;
+                // The match-all flag is passed as "1"/"0", while sTarget[4] below holds
                 // "True"/"False". Each receiver expects its own form.
-                array[4] = Convert.ToInt32(ck_Match_All_Subfields.Checked).ToString();
+                sSource[4] = Convert.ToInt32(ck_Match_All_Subfields.Checked).ToString();
                 // Empty source indicators default to "**".
-                if (array[1].Length == 0)
+                if (sSource[1].Length == 0)
                 {
-                    array[1] = "**";
+                    sSource[1] = "**";
                 }
 
-                array2[0] = cmd_Swap_Mod_Field.Text;
-                array2[1] = txt_Swap_Mod_Ind.Text;
-                array2[2] = txt_Swap_Mod_Subfield.Text;
-                array2[3] = txt_Swap_Mod_Find.Text;
-                array2[4] = ck_swap_expression.Checked.ToString();
+                sTarget[0] = cmd_Swap_Mod_Field.Text;
+                sTarget[1] = txt_Swap_Mod_Ind.Text;
+                sTarget[2] = txt_Swap_Mod_Subfield.Text;
+                sTarget[3] = txt_Swap_Mod_Find.Text;
+                sTarget[4] = ck_swap_expression.Checked.ToString();
                 // Empty target indicators and subfields inherit the source values.
-                if (array2[1].Length == 0)
+                if (sTarget[1].Length == 0)
                 {
-                    array2[1] = array[1];
+                    sTarget[1] = sSource[1];
                 }
 
-                if (array2[2].Length == 0)
+                if (sTarget[2].Length == 0)
                 {
-                    array2[2] = array[2];
+                    sTarget[2] = sSource[2];
                 }
 
                 // Indicator strings must match in trimmed length. For example, "**" against "1" (2
                 // against 1) stops the swap.
-                if (array[1].Trim().Length != array2[1].Trim().Length | (string.IsNullOrEmpty(array[1]) && string.IsNullOrEmpty(array2[1])))
+                if (sSource[1].Trim().Length != sTarget[1].Trim().Length | (string.IsNullOrEmpty(sSource[1]) && string.IsNullOrEmpty(sTarget[1])))
                 {
                     cglobal.mglobal.RaiseError("Definited indicators cannot be left blank and must be the same length...stopping");
                     return;
                 }
 
-                // array3: [0] copy instead of move, [1] 0 none, 1 add, 2 override, [2] sort, [3]
+                // iOptions: [0] copy instead of move, [1] 0 none, 1 add, 2 override, [2] sort, [3]
                 // once per record.
-                array3[0] = 0;
-                array3[1] = 0;
-                array3[2] = 0;
-                array3[3] = 0;
+                iOptions[0] = 0;
+                iOptions[1] = 0;
+                iOptions[2] = 0;
+                iOptions[3] = 0;
                 if (ck_Swap_Copy.Checked)
                 {
-                    array3[0] = 1;
+                    iOptions[0] = 1;
                 }
                 else
                 {
-                    array3[0] = 0;
+                    iOptions[0] = 0;
                 }
 
                 if (ck_Swap_Add.Checked)
                 {
-                    array3[1] = 1;
+                    iOptions[1] = 1;
                 }
                 else if (ck_Swap_Override.Checked)
                 {
-                    array3[1] = 2;
+                    iOptions[1] = 2;
                 }
                 else
                 {
-                    array3[1] = 0;
+                    iOptions[1] = 0;
                 }
 
                 if (ck_swap_sort.Checked)
                 {
-                    array3[2] = 1;
+                    iOptions[2] = 1;
                 }
                 else
                 {
-                    array3[2] = 0;
+                    iOptions[2] = 0;
                 }
 
                 if (ck_swap_once_per.Checked)
                 {
-                    array3[3] = 1;
+                    iOptions[3] = 1;
                 }
                 else
                 {
-                    array3[3] = 0;
+                    iOptions[3] = 0;
                 }
 
-                var num2 = 0;
-                num2 = ck_swap_expression.Checked ? 1 : 0;
+                var iExpression = 0;
+                iExpression = ck_swap_expression.Checked ? 1 : 0;
                 if (bTask | bCopyTask)
                 {
                     // The task line stores the raw text box values, before the "**" and inherit
                     // defaults. Its field order differs from the arrays passed to Swap_Fields.
-                    var text4 = "SWAP\t" + cmd_Swap_Orig_Field.Text + "\t" + txt_Swap_Orig_Ind.Text + "\t" + txt_Swap_Orig_Subfield.Text + "\t" + txt_Swap_Orig_Find.Text + "\t" + cmd_Swap_Mod_Field.Text + "\t" + txt_Swap_Mod_Ind.Text + "\t" + txt_Swap_Mod_Subfield.Text + "\t" + array3[0] + "\t" + array3[1] + "\t" + array3[2] + "\t" + txt_Swap_Mod_Find.Text + "\t" + array3[3] + "\t" + num2 + "\t" + Convert.ToInt32(ck_Match_All_Subfields.Checked);
+                    var sTask = "SWAP\t" + cmd_Swap_Orig_Field.Text + "\t" + txt_Swap_Orig_Ind.Text + "\t" + txt_Swap_Orig_Subfield.Text + "\t" + txt_Swap_Orig_Find.Text + "\t" + cmd_Swap_Mod_Field.Text + "\t" + txt_Swap_Mod_Ind.Text + "\t" + txt_Swap_Mod_Subfield.Text + "\t" + iOptions[0] + "\t" + iOptions[1] + "\t" + iOptions[2] + "\t" + txt_Swap_Mod_Find.Text + "\t" + iOptions[3] + "\t" + iExpression + "\t" + Convert.ToInt32(ck_Match_All_Subfields.Checked);
                     if (bCopyTask)
                     {
-                        cglobal._TaskClipboard.CopyData(text4);
+                        cglobal._TaskClipboard.CopyData(sTask);
                         bCopyTask = false;
                         cglobal.mglobal.RaiseMessage("Task as been copied to clipboard.  Select your task and paste into the task editor.");
                     }
                     else
                     {
-                        pTEdit.SetTask = text4;
+                        pTEdit.SetTask = sTask;
                         Close();
                     }
                 }
@@ -914,20 +914,20 @@ namespace MarcEdit
 
                     // The encoding is set before the editor content is saved to the temp file.
                     meedit60.FileEncoding = pCaller.pEncoding;
-                    pCaller.SaveFile(text2);
+                    pCaller.SaveFile(sWorkFile);
                     if (!bPreviewAction)
                     {
                         meedit60.LogFileHandle = pCaller.logfilehandle;
                     }
                     else
                     {
-                        streamWriter = new StreamWriter(text, false, new System.Text.UTF8Encoding(false));
+                        streamWriter = new StreamWriter(sPreviewLog, false, new System.Text.UTF8Encoding(false));
                         meedit60.LogFileHandle = streamWriter;
                     }
 
-                    // text2 and num come back by reference. num is the modification count used
+                    // sWorkFile and iChanges come back by reference. iChanges is the modification count used
                     // below.
-                    text3 = meedit60.Swap_Fields(ref text2, ref array, ref array2, ref array3, ref num);
+                    sResult = meedit60.Swap_Fields(ref sWorkFile, ref sSource, ref sTarget, ref iOptions, ref iChanges);
                     if (!SuppressMessages)
                     {
 
@@ -942,17 +942,16 @@ namespace MarcEdit
 
                     if (!bPreviewAction)
                     {
-                        cglobal.mglobal.UpdateEditor(pCaller, text2, text3, num, true);
+                        cglobal.mglobal.UpdateEditor(pCaller, sWorkFile, sResult, iChanges, true);
                         if (!SuppressMessages)
                         {
-                            var text5 = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/changes_made", num + " modifications were made.");
-                            text5 = text5.Replace("{record_number}", num.ToString());
-                            cglobal.mglobal.RaiseMessage(text5);
+                            var sMessage = cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/changes_made", iChanges + " modifications were made.");
+                            sMessage = sMessage.Replace("{record_number}", iChanges.ToString());
+                            cglobal.mglobal.RaiseMessage(sMessage);
                         }
                         else
                         {
-                            var meEditor = pCaller;
-                            meEditor.TaskStatusMessage = meEditor.TaskStatusMessage + "Swap Field Results: " + num + " modifications were made." + "\n\n";
+                            pCaller.TaskStatusMessage = pCaller.TaskStatusMessage + "Swap Field Results: " + iChanges + " modifications were made." + "\n\n";
                         }
                     }
                     else
@@ -962,11 +961,11 @@ namespace MarcEdit
                             streamWriter.Close();
                         }
 
-                        if (num > 0)
+                        if (iChanges > 0)
                         {
                             var frmPreviewReport = new frmPreviewReport();
                             frmPreviewReport.Show();
-                            frmPreviewReport.LoadGrid(text, num, 0);
+                            frmPreviewReport.LoadGrid(sPreviewLog, iChanges, 0);
                         }
                         else
                         {
