@@ -157,9 +157,9 @@ namespace MarcEdit
                     {
                         // 0x10 is passed as the fl argument to RemoveFontResourceEx straight after
                         // the file is added to the private collection.
-                        pfc.AddFontFile((string)fonts[i]);
+                        pfc.AddFontFile(fonts[i]);
                         /* make sure the font is removed properly when the program exits */
-                        RemoveFontResourceEx((string)fonts[i], 0x10, IntPtr.Zero);
+                        RemoveFontResourceEx(fonts[i], 0x10, IntPtr.Zero);
                     }
                     catch (Exception ex) { }
 
