@@ -1133,13 +1133,13 @@ namespace MarcEdit
             string tHolding = "";
 
 
-            while (objReader.Peek() > -1)
+            while (objReader.Peek() > -1 || tHolding.Length > 0)
             {
-                tLine = objReader.ReadLine();
-                // A blank line or the final line closes the record buffer. The final line itself
-                // goes through the else branch only when it is not the last one, so the content of
-                // the last line read is not appended.
-                if (tLine.Length == 0 | objReader.Peek() == -1)
+                // Past the end of the file an empty line is read, so the last record closes even
+                // when no blank line follows it, its last line kept like the others.
+                tLine = objReader.Peek() > -1 ? objReader.ReadLine() : "";
+                // A blank line closes the record buffer.
+                if (tLine.Length == 0)
                 {
                     // Records are written without their separating blank line; tHolding already
                     // ends with a newline.
