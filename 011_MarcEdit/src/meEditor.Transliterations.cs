@@ -120,11 +120,11 @@ namespace MarcEdit {
                     if (rightclickPoint.HasValue)
                     {
                         int_Index = this.rtxt_Edit.GetCharIndexFromPosition(rightclickPoint.Value);
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(int_Index);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, int_Index).Split('\n').Length - 1;
                     }
                     else
                     {
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(this.rtxt_Edit.SelectionStart);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, this.rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     }
 
                     int i = int_Index;
@@ -193,11 +193,11 @@ namespace MarcEdit {
                     if (rightclickPoint.HasValue)
                     {
                         int_Index = this.rtxt_Edit.GetCharIndexFromPosition(rightclickPoint.Value);
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(int_Index);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, int_Index).Split('\n').Length - 1;
                     }
                     else
                     { 
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(this.rtxt_Edit.SelectionStart);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, this.rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     }
 
                     int i = int_Index;
@@ -266,11 +266,11 @@ namespace MarcEdit {
                     if (rightclickPoint.HasValue)
                     {
                         int_Index = this.rtxt_Edit.GetCharIndexFromPosition(rightclickPoint.Value);
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(int_Index);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, int_Index).Split('\n').Length - 1;
                     }
                     else
                     {
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(this.rtxt_Edit.SelectionStart);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, this.rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     }
 
                     int i = int_Index;
@@ -361,11 +361,11 @@ namespace MarcEdit {
                     if (rightclickPoint.HasValue)
                     {
                         int_Index = this.rtxt_Edit.GetCharIndexFromPosition(rightclickPoint.Value);
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(int_Index);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, int_Index).Split('\n').Length - 1;
                     }
                     else
                     {
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(this.rtxt_Edit.SelectionStart);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, this.rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     }
                     int i = int_Index;
                     strOriginal = this.rtxt_Edit.Lines[i];
@@ -432,11 +432,11 @@ namespace MarcEdit {
                     if (rightclickPoint.HasValue)
                     {
                         int_Index = rtxt_Edit.GetCharIndexFromPosition(rightclickPoint.Value);
-                        int_Index = rtxt_Edit.GetLineFromCharIndex(int_Index);
+                        int_Index = rtxt_Edit.Text.Substring(0, int_Index).Split('\n').Length - 1;
                     }
                     else
                     {
-                        int_Index = rtxt_Edit.GetLineFromCharIndex(rtxt_Edit.SelectionStart);
+                        int_Index = rtxt_Edit.Text.Substring(0, rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     }
                     int i = int_Index;
                     strOriginal = rtxt_Edit.Lines[i];
@@ -503,11 +503,11 @@ namespace MarcEdit {
                     if (rightclickPoint.HasValue)
                     {
                         int_Index = this.rtxt_Edit.GetCharIndexFromPosition(rightclickPoint.Value);
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(int_Index);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, int_Index).Split('\n').Length - 1;
                     }
                     else
                     {
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(this.rtxt_Edit.SelectionStart);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, this.rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     }
                    
                     int i = int_Index;
@@ -575,11 +575,11 @@ namespace MarcEdit {
                     if (rightclickPoint.HasValue)
                     {
                         int_Index = rtxt_Edit.GetCharIndexFromPosition(rightclickPoint.Value);
-                        int_Index = rtxt_Edit.GetLineFromCharIndex(int_Index);
+                        int_Index = rtxt_Edit.Text.Substring(0, int_Index).Split('\n').Length - 1;
                     }
                     else
                     {
-                        int_Index = rtxt_Edit.GetLineFromCharIndex(rtxt_Edit.SelectionStart);
+                        int_Index = rtxt_Edit.Text.Substring(0, rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     }
                     int i = int_Index;
                     strOriginal = rtxt_Edit.Lines[i];
@@ -660,11 +660,11 @@ namespace MarcEdit {
                     if (rightclickPoint.HasValue)
                     {
                         int_Index = this.rtxt_Edit.GetCharIndexFromPosition(rightclickPoint.Value);
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(int_Index);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, int_Index).Split('\n').Length - 1;
                     }
                     else
                     {
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(this.rtxt_Edit.SelectionStart);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, this.rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     }
                     int i = int_Index;
                     strOriginal = this.rtxt_Edit.Lines[i];
@@ -728,11 +728,11 @@ namespace MarcEdit {
                     if (rightclickPoint.HasValue)
                     {
                         int_Index = this.rtxt_Edit.GetCharIndexFromPosition(rightclickPoint.Value);
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(int_Index);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, int_Index).Split('\n').Length - 1;
                     }
                     else
                     {
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(this.rtxt_Edit.SelectionStart);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, this.rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     }
                     int i = int_Index;
                     strOriginal = this.rtxt_Edit.Lines[i];
@@ -813,11 +813,11 @@ namespace MarcEdit {
                     if (rightclickPoint.HasValue)
                     {
                         int_Index = this.rtxt_Edit.GetCharIndexFromPosition(rightclickPoint.Value);
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(int_Index);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, int_Index).Split('\n').Length - 1;
                     }
                     else
                     {
-                        int_Index = this.rtxt_Edit.GetLineFromCharIndex(this.rtxt_Edit.SelectionStart);
+                        int_Index = this.rtxt_Edit.Text.Substring(0, this.rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     }
                     int i = int_Index;
                     strOriginal = this.rtxt_Edit.Lines[i];
