@@ -1083,10 +1083,10 @@ namespace MarcEdit
                     if (rightclickPoint.HasValue)
                     {
                         iLine = rtxt_Edit.GetCharIndexFromPosition(rightclickPoint.Value);
-                        iLine = rtxt_Edit.GetLineFromCharIndex(iLine);
+                        iLine = rtxt_Edit.Text.Substring(0, iLine).Split('\n').Length - 1;
                     }
                     else
-                        iLine = rtxt_Edit.GetLineFromCharIndex(rtxt_Edit.SelectionStart);
+                        iLine = rtxt_Edit.Text.Substring(0, rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     s_Line = rtxt_Edit.Lines[iLine];
                 }
                 else
@@ -1144,10 +1144,10 @@ namespace MarcEdit
                     if (rightclickPoint.HasValue)
                     {
                         iLine = rtxt_Edit.GetCharIndexFromPosition(rightclickPoint.Value);
-                        iLine = rtxt_Edit.GetLineFromCharIndex(iLine);
+                        iLine = rtxt_Edit.Text.Substring(0, iLine).Split('\n').Length - 1;
                     }
                     else
-                        iLine = rtxt_Edit.GetLineFromCharIndex(rtxt_Edit.SelectionStart);
+                        iLine = rtxt_Edit.Text.Substring(0, rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     s_Line = rtxt_Edit.Lines[iLine];
                 }
                 else
