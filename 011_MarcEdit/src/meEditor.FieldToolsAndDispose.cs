@@ -126,10 +126,10 @@ namespace MarcEdit
                     if (this.rightclickPoint != null)
                     {
                         idx = rtxt_Edit.GetCharIndexFromPosition(this.rightclickPoint.Value);
-                        idx = rtxt_Edit.GetLineFromCharIndex(idx);
+                        idx = rtxt_Edit.Text.Substring(0, idx).Split('\n').Length - 1;
                     }
                     else
-                        idx = rtxt_Edit.GetLineFromCharIndex(rtxt_Edit.SelectionStart);
+                        idx = rtxt_Edit.Text.Substring(0, rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     //If a blank line is encountered - stop.
                     int i = idx + 1;
                     // Walks upward from the cursor line to the nearest "=ldr" line, which starts
