@@ -1642,7 +1642,7 @@ namespace MarcEdit
 
         internal void cmdReplaceNav_Click(object sender, EventArgs e)
         {
-            whichForm = Visible_Form.Find;
+            whichForm = Visible_Form.Replace;
             if (txt_F_Find.Text.Trim().Length > 0)
             {
                 txt_R_Find.Text = txt_F_Find.Text;
@@ -1976,7 +1976,7 @@ namespace MarcEdit
         {
             None = 0,
             Find = 1,
-            Replace = 1
+            Replace = 2
         }
 
         private void InitializeComponent()
