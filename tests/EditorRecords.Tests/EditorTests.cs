@@ -71,6 +71,20 @@ namespace MarcEdit.Tests
         // The window a menu item of the editor opened.
         private static T Opened<T>() where T : Form => Application.OpenForms.OfType<T>().Last();
 
+        // Answers the editor's prompts while it runs: the input box takes the text and OK, a message box is closed.
+        private static System.Windows.Forms.Timer Answer(string input)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                    if (f is InputBox box) { Set(box, "txtInput", input); ((Button)Get(box, "btnOK")).PerformClick(); }
+                    else if (f.GetType().Name == "MessageBoxForm") f.Close();
+            };
+            timer.Start();
+            return timer;
+        }
+
         // The program as started by "MarcEdit.exe /e <file>": the editor window loads the file, then
         // the steps run on its thread as the user's clicks would, and the user closes the window.
         private static void RunEditor(string file, Action<meEditor> steps)
@@ -197,6 +211,40 @@ namespace MarcEdit.Tests
                 Assert.Equal(Text(ed).IndexOf("Title number 1"), box.SelectionStart);
                 frm.Close();
             });
+        }
+
+        // Edit > Find again runs the action of the tab the Find window shows: on its Find tab the next match is
+        // selected and nothing is replaced, on its Replace tab the match is replaced.
+        [Fact]
+        public void Find_menu_again_finds_on_the_find_tab_and_replaces_on_the_replace_tab()
+        {
+            string file = Records("three.mrk", 3);
+            string found = null, afterFind = null, afterReplace = null;
+            RunEditor(file, ed =>
+            {
+                var box = (RichTextBox)Get(ed, "rtxt_Edit");
+                Click(ed, "mnuEditFind_Click");
+                var frm = ed.gFindReplace;
+                Set(frm, "SuppressMessages", true);
+                Click(frm, "cmdReplaceNav_Click");
+                Set(frm, "txt_R_Find", "number");
+                Set(frm, "txt_R_Replace", "no.");
+                Click(frm, "cmdNav_Find_Click");
+                Click(ed, "mnuEditFind_Click");
+                found = box.SelectedText;
+                afterFind = Text(ed);
+
+                Click(frm, "cmdReplaceNav_Click");
+                box.SelectionStart = 0;
+                Click(ed, "mnuEditFind_Click");
+                afterReplace = Text(ed);
+                frm.Close();
+                ed.txt_change = false; // "No" to saving the changes
+            });
+
+            Assert.Equal("number", found);
+            Assert.DoesNotContain("no.", afterFind);
+            Assert.Contains("Title no. 1", afterReplace);
         }
 
         // Tools > Add/Delete field: the field is added to every record of the file, not only the page shown.
@@ -327,6 +375,27 @@ namespace MarcEdit.Tests
             Assert.Contains("=001  ctl009", saved);
         }
 
+        // Tools > Swap Title to 776$t on a file whose last line is a field (no blank line after it): every field stays and
+        // the last record gets its title too.
+        [Fact]
+        public void Swap_title_keeps_the_last_field_of_a_file_without_a_closing_blank_line()
+        {
+            string file = Records("two.mrk", 2);
+            File.WriteAllText(file, File.ReadAllText(file, Utf8).TrimEnd() + "\r\n", Utf8);
+            RunEditor(file, ed =>
+            {
+                var answer = Answer("776$t");
+                Click(ed, "swapTitleToolStripMenuItem_Click");
+                answer.Stop();
+                Click(ed, "mnuFileSave_Click");
+            });
+
+            string[] saved = File.ReadAllLines(file, Utf8);
+            Assert.Contains("=245  10$aTitle number 2", saved);
+            Assert.Contains("=776  0\\$tTitle number 1", saved);
+            Assert.Contains("=776  0\\$tTitle number 2", saved);
+        }
+
         // Tools > Manage Tasks: a task the manager saved is listed under Tools > Assigned Tasks once the manager closes.
         [Fact]
         public void Task_saved_in_the_task_manager_shows_in_assigned_tasks()
@@ -400,6 +469,27 @@ namespace MarcEdit.Tests
             string[] saved = File.ReadAllLines(file, Utf8).Where(l => l.Length > 0).ToArray();
             Assert.Equal(new[] { "=LDR  00000nam  2200000Ia 4500", "=001  rec1", "=100  1\\$aAuthor, A.", "=245  10$aTitle number 1",
                 "=LDR  00000nam  2200000Ia 4500", "=001  rec2", "=100  1\\$aAuthor, A.", "=245  10$aTitle number 2" }, saved);
+        }
+
+        // Edit > Word Wrap on, caret on the 245 below a long wrapped 500: Tools > Transliteration > From Bulgarian opens its
+        // window with the 245 line.
+        [Fact]
+        public void Transliteration_takes_the_caret_line_when_long_lines_wrap()
+        {
+            string file = Records("one.mrk", 1);
+            string note = "=500  \\\\$a" + string.Join(" ", Enumerable.Repeat("Long note", 150));
+            File.WriteAllText(file, File.ReadAllText(file, Utf8).Replace("=001  rec1", "=001  rec1\r\n" + note), Utf8);
+            RunEditor(file, ed =>
+            {
+                var box = (RichTextBox)Get(ed, "rtxt_Edit");
+                if (!box.WordWrap)
+                    Click(ed, "mnuEditWrap_Click");
+                box.SelectionStart = box.Text.IndexOf("Title number 1");
+                Click(ed, "fromBulgarianToolStripMenuItem_Click");
+                var frm = Opened<frmTransliterate>();
+                Assert.Equal("=245  10$aTitle number 1", ((Control)Get(frm, "txtSource")).Text.Trim());
+                frm.Close();
+            });
         }
 
         [Fact]
