@@ -251,12 +251,12 @@ namespace MarcEdit
                     if (rightclickPoint != null)
                     {
                         ind = rtxt_Edit.GetCharIndexFromPosition((Point)rightclickPoint);
-                        ind = rtxt_Edit.GetLineFromCharIndex(ind);
+                        ind = rtxt_Edit.Text.Substring(0, ind).Split('\n').Length - 1;
                     }
                     else
                     {
                         //User right-clicked and didn't direct to location
-                        ind = (rtxt_Edit.GetLineFromCharIndex(rtxt_Edit.SelectionStart));
+                        ind = rtxt_Edit.Text.Substring(0, rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     }
                     int i = ind;
                     line = rtxt_Edit.Lines[i];
@@ -320,12 +320,12 @@ namespace MarcEdit
                     if (rightclickPoint != null)
                     {
                         ind = rtxt_Edit.GetCharIndexFromPosition((Point)rightclickPoint);
-                        ind = rtxt_Edit.GetLineFromCharIndex(ind);
+                        ind = rtxt_Edit.Text.Substring(0, ind).Split('\n').Length - 1;
                     }
                     else
                     {
                         //User right-clicked and didn't direct to location
-                        ind = (rtxt_Edit.GetLineFromCharIndex(rtxt_Edit.SelectionStart));
+                        ind = rtxt_Edit.Text.Substring(0, rtxt_Edit.SelectionStart).Split('\n').Length - 1;
                     }
                     int i = ind;
                     line = rtxt_Edit.Lines[i];
