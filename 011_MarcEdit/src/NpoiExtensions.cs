@@ -67,7 +67,7 @@ public static class NpoiExtensions
         }
     }
 
-    private static string MonthsToUpper(string format)
+    internal static string MonthsToUpper(string format)
     {
         var chars = format.ToCharArray();
         for (int i = 0; i < chars.Length; i++)

@@ -40,7 +40,7 @@ namespace me_tabbed
 
                             // Swaps 'm' to 'M' so the Excel month code reads as a month in .NET;
                             // 'm' after an hour or before a second code stays as minutes.
-                            string formatString = ToNetDateFormat(cell.CellStyle.GetDataFormatString());
+                            string formatString = global::NpoiExtensions.MonthsToUpper(cell.CellStyle.GetDataFormatString());
 
                             return date.ToString(formatString);
                         }
@@ -67,31 +67,6 @@ namespace me_tabbed
                 default:
                     return string.Empty;
             }
-        }
-
-        private static string ToNetDateFormat(string format)
-        {
-            var sb = new System.Text.StringBuilder(format);
-            char prev = '\0';
-            for (int i = 0; i < sb.Length; i++)
-            {
-                if (sb[i] == 'm')
-                {
-                    int j = i;
-                    while (j < sb.Length && sb[j] == 'm') j++;
-                    int k = j;
-                    while (k < sb.Length && !char.IsLetter(sb[k])) k++;
-                    bool minutes = prev == 'h' || (k < sb.Length && char.ToLower(sb[k]) == 's');
-                    for (int n = i; n < j; n++) sb[n] = minutes ? 'm' : 'M';
-                    i = j - 1;
-                    prev = 'm';
-                }
-                else if (char.IsLetter(sb[i]))
-                {
-                    prev = char.ToLower(sb[i]);
-                }
-            }
-            return sb.ToString();
         }
     }
     public class cglobal
