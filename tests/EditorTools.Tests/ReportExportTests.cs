@@ -136,18 +136,26 @@ namespace MarcEdit.Tests
         [Fact]
         public void Fast_headings_stops_when_the_file_dialog_is_cancelled()
         {
+            frmStatus status = null;
             Editor.OnUi(() =>
             {
                 using (var fast = new frm_FASTHeadings())
                 {
                     fast.Show();
-                    Editor.FileNames.Enqueue(null);
+                    // The user cancels the dialog once the status window counts records.
+                    System.Threading.Tasks.Task.Run(() =>
+                    {
+                        for (var until = DateTime.Now.AddSeconds(30); status == null && DateTime.Now < until; System.Threading.Thread.Sleep(100))
+                            try { status = Application.OpenForms.OfType<frmStatus>().LastOrDefault(s => Editor.Field<Label>(s, "lbCaption").Text.StartsWith("Records Processed")); }
+                            catch (InvalidOperationException) { }
+                        Editor.FileNames.Enqueue(null);
+                    });
                     Editor.Click(fast, "button1_Click");
                 }
             });
-            System.Threading.Thread.Sleep(1500);
             Assert.Contains("File to process left blank.  Cancelled.", Editor.Messages);
-            Editor.OnUi(() => Assert.Empty(Application.OpenForms.OfType<frmStatus>()));
+            for (var until = DateTime.Now.AddSeconds(30); !status.IsDisposed && DateTime.Now < until; System.Threading.Thread.Sleep(100)) { }
+            Assert.True(status.IsDisposed, "the status window is still open");
         }
 
         // Tools > Export Integration Settings, then Import Integration Settings into a user folder without them:
