@@ -29,10 +29,24 @@ done
 trap 'kill $xvfb_pid 2>/dev/null' EXIT
 export DISPLAY=:$disp
 
+# Runs one test assembly, stopped after 900 s. Mono can hang unloading the tests' AppDomain once they have
+# finished (a timer thread aborted there ends in an unhandled exception); such a runner is stopped 60 s
+# after it printed "Finished:", and the assembly is run again.
+run_tests() {
+  local log="$(mktemp)" waited=0 after=0
+  mono "$runner" "$1" -nologo -noshadow >"$log" 2>&1 & local pid=$!
+  while kill -0 $pid 2>/dev/null && [ $waited -lt 900 ] && [ $after -lt 60 ]; do
+    sleep 1; waited=$((waited+1)); grep -q "Finished: " "$log" && after=$((after+1))
+  done
+  kill -9 $pid 2>/dev/null; wait $pid; rc=$?
+  out="$(cat "$log")"; rm -f "$log"
+}
+
 passed=0; failed=0; status=0
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
   [ -f "$dll" ] || continue
-  out="$(timeout 900 mono "$runner" "$dll" -nologo -noshadow 2>&1)"; rc=$?
+  run_tests "$dll"
+  if ! echo "$out" | grep -qE 'Total: [0-9]+' && echo "$out" | grep -q "Finished: "; then run_tests "$dll"; fi
   echo "$out" | grep -v '^\s*$'
   line="$(echo "$out" | grep -E 'Total: [0-9]+' | tail -1)"
   t=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/'); f=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
