@@ -16,11 +16,12 @@ fi
 dotnet build MarcEdit.sln -c Debug -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
 
 runner="$(ls ${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe)"
-# One X server for every test that opens a window.
+# One X server for every test that opens a window. -noreset: it would otherwise reset when the last window
+# of an assembly closes, and refuse the next assembly's windows while it does.
 disp=99; xvfb_pid=""
 while [ -z "$xvfb_pid" ] && [ $disp -lt 140 ]; do
   if [ ! -e /tmp/.X$disp-lock ]; then
-    Xvfb :$disp -screen 0 1280x1024x24 -nolisten tcp >/dev/null 2>&1 & xvfb_pid=$!
+    Xvfb :$disp -screen 0 1280x1024x24 -nolisten tcp -noreset >/dev/null 2>&1 & xvfb_pid=$!
     for i in $(seq 50); do [ -e /tmp/.X11-unix/X$disp ] && break; kill -0 $xvfb_pid 2>/dev/null || break; sleep 0.2; done
     kill -0 $xvfb_pid 2>/dev/null || xvfb_pid=""
   fi
