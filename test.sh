@@ -30,32 +30,36 @@ done
 trap 'kill $xvfb_pid 2>/dev/null' EXIT
 export DISPLAY=:$disp
 
-# Runs one test assembly, stopped after 900 s. Mono can hang unloading the tests' AppDomain once they have
-# finished (a timer thread aborted there ends in an unhandled exception); such a runner is stopped 60 s
-# after it printed "Finished:", and the assembly is run again.
+# Runs one test assembly with a new empty HOME, stopped after 900 s. The new HOME keeps the tests apart from
+# what other runs left in the user's, such as a damaged ~/.recently-used that every file dialog fails to read.
+# Mono can hang unloading the tests' AppDomain once they have finished (a timer thread aborted there ends in
+# an unhandled exception); such a runner is stopped 60 s after it printed "Finished:", and the assembly is run again.
 run_tests() {
-  local log="$(mktemp)" waited=0 after=0
-  mono "$runner" "$1" -nologo -noshadow >"$log" 2>&1 & local pid=$!
+  local log="$(mktemp)" home="$(mktemp -d)" waited=0 after=0
+  HOME="$home" mono "$runner" "$1" -nologo -noshadow >"$log" 2>&1 & local pid=$!
   while kill -0 $pid 2>/dev/null && [ $waited -lt 900 ] && [ $after -lt 60 ]; do
     sleep 1; waited=$((waited+1)); grep -q "Finished: " "$log" && after=$((after+1))
   done
   kill -9 $pid 2>/dev/null; wait $pid; rc=$?
-  out="$(cat "$log")"; rm -f "$log"
+  out="$(cat "$log")"; rm -rf "$log" "$home"
 }
 
-passed=0; failed=0; status=0
+passed=0; failed=0; status=0; failures=""
 for dll in tests/*/bin/Debug/net48/*.Tests.dll; do
   [ -f "$dll" ] || continue
   run_tests "$dll"
   if ! echo "$out" | grep -qE 'Total: [0-9]+' && echo "$out" | grep -q "Finished: "; then run_tests "$dll"; fi
   echo "$out" | grep -v '^\s*$'
+  failures="$failures$(echo "$out" | grep -E '\[FAIL\]' | sed 's/^ */  /')"$'\n'
   line="$(echo "$out" | grep -E 'Total: [0-9]+' | tail -1)"
   t=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/'); f=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
   e=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/'); s=$(echo "$line" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
-  if [ -z "$line" ]; then failed=$((failed+1)); status=1; continue; fi
+  if [ -z "$line" ]; then failed=$((failed+1)); status=1; failures="$failures  $dll did not finish"$'\n'; continue; fi
   passed=$((passed + t - f - s)); failed=$((failed + f + e))
   [ $rc -eq 0 ] || status=1
 done
 [ $failed -eq 0 ] || status=1
+# The failed tests once more, where the end of a long log shows them.
+echo "$failures" | grep -v '^\s*$'
 echo "$passed passed, $failed failed"
 exit $status
