@@ -98,11 +98,11 @@ namespace cmarcedit
             helpers.GetSettings(helpers.XMLPath(), "settings", "forceNormalization", "false", ref marc21);
             if (marc21 == "true")
             {
-                helpers.bForceNormalization = false;
+                helpers.bForceNormalization = true;
             }
             else
             {
-                helpers.bForceNormalization = true;
+                helpers.bForceNormalization = false;
             }
 
             // Default number of records per output file for -split. -records overrides it.
@@ -2042,9 +2042,9 @@ namespace cmarcedit
                             mengine60.mengine60 engine = helpers.CreateMARCEngine();
                             int status = 0;
                             int result = engine.ReadMarc(ref source, ref tempfile, ref status);
-                            _mrcheck = true;
                             if (result != 0)
                             {
+                                _mrcheck = true;
                                 source = tempfile;
                             }
                         }
@@ -2642,10 +2642,10 @@ namespace cmarcedit
             else if (codepage == (int)helpers.Custom_Codepage.MARC8
                      && destcodepage != (int)helpers.Custom_Codepage.UTF8) //MARC8 to custom
             {
-                engine.ReadMnemonic(ref seData, ref tempFile, ref itest, 2);
+                engine.ReadMnemonic(ref sSource, ref tempFile, ref itest, 2);
                 engine.ReadMarc(ref tempFile, ref sFinal, ref itest);
-                seData = engine.ConvertCustomEncoding(ref tempFile, destcodepage);
-                engine.ReadMnemonic(ref tempFile, ref sDest, ref itest);
+                seData = engine.ConvertCustomEncoding(ref sFinal, destcodepage);
+                engine.ReadMnemonic(ref sFinal, ref sDest, ref itest);
             }
             else if (codepage != (int)helpers.Custom_Codepage.MARC8
                      && codepage != (int)helpers.Custom_Codepage.UTF8

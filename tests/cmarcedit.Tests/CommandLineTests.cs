@@ -266,6 +266,46 @@ namespace cmarcedit.Tests
             Assert.Contains("Café", text);
         }
 
+        [Fact]
+        public void Character_converts_marc8_to_a_code_page()
+        {
+            string mrc = Make(Records);
+            Run("-s", mrc, "-d", PathOf("cp1252.mrc"), "-character", "-encoding", "marc8,1252");
+
+            string result = Break(PathOf("cp1252.mrc"));
+            Assert.Contains("=245  10$aFirst title", result);
+            Assert.Contains("=245  10$aThird title", result);
+        }
+
+        [Fact]
+        public void View_pretty_of_a_file_it_cannot_break_leaves_the_file()
+        {
+            // A record cut short: no end-of-record mark, so the break gives no records.
+            string mrc = Make(Records);
+            byte[] data = File.ReadAllBytes(mrc);
+            File.WriteAllBytes(mrc, data.Take(60).ToArray());
+            Run("-s", mrc, "-view", "-pretty");
+
+            Assert.True(File.Exists(mrc));
+        }
+
+        [Fact]
+        public void Task_output_is_normalized_only_when_the_setting_asks_for_it()
+        {
+            Directory.CreateDirectory(PathOf("marcedit75/configs"));
+            string mrk = Write("norm.mrk", Ldr + "=001  rec1\n=100  1\\$aM\u00fcller, Ann.\n\n");
+            string task = Write("norm.txt", "ADD\t500\t\\\\$aChecked\t0\t\n");
+            foreach (string force in new[] { "false", "true" })
+            {
+                Write("marcedit75/configs/config.xml", "<?xml version=\"1.0\" encoding=\"utf-8\"?><appsettings><settings>" +
+                    "<forceNormalization>" + force + "</forceNormalization><utfnotation>kd</utfnotation></settings></appsettings>");
+                RunWithConfigHome("-s", mrk, "-d", PathOf("norm_" + force + ".mrk"), "-task", task);
+            }
+
+            Assert.Contains("$aM\u00fcller, Ann.", File.ReadAllText(PathOf("norm_false.mrk"), Utf8), StringComparison.Ordinal);
+            Assert.Contains("$aMu\u0308ller, Ann.", File.ReadAllText(PathOf("norm_true.mrk"), Utf8), StringComparison.Ordinal);
+        }
+
         // A plain HTTP server on 127.0.0.1: /ok answers 200, /moved a 302 to /ok, anything else 404.
         // (Sockets, not HttpListener: under Mono HttpListener fails once the engine has registered
         // the code-page encoding provider.)
