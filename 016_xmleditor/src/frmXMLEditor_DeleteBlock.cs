@@ -277,7 +277,7 @@ namespace xmleditor
 
                             string sNodeText = "<" + pt.Name;
                         while (pt.MoveToNextAttribute()) // Read the attributes.
-                            sNodeText = sNodeText + " " + pt.Name + "=\"" + pt.Value + "\"";
+                            sNodeText = sNodeText + " " + pt.Name + "=\"" + System.Security.SecurityElement.Escape(pt.Value) + "\"";
 
                         if (bEmptyElement)
                         {
@@ -292,6 +292,7 @@ namespace xmleditor
 
                         break;
                         }
+                        case XmlNodeType.CDATA:
                         case XmlNodeType.Text:
                         {
                         sw_output.WriteLine(System.Security.SecurityElement.Escape(pt.Value));
