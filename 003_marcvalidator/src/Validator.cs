@@ -347,7 +347,7 @@ namespace marcvalidator
 
             char[] buffer = new char[CHUNK_SIZE];
             string record = "";
-            //This is the record counter
+            //This is the bad record counter
             int ibadCount = 0;
             int cCount = 0;
             int lReadSize = 0;
@@ -383,7 +383,6 @@ namespace marcvalidator
                     SB.Remove(0, record.Length);
 
                     cCount = SB.ToString().IndexOf((char)0x1D);
-                    ibadCount++;
                 }
 
             }
@@ -2805,10 +2804,10 @@ namespace marcvalidator
                             }
                             else
                             {
-                                ///write the record to the output file
+                                ///write the record to the error file, since its field lengths failed
                                 if (print == true)
                                 {
-                                    objWriter.Write(record);
+                                    objErrWriter.Write(record);
                                 }
                             }
                         }

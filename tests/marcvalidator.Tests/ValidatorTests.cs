@@ -116,6 +116,35 @@ namespace marcvalidator.Tests
         }
 
         [Fact]
+        public void CheckFile_writes_a_record_with_wrong_field_lengths_to_the_error_file()
+        {
+            string good = Marc("001rec1", "24510\u001faGood title");
+            string bad = Marc("001rec2", "24510\u001faBroken title").Replace("2450017", "2450018");
+            string source = Path.GetTempFileName();
+            File.WriteAllText(source, good + bad, Latin);
+
+            string[] result = new Validator().CheckFile(source, true);
+
+            Assert.Contains("Record Number: 2\nError: Field Length doesn't match the recorded lengths", File.ReadAllText(result[0]));
+            Assert.Equal(bad, File.ReadAllText(result[1], Latin));
+            Assert.Equal(good, File.ReadAllText(result[2], Latin));
+        }
+
+        [Fact]
+        public void Test_Structure_counts_only_the_records_whose_length_is_wrong()
+        {
+            string good = Marc("001rec1", "24510\u001faGood title");
+            string bad = "99999" + Marc("001rec2", "24510\u001faBroken title").Substring(5);
+            var v = new Validator();
+
+            Assert.Equal(0, v.Test_Structure(Temp(good + good), out string dest, out string badFile));
+            Assert.Equal("", dest);
+            Assert.Equal(1, v.Test_Structure(Temp(good + bad), out dest, out badFile));
+            Assert.Equal(good, File.ReadAllText(dest));
+            Assert.Equal(bad, File.ReadAllText(badFile));
+        }
+
+        [Fact]
         public void ValidateMnemonic_reports_malformed_records_and_sorts_them_out()
         {
             string rec1 = Ldr + "=001  rec1\n=245  10$aGood\n";
