@@ -723,11 +723,12 @@ namespace mengine60 {
 
                                 try {
                                     myprocess.Start();
-                                    myprocess.WaitForExit();
+                                    var tmpError = myprocess.StandardError.ReadToEndAsync();
 
                                     string tmpOutput = "";
                                     tmpOutput = myprocess.StandardOutput.ReadToEnd();
-                                    tmpOutput += myprocess.StandardError.ReadToEnd().Trim();
+                                    myprocess.WaitForExit();
+                                    tmpOutput += tmpError.Result.Trim();
                                     myprocess.CloseMainWindow();
                                     myprocess.Kill();
                                     myprocess.Close();

@@ -156,6 +156,34 @@ namespace mengine60.Tests
         }
 
         [Fact]
+        public void SaxonFallbackReadsAllTheTransformProgramWrites()
+        {
+            // A message for each book, then a stop at the empty one: Saxon fails, and the Transform program
+            // beside the engine, tried next, writes more than a pipe holds.
+            File.WriteAllText(F("in.xml"), "<books>" + string.Concat(Enumerable.Repeat("<book>MARC</book>", 6000)) + "<book/></books>");
+            File.WriteAllText(F("t.xsl"),
+                "<xsl:stylesheet version=\"2.0\" xmlns:xsl=\"http://www.w3.org/1999/XSL/Transform\">" +
+                "<xsl:template match=\"book\"><xsl:message>Book <xsl:number/>: <xsl:value-of select=\".\"/></xsl:message></xsl:template>" +
+                "<xsl:template match=\"book[not(node())]\"><xsl:message terminate=\"yes\">Book <xsl:number/> is empty</xsl:message></xsl:template></xsl:stylesheet>");
+            string tool = Path.Combine(Path.GetDirectoryName(typeof(mengine60).Assembly.Location), "saxon", "Transform.exe");
+            Directory.CreateDirectory(Path.GetDirectoryName(tool));
+            File.WriteAllText(tool, "#!/bin/sh\nexec java -cp /usr/share/java/Saxon-HE.jar net.sf.saxon.Transform \"$@\"\n");
+            System.Diagnostics.Process.Start("chmod", "+x \"" + tool + "\"").WaitForExit();
+            try
+            {
+                string src = F("in.xml"), dest = F("out.xml"), xsl = F("t.xsl");
+                int status = 0;
+                var e = Engine();
+                e.Set_XSLT_Engine = mengine60.XSLT_ENGINE.SAXON;
+                var run = System.Threading.Tasks.Task.Run(() => e.ReadXMLtoXML(ref src, ref dest, ref xsl, ref status));
+                Assert.True(run.Wait(60000));
+                Assert.Equal(-6, run.Result);
+                Assert.Contains("Book 6001 is empty", e.XSLTError);
+            }
+            finally { Directory.Delete(Path.GetDirectoryName(tool), true); }
+        }
+
+        [Fact]
         public void BadDirectoryIsBrokenLooselyAndReported()
         {
             // The 245 entry claims 99 bytes: the directory no longer fits the data.
