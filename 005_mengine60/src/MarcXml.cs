@@ -729,8 +729,10 @@ namespace mengine60 {
                                     tmpOutput = myprocess.StandardOutput.ReadToEnd();
                                     myprocess.WaitForExit();
                                     tmpOutput += tmpError.Result.Trim();
-                                    myprocess.CloseMainWindow();
-                                    myprocess.Kill();
+                                    if (!myprocess.HasExited) {
+                                        myprocess.CloseMainWindow();
+                                        myprocess.Kill();
+                                    }
                                     myprocess.Close();
 
                                     if (tmpOutput.Trim().Length > 0) {

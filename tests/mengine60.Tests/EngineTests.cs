@@ -178,6 +178,7 @@ namespace mengine60.Tests
                 var run = System.Threading.Tasks.Task.Run(() => e.ReadXMLtoXML(ref src, ref dest, ref xsl, ref status));
                 Assert.True(run.Wait(60000));
                 Assert.Equal(-6, run.Result);
+                Assert.StartsWith("Book 1: MARC", e.XSLTError);
                 Assert.Contains("Book 6001 is empty", e.XSLTError);
             }
             finally { Directory.Delete(Path.GetDirectoryName(tool), true); }
