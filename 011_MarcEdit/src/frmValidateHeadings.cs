@@ -196,7 +196,7 @@ namespace MarcEdit
             StreamWriter variantWriter = null;
             string f = "";
             // The authority output file is opened only if the user picks a path. If the dialog is
-            // cancelled, _SW stays null while the checkbox is still checked.
+            // cancelled, _SW stays null and no authorities are downloaded.
             if (ck_download_authorities.Checked)
             {
                 string ofile = cglobal.mglobal.SaveFile(
@@ -266,10 +266,12 @@ namespace MarcEdit
                 tmp_ar = objReader.ReadLine();
 
                 // A record ends at a blank line or when the line just read is the last one in the
-                // file. Everything collected for the record is flushed here and the per-record
-                // state is cleared.
+                // file. A last line that is a field is buffered with its record. Everything
+                // collected for the record is flushed here and the per-record state is cleared.
                 if (tmp_ar.Trim().Length == 0 || objReader.Peek() == -1)
                 {
+                    if (tmp_ar.Trim().Length != 0)
+                        linkHeader = linkHeader + tmp_ar + Environment.NewLine;
                     // The report section only gets an entry for records that had a variant or a
                     // missing heading.
                     if (sBuilder.Trim().Length > 0 || s1xx.Length > 0)
@@ -487,10 +489,9 @@ namespace MarcEdit
                                                 Hashtable athash = new Hashtable();
                                                 athash.Add(sString, dr);
 
-                                                // Download depends only on the checkbox. It relies
-                                                // on _SW having been opened when the save dialog was
-                                                // accepted.
-                                                if (ck_download_authorities.Checked && dr["X-URI"] != null)
+                                                // Download depends on _SW, which is open only when
+                                                // the save dialog was accepted.
+                                                if (_SW != null && dr["X-URI"] != null)
                                                     _SW.Write(DownloadLCCN((string)dr["X-URI"]));
 
                                                 HashCache[vService] = athash;
@@ -510,7 +511,7 @@ namespace MarcEdit
                                                     hash.Add(sString, dr);
                                                     HashCache[vService] = hash;
 
-                                                    if (ck_download_authorities.Checked && dr["X-URI"] != null)
+                                                    if (_SW != null && dr["X-URI"] != null)
                                                         _SW.Write(DownloadLCCN((string)dr["X-URI"]));
                                                 }
                                             }
@@ -529,7 +530,7 @@ namespace MarcEdit
                                                 athash.Add(sString, dr);
                                                 HashCache[vService] = athash;
 
-                                                if (ck_download_authorities.Checked && dr["X-URI"] != null)
+                                                if (_SW != null && dr["X-URI"] != null)
                                                     _SW.Write(DownloadLCCN((string)dr["X-URI"]));
                                             }
                                             else
@@ -545,7 +546,7 @@ namespace MarcEdit
                                                     Hashtable hash = (Hashtable)HashCache[vService];
                                                     hash.Add(sString, dr);
                                                     HashCache[vService] = hash;
-                                                    if (ck_download_authorities.Checked && dr["X-URI"] != null)
+                                                    if (_SW != null && dr["X-URI"] != null)
                                                         _SW.Write(DownloadLCCN((string)dr["X-URI"]));
                                                 }
                                             }
@@ -559,7 +560,7 @@ namespace MarcEdit
                                                 Hashtable hash = new Hashtable(); //Create a hash table for the string + Hashresult set
                                                 hash.Add(sString, dr);
                                                 HashCache[vService] = hash; //Add the string and result set to the master hashcache table
-                                                if (ck_download_authorities.Checked && dr["X-URI"] != null)
+                                                if (_SW != null && dr["X-URI"] != null)
                                                     _SW.Write(DownloadLCCN((string)dr["X-URI"]));
                                             }
                                             else
@@ -576,7 +577,7 @@ namespace MarcEdit
                                                     Hashtable hash = (Hashtable)HashCache[vService];
                                                     hash.Add(sString, dr);
                                                     HashCache[vService] = hash;
-                                                    if (ck_download_authorities.Checked && dr["X-URI"] != null)
+                                                    if (_SW != null && dr["X-URI"] != null)
                                                         _SW.Write(DownloadLCCN((string)dr["X-URI"]));
                                                 }
                                             }
@@ -913,7 +914,7 @@ namespace MarcEdit
                                                     Hashtable athash = new Hashtable();
                                                     athash.Add(sString, dr);
                                                     HashCache[vService] = athash;
-                                                    if (ck_download_authorities.Checked && dr["X-URI"] != null)
+                                                    if (_SW != null && dr["X-URI"] != null)
                                                         _SW.Write(DownloadLCCN((string)dr["X-URI"]));
                                                 }
                                                 else
@@ -929,7 +930,7 @@ namespace MarcEdit
                                                         Hashtable hash = (Hashtable)HashCache[vService];
                                                         hash.Add(sString, dr);
                                                         HashCache[vService] = hash;
-                                                        if (ck_download_authorities.Checked && dr["X-URI"] != null)
+                                                        if (_SW != null && dr["X-URI"] != null)
                                                             _SW.Write(DownloadLCCN((string)dr["X-URI"]));
                                                     }
                                                 }
@@ -945,7 +946,7 @@ namespace MarcEdit
                                                     athash.Add(sString, dr);
                                                     HashCache[vService] = athash;
 
-                                                    if (ck_download_authorities.Checked && dr["X-URI"] != null)
+                                                    if (_SW != null && dr["X-URI"] != null)
                                                         _SW.Write(DownloadLCCN((string)dr["X-URI"]));
                                                 }
                                                 else
@@ -961,7 +962,7 @@ namespace MarcEdit
                                                         Hashtable hash = (Hashtable)HashCache[vService];
                                                         hash.Add(sString, dr);
                                                         HashCache[vService] = hash;
-                                                        if (ck_download_authorities.Checked && dr["X-URI"] != null)
+                                                        if (_SW != null && dr["X-URI"] != null)
                                                             _SW.Write(DownloadLCCN((string)dr["X-URI"]));
                                                     }
                                                 }
@@ -997,14 +998,15 @@ namespace MarcEdit
                                                         // A replacement that already starts with "$" is
                                                         // inserted in place of the whole "$a…" run.
                                                         // Otherwise the field's data is replaced outright.
-                                                        if (ckonlyA.Checked)
+                                                        // An empty replacement leaves the field as it is.
+                                                        if (ckonlyA.Checked && swap.Trim().Length > 0)
                                                         {
                                                             if (!swap.StartsWith("$"))
                                                                 tmp_ar = tmp_ar.Replace("$a" + sString, "$a" + swap);
                                                             else
                                                                 tmp_ar = tmp_ar.Replace("$a" + sString, swap);
                                                         }
-                                                        else
+                                                        else if (swap.Trim().Length > 0)
                                                             tmp_ar = tmp_ar.Substring(0, 8) + swap;
                                                     }
                                                     else
