@@ -251,9 +251,7 @@ namespace MarcEdit
                         }
                         else
                         {
-                            // Unlike the other branches this does not check for null, so a null
-                            // _record from an SRU search without an editor would throw here.
-                            if (this._record.Count > 0)
+                            if (this._record != null && this._record.Count > 0)
                             {
                                 lnkDownload.Enabled = true;
                             }
@@ -418,10 +416,10 @@ namespace MarcEdit
                                         // list.
                                         if (s.Length > orig_size)
                                         {
-                                            // hs2 refers to the same Hashtable as hs, so these
-                                            // lookups use and may change the shared duplicate
-                                            // table.
-                                            Hashtable hs2 = hs;
+                                            // hs2 is a table of this copy's keys alone, so the
+                                            // kept entry that shares one of them is replaced.
+                                            Hashtable hs2 = new Hashtable();
+                                            CheckForDuplicate(s, ref hs2, z);
                                             for (int y = 0; y < filteredResults.Count; y++)
                                             {
                                                 (bool is_dup, int i) = CheckForDuplicate(filteredResults[y], ref hs2, z);

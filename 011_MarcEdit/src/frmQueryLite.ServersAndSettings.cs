@@ -305,15 +305,16 @@ namespace MarcEdit
         }
         /// <summary>
         /// Records needle as seen on first sight and reports it as a duplicate on every later
-        /// sight. A duplicate result carries the caller's record length, a first sighting carries
-        /// 0. Blank or whitespace-only needles are never stored and never count as duplicates.
+        /// sight. A duplicate result carries the record length stored on first sight, a first
+        /// sighting carries 0. Blank or whitespace-only needles are never stored and never count
+        /// as duplicates.
         /// </summary>
         internal Tuple<bool, int> IsDuplicate(string needle, ref Hashtable haystack, int reclength)
         {
             if (needle.Trim().Length > 0)
             {
                 if (haystack.ContainsKey(needle))
-                    return Tuple.Create(true, reclength);
+                    return Tuple.Create(true, (int)haystack[needle]);
 
                 haystack.Add(needle, reclength);
                 return Tuple.Create(false, 0);
@@ -324,8 +325,8 @@ namespace MarcEdit
         }
         /// <summary>
         /// Returns whether any configured control field of this record was already seen in ids,
-        /// plus the record length when it was. The hashtable fills as records are checked, so call
-        /// order decides which copy counts as the original.
+        /// plus the length of the record that first had it when it was. The hashtable fills as
+        /// records are checked, so call order decides which copy counts as the original.
         /// </summary>
         private Tuple<bool, int> CheckForDuplicate(string line, ref Hashtable ids, int db_index)
         {
