@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -63,6 +64,24 @@ namespace EditorNetwork.Tests
         public static T Field<T>(object target, string name)
         {
             return (T)target.GetType().GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic).GetValue(target);
+        }
+
+        /// <summary>A timer on the calling thread that closes the message boxes and cancels the file dialogs the program opens, as a user would.</summary>
+        public static System.Windows.Forms.Timer Dismiss()
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+                {
+                    var dialog = f.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as System.Windows.Forms.FileDialog;
+                    if (dialog != null)
+                        typeof(System.Windows.Forms.FileDialog).GetMethod("OnClickCancelButton", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                    else if (f.GetType().Name == "MessageBoxForm") f.Close();
+                }
+            };
+            timer.Start();
+            return timer;
         }
 
         /// <summary>MARCXML records with a leader, 001, 005, 100 and 245.</summary>

@@ -50,6 +50,64 @@ namespace EditorNetwork.Tests
             Assert.Contains("=100  1\\$aNobody, Nemo.", lines);
         }
 
+        // Validate Headings on a MARC text file with the given options set, against the stand-in's authorities:
+        // the summary and the file's lines afterwards.
+        private static (string summary, string[] lines) Validate(string text, string authorities, Action<frmValidateHeadings> options)
+        {
+            string data = Path.Combine(Editor.Root, "lcauth_" + Guid.NewGuid().ToString("N")), mrk = Path.Combine(data, "source.mrk"), summary = null;
+            Directory.CreateDirectory(data);
+            File.WriteAllText(mrk, text, Editor.Utf8);
+            File.WriteAllText(Path.Combine(data, "authorities.xml"), "<collection xmlns=\"http://www.loc.gov/MARC21/slim\">" + authorities + "</collection>");
+            using (new Server("CatalogServices.exe", "18942 \"" + data + "\"", 18942))
+                Editor.Run(() =>
+                {
+                    var form = new frmValidateHeadings();
+                    form.Show();
+                    Editor.Field<TextBox>(form, "txt_Source").Text = mrk;
+                    options(form);
+                    using (Editor.Dismiss())
+                        Editor.Call(form, "cmdProcess_Click", form, EventArgs.Empty);
+                    var results = Application.OpenForms.OfType<frmResults>().Last();
+                    summary = Editor.Field<Control>(results, "rEdit").Text;
+                    results.Close();
+                    form.Close();
+                });
+            return (summary, File.ReadAllLines(mrk));
+        }
+
+        private const string Twain = Authority + "<controlfield tag=\"001\">n79021164</controlfield><datafield tag=\"100\" ind1=\"1\" ind2=\" \">" +
+                                     "<subfield code=\"a\">Twain, Mark,</subfield><subfield code=\"d\">1835-1910</subfield></datafield></record>";
+
+        // URIs embedded in a file whose last line is a field, not a blank line: the rewritten file keeps that field.
+        [Fact]
+        public void Validation_with_uris_keeps_the_last_field_of_the_source()
+        {
+            var (_, lines) = Validate("=LDR  00000nam  2200000 a 4500\r\n=100  1\\$aTwain, Mark,$d1835-1910.\r\n=500  \\\\$aLast note.\r\n", Twain,
+                form => Editor.Field<CheckBox>(form, "ckAddURIs").Checked = true);
+            Assert.Contains("=500  \\\\$aLast note.", lines);
+        }
+
+        // Variants corrected, a subject whose authority (a geographic 151) has no 150 heading to take: the subject stays as it was.
+        [Fact]
+        public void Variant_correction_keeps_a_subject_without_a_replacement_heading()
+        {
+            var (summary, lines) = Validate("=LDR  00000nam  2200000 a 4500\r\n=245  10$aTravels.\r\n=650  \\0$aPersia.\r\n\r\n",
+                Authority + "<controlfield tag=\"001\">sh85067958</controlfield><datafield tag=\"151\" ind1=\" \" ind2=\" \">" +
+                "<subfield code=\"a\">Iran</subfield></datafield><datafield tag=\"451\" ind1=\" \" ind2=\" \"><subfield code=\"a\">Persia</subfield></datafield></record>",
+                form => Editor.Field<CheckBox>(form, "ckVariant").Checked = true);
+            Assert.Contains("LC Preferred Term: Iran", summary);
+            Assert.Contains("=650  \\0$aPersia.", lines);
+        }
+
+        // Download LC Authorities checked but its save dialog cancelled: the run goes on without downloading.
+        [Fact]
+        public void Validation_runs_when_the_authority_file_dialog_is_cancelled()
+        {
+            var (summary, _) = Validate("=LDR  00000nam  2200000 a 4500\r\n=100  1\\$aTwain, Mark,$d1835-1910.\r\n=245  10$aA tramp abroad.\r\n\r\n", Twain,
+                form => Editor.Field<CheckBox>(form, "ck_download_authorities").Checked = true);
+            Assert.Contains("1xx Headings Found: 1", summary);
+        }
+
         // Generate LCSH on a MARC text file that ends with a field line, not a blank line: a record without a call
         // number is written as it came, its last field included.
         [Fact]

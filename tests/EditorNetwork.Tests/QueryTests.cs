@@ -21,13 +21,16 @@ namespace EditorNetwork.Tests
         }
 
         // The search window's Search button on the selected database: the rows listed and the records kept for download.
-        private static (List<string> records, string[] rows) Search(string keyword)
+        // The options, when given, are set in the window before the search.
+        private static (List<string> records, string[] rows) Search(string keyword, Action<frmQueryLite> options = null)
         {
             var form = new frmQueryLite();
             form.Show();
             Application.DoEvents();
             Editor.Field<TextBox>(form, "txtKeyword").Text = keyword;
+            options?.Invoke(form);
             Editor.Call(form, "ScmdSingle_Click", form, EventArgs.Empty);
+            Assert.Equal(Cursors.Default, form.Cursor);
             var rows = Editor.Field<ListView>(form, "SlstResults").Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
             var records = Editor.Field<List<string>>(form, "_recordlist");
             form.Close();
@@ -89,6 +92,50 @@ namespace EditorNetwork.Tests
                     Assert.Equal(new[] { "History of Rome", "Rome and Carthage" }, rows);
                     Assert.Equal(2, records.Count);
                     Assert.Contains("Rome and Carthage", records[1]);
+                });
+        }
+
+        // An SRU server that cannot be reached: the search shows "Query Error" and ends with nothing found.
+        [Fact]
+        public void Sru_search_of_an_unreachable_server_ends_with_no_records()
+        {
+            Editor.Run(() =>
+            {
+                Databases("2", "<service id=\"2\"><name>gone sru</name><host>127.0.0.1:" + Server.FreePort() + "/sru</host><syntax>marcxml</syntax>" +
+                               "<type>sru</type><structure>1.1</structure></service>");
+                using (Editor.Dismiss())
+                {
+                    var (records, rows) = Search("rome");
+                    Assert.Empty(records);
+                    Assert.Empty(rows);
+                }
+            });
+        }
+
+        // Three SRU databases, records converted to MARC, the most complete copy kept: the third database's longer copy
+        // of "Rome and Carthage" (same 001) takes the place of the second database's copy, "History of Rome" stays.
+        [Fact]
+        public void Most_complete_search_replaces_the_matching_record_with_its_longer_copy()
+        {
+            string longer = Editor.Collection("Greek myths", "Rome and Carthage").Replace("</datafield></record></collection>",
+                "</datafield><datafield tag=\"500\" ind1=\" \" ind2=\" \"><subfield code=\"a\">Longer copy.</subfield></datafield></record></collection>");
+            using (var none = Server.OaiSru(Editor.Collection("The hobbit")))
+            using (var first = Server.OaiSru(Editor.Collection("History of Rome", "Rome and Carthage")))
+            using (var second = Server.OaiSru(longer))
+                Editor.Run(() =>
+                {
+                    Databases("1;2;3", string.Concat(new[] { none, first, second }.Select((s, i) => "<service id=\"" + (i + 1) + "\"><name>sru " + (i + 1) +
+                        "</name><host>127.0.0.1:" + s.Port + "/sru</host><syntax>marcxml</syntax><type>sru</type><structure>1.1</structure></service>")));
+                    var (records, rows) = Search("rome", form =>
+                    {
+                        Editor.Call(form, "preferencesToolStripMenuItem_Click", form, EventArgs.Empty);
+                        Editor.Field<RadioButton>(form, "rdDownloadMostComplete").Checked = true;
+                        Editor.Field<CheckBox>(form, "ckConvert2Marc").Checked = true;
+                    });
+                    Assert.Equal(new[] { "History of Rome", "Rome and Carthage" }, rows);
+                    Assert.Equal(2, records.Count);
+                    Assert.Contains("History of Rome", records[0]);
+                    Assert.Contains("Longer copy.", records[1]);
                 });
         }
     }
