@@ -662,7 +662,7 @@ namespace MarcEdit {
                                         break;
                                     case false:
                                         // Subfolders are walked through BatchProcessDirectory,
-                                        // which looks the selection up in sortedList.
+                                        // which converts each file by the selected JSON mode.
                                         BatchProcessDirectory(strSourceDir,strJSONArray);
                                         break;
                                 }
@@ -1057,6 +1057,8 @@ namespace MarcEdit {
         {
             string strSourceDir = this.txt_BSource.Text;
             string goodDir = Path.DirectorySeparatorChar.ToString();
+            if (strSourceDir.EndsWith(goodDir) == false)
+                strSourceDir += goodDir;
             string strTaskName = (string)this.sortedList[this.cmb_Functions.Items[this.cmb_Functions.SelectedIndex].ToString()];
             string outFile = "";
             string errLog = "";
@@ -1105,13 +1107,15 @@ namespace MarcEdit {
         }
 
         /// <summary>
-        /// Per-file stylesheet conversion for the subfolder walk. The selection must be a
-        /// stylesheet function, because the sortedList value is unboxed as xml_funct.
+        /// Per-file JSON or stylesheet conversion for the subfolder walk. A stylesheet function's
+        /// sortedList value is unboxed as xml_funct.
         /// </summary>
         public string BatchProcessFile(string path, string[] arr_Extensions)
         {
             string strSourceDir = this.txt_BSource.Text;
             string goodDir = Path.DirectorySeparatorChar.ToString();
+            if (strSourceDir.EndsWith(goodDir) == false)
+                strSourceDir += goodDir;
             string strOutputType = "";
             if (this.txtOutputType.Text.ToLower() != "[use default]")
             {
@@ -1123,7 +1127,9 @@ namespace MarcEdit {
             }
 
             mglobal.xml_funct pass_struct = new mglobal.xml_funct();
-            pass_struct = (mglobal.xml_funct)this.sortedList[this.cmb_Functions.Items[this.cmb_Functions.SelectedIndex].ToString()];
+            // The JSON modes at indexes 4 to 6 have no sortedList entry and keep the empty struct.
+            if (this.cmb_Functions.SelectedIndex > 6)
+                pass_struct = (mglobal.xml_funct)this.sortedList[this.cmb_Functions.Items[this.cmb_Functions.SelectedIndex].ToString()];
             string outFile = "";
             bool linclude_sub = false;
             string strXSLT = "";
@@ -1133,7 +1139,7 @@ namespace MarcEdit {
             string errLog = "";
         
             // getRemote "yes" (any case) turns on linclude_sub for the Read calls.
-            if (pass_struct.getRemote.ToLower() == "yes")
+            if (pass_struct.getRemote != null && pass_struct.getRemote.ToLower() == "yes")
             {
                 linclude_sub = true;
             }
@@ -1158,10 +1164,32 @@ namespace MarcEdit {
                 }
             }
 
-            // Extensions are fixed here: .xml for XML output and .mrc for MARC output.
+            // Stylesheet extensions are fixed here: .xml for XML output and .mrc for MARC output. The
+            // JSON modes take the output type, or .json and .mrc, as in the top folder walk.
             if (strBatchProcessErr != "")
             {
-                if (pass_struct.start == mglobal.xml_type.marc && pass_struct.end == mglobal.xml_type.other)
+                if (this.cmb_Functions.SelectedIndex == 4)
+                {
+                    /* Marc to JSON */
+                    outFile = strSourceDir + "processed_files" + goodDir + Path.GetFileNameWithoutExtension(strBatchProcessErr) + (strOutputType == "" ? ".json" : strOutputType);
+                    outFile = cglobal.mglobal.NextAvailableFilename(outFile);
+                    lret = objMARC.ReadMARCtoJSON(ref strBatchProcessErr, ref outFile, ref rc);
+                }
+                else if (this.cmb_Functions.SelectedIndex == 5)
+                {
+                    /* JSON to MARC */
+                    outFile = strSourceDir + "processed_files" + goodDir + Path.GetFileNameWithoutExtension(strBatchProcessErr) + (strOutputType == "" ? ".mrc" : strOutputType);
+                    outFile = cglobal.mglobal.NextAvailableFilename(outFile);
+                    lret = objMARC.ReadJSONtoMARC(ref strBatchProcessErr, ref outFile, ref rc);
+                }
+                else if (this.cmb_Functions.SelectedIndex == 6)
+                {
+                    /* XML to JSON */
+                    outFile = strSourceDir + "processed_files" + goodDir + Path.GetFileNameWithoutExtension(strBatchProcessErr) + (strOutputType == "" ? ".json" : strOutputType);
+                    outFile = cglobal.mglobal.NextAvailableFilename(outFile);
+                    objMARC.ReadXMLtoJSON(ref strBatchProcessErr, ref outFile, ref rc); lret = 0;
+                }
+                else if (pass_struct.start == mglobal.xml_type.marc && pass_struct.end == mglobal.xml_type.other)
                 {
                     /*Marc to other XML*/
                     outFile = strSourceDir + "processed_files" + goodDir + Path.GetFileNameWithoutExtension(strBatchProcessErr) + ".xml";

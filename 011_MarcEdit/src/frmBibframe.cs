@@ -157,13 +157,13 @@ namespace MarcEdit
             arguments["baseuri"] = baseuri;
 
             // Maps the chosen serialization to the numeric output mode ProcessXQuery expects:
-            // RDF/XML 1, JSON 2, N-Triples 3. "NTriple" from the list does not match "ntriples"
-            // and so falls to the default of 1.
+            // RDF/XML 1, JSON 2, N-Triples 3.
             switch (cmbSerialization.Text.ToLower())
             {
                 case "rdfxml":
                 case "rdfxml-raw": serialization = 1;
                     break;
+                case "ntriple":
                 case "ntriples": serialization = 3;
                     break;
                 case "json": serialization = 2; 

@@ -129,13 +129,10 @@ namespace MarcEdit
 							}
 							buffer += tempblock + System.Environment.NewLine;
 						}
-						else
-						{							
-							if (tempblock.Trim().Length==0 || f.Peek() == -1)
-							{
-								f2.WriteLine(buffer);
-								buffer = "";
-							}
+						if (tempblock.Trim().Length==0 || f.Peek() == -1)
+						{
+							f2.WriteLine(buffer);
+							buffer = "";
 						}
 					}
 					f.Close();
@@ -276,12 +273,10 @@ namespace MarcEdit
 
 								buffer += tempblock + System.Environment.NewLine;
 							}
-							else
-							{
 
-								// The first test is always true in this branch, so every blank
-								// line flushes the buffered record. A last record with no trailing
-								// blank line is never written to the output file.
+								// A blank line, or the last line of the file, flushes the buffered
+								// record, so a last record with no trailing blank line is written
+								// too.
 								if (tempblock.Trim().Length==0 || f.Peek() == -1)
 								{
 									if (buffer.Length > 0)
@@ -351,7 +346,6 @@ namespace MarcEdit
 									buffer = "";
 									b_containsfield = false;
 								}
-							}
 						}
 						f.Close();
 						f2.Close();

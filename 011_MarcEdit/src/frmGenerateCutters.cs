@@ -52,13 +52,22 @@ namespace MarcEdit
 
 		/// <summary>
 		/// Restores options saved by a task step. A key missing from hOptions leaves its control as
-		/// it is. For RDTITLE, "0" clears the main entry choice and any other value sets it.
+		/// it is. FIELD "main" sets the main entry choice and any other value the custom field. For
+		/// RDTITLE, "0" sets the default Cutter order and any other value the title order.
 		/// </summary>
 		internal void PopulateCutters(Hashtable hOptions, bool bRun = false)
 		{
 			if (hOptions.ContainsKey("FIELD"))
 			{
-				txtCustom.Text = (string)hOptions["FIELD"];
+				if ((string)hOptions["FIELD"] == "main")
+				{
+					rdMainEntry.Checked = true;
+				}
+				else
+				{
+					txtCustom.Text = (string)hOptions["FIELD"];
+					rdCustomField.Checked = true;
+				}
 			}
 			if (hOptions.ContainsKey("INSTRING"))
 			{
@@ -68,11 +77,11 @@ namespace MarcEdit
 			{
 				if ((string)hOptions["RDTITLE"] == "0")
 				{
-					rdMainEntry.Checked = false;
+					rdDefault.Checked = true;
 				}
 				else
 				{
-					rdMainEntry.Checked = true;
+					rdTitle.Checked = true;
 				}
 			}
 			if (hOptions.ContainsKey("CALLFIELD"))

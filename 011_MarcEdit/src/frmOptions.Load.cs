@@ -229,12 +229,11 @@ namespace MarcEdit {
             } else {
                 rd_theme_dark.Checked = true;
                 // Any value other than "0" is taken as a theme file name under the theme data
-                // path. The Load call sits outside the try, so a missing or malformed file throws
-                // out of the Load handler. Only the name lookup is guarded.
+                // path. A missing or malformed file is skipped like a name that is not found.
                 XmlDocument xmldoc = new XmlDocument();
-                xmldoc.Load(Path.Combine(cglobal.mglobal.ThemeDataPath(), sflag));
 
                 try {
+                    xmldoc.Load(Path.Combine(cglobal.mglobal.ThemeDataPath(), sflag));
                     string name = xmldoc.SelectSingleNode("/theme/name").InnerText;
                     // The theme name is matched by prefix. If it is not found, the combo keeps
                     // whatever LoadThemes left selected.

@@ -375,6 +375,80 @@ namespace MarcEdit.Tests
             Assert.Contains("=001  ctl009", saved);
         }
 
+        // Tools > Generate Control Numbers on a file whose last line is a field (no blank line after it): marking the
+        // record numbers keeps the last record, and so does numbering a new 035, which numbers it too.
+        [Fact]
+        public void Control_numbers_keep_the_last_record_of_a_file_without_a_closing_blank_line()
+        {
+            foreach (bool label in new[] { true, false })
+            {
+                string file = Records("two.mrk", 2);
+                File.WriteAllText(file, File.ReadAllText(file, Utf8).TrimEnd() + "\r\n", Utf8);
+                RunEditor(file, ed =>
+                {
+                    var frm = new frmControlNumb { pCaller = ed };
+                    frm.Show();
+                    Set(frm, label ? "ck_label" : "ckgenerate", true);
+                    Set(frm, "txt_field_subfield", "035");
+                    Set(frm, "txt_prefix", "ctl");
+                    Set(frm, "txt_digit", "7");
+                    Set(frm, "txt_length", "3");
+                    Click(frm, "button1_Click");
+                    Click(ed, "mnuFileSave_Click");
+                });
+
+                string[] saved = File.ReadAllLines(file, Utf8);
+                Assert.Contains("=245  10$aTitle number 2", saved);
+                Assert.Contains(label ? "# Record Number: 2" : "=035  ctl008", saved);
+            }
+        }
+
+        // Task editor, Edit on a saved Cutter step, then Process: the step is saved again as it was, with its main
+        // entry or custom field and its Cutter order.
+        [Fact]
+        public void Edited_cutter_step_keeps_its_options()
+        {
+            Exception error = null;
+            var steps = new[] { "lccutter\t090\t0\t0\tmain\t", "sanborncutter\t090\t0\t1\t650\tRiver" };
+            var edited = new System.Collections.Generic.List<string>();
+            var done = UiThread.Start(() =>
+            {
+                try
+                {
+                    cglobal.mglobal = new mglobal();
+                    cglobal.cxmlini = new cxmlini();
+                    var timer = new System.Windows.Forms.Timer { Interval = 200 };
+                    timer.Tick += (s, e) =>
+                    {
+                        var cutter = Application.OpenForms.OfType<frmGenerateCutters>().FirstOrDefault();
+                        if (cutter == null) return;
+                        Click(cutter, "cmdProcess_Click");
+                        cutter.Close();
+                    };
+                    timer.Start();
+                    using (var editor = new frmTaskEditor())
+                    {
+                        editor.Show();
+                        var list = (ListBox)Get(editor, "lstTasks");
+                        foreach (string step in steps)
+                        {
+                            list.Items.Add(step);
+                            list.ClearSelected();
+                            list.SelectedIndex = list.Items.Count - 1;
+                            Click(editor, "btn_edit_Click");
+                            edited.Add((string)list.Items[list.Items.Count - 1]);
+                        }
+                        typeof(frmTaskEditor).GetField("iList", Any).SetValue(editor, list.Items.Count); // as saved, so closing asks nothing
+                    }
+                    timer.Stop();
+                }
+                catch (Exception ex) { error = ex; }
+            });
+            Assert.True(done.Wait(TimeSpan.FromMinutes(1)));
+            Assert.Null(error);
+            Assert.Equal(steps, edited);
+        }
+
         // Tools > Swap Title to 776$t on a file whose last line is a field (no blank line after it): every field stays and
         // the last record gets its title too.
         [Fact]

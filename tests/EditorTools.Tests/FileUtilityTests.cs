@@ -196,5 +196,28 @@ namespace MarcEdit.Tests
                 Assert.Equal("=500  \\\\$aMerged note", merged.SkipWhile(l => l != "=001  rec3").Skip(3).First());
             });
         }
+
+        // Batch Process Records, From MARC to JSON with Include Subfolders, over a picked folder (no trailing
+        // separator): the files of the folder and of its subfolder are converted into its processed_files.
+        [Fact]
+        public void Batch_marc_to_json_converts_the_files_of_subfolders()
+        {
+            Editor.OnUi(() =>
+            {
+                string dir = Editor.NewDir();
+                Editor.MakeMarc(dir, "a", Editor.Mrk);
+                Editor.MakeMarc(Directory.CreateDirectory(Path.Combine(dir, "sub")).FullName, "b", Editor.Mrk);
+                using (var frm = new frmBatchProcessRecords())
+                {
+                    frm.Show();
+                    Text(frm, "txt_BSource", dir);
+                    Text(frm, "txt_BFile", ".mrc");
+                    Editor.Field<ComboBox>(frm, "cmb_Functions").SelectedIndex = 4;
+                    Editor.Field<CheckBox>(frm, "ckBatchProcessSubfolders").Checked = true;
+                    Editor.Click(frm, "cmdBProcess_Click");
+                }
+                Assert.Equal(new[] { "a.json", "b.json" }, Directory.GetFiles(Path.Combine(dir, "processed_files")).Select(Path.GetFileName).OrderBy(n => n));
+            });
+        }
     }
 }

@@ -72,5 +72,17 @@ namespace MarcEdit.Tests
                 Assert.Equal("18:45", Setting("watcher_interval"));
             });
         }
+
+        // Ease of Use: a saved custom theme whose file is gone: the window opens with Custom Themes chosen.
+        [Fact]
+        public void Opens_when_the_saved_theme_file_is_gone()
+        {
+            Editor.OnUi(() =>
+            {
+                cglobal.cxmlini.SaveSettings(cglobal.mglobal.XMLPath(), "settings", "visual_theme", "gone.xml");
+                OpenAndOk(frm => Assert.True(Editor.Field<RadioButton>(frm, "rd_theme_dark").Checked));
+                Assert.Equal("0", Setting("visual_theme"));
+            });
+        }
     }
 }
