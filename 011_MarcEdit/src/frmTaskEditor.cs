@@ -858,7 +858,7 @@ namespace MarcEdit
                 {
                     String[] val = args.Split(("\t").ToCharArray());
                     objHash["CALLFIELD"] = val[1];
-                    objHash["RDTYPE"] = val[2];
+                    objHash["RDTITLE"] = val[2];
                     objHash["CTYPE"] = val[3];
 
                     // Columns 4 and 5 are optional. A missing column 5 is ignored by the catch,

@@ -409,7 +409,7 @@ namespace MarcEdit.Tests
         public void Edited_cutter_step_keeps_its_options()
         {
             Exception error = null;
-            var steps = new[] { "lccutter\t090\t0\t0\tmain\t", "sanborncutter\t090\t0\t1\t650\tRiver" };
+            var steps = new[] { "lccutter\t090\t0\t0\tmain\t", "sanborncutter\t090\t1\t1\t650\tRiver" };
             var edited = new System.Collections.Generic.List<string>();
             var done = UiThread.Start(() =>
             {
