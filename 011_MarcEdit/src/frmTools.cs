@@ -867,8 +867,8 @@ public class frmTools : Form
         try
         {
             // OpenOrCreate proves the destination is writable before any conversion starts. As a
-            // side effect it leaves an empty file behind.
-            new FileStream(f2, FileMode.OpenOrCreate, FileAccess.Write).Close();
+            // side effect it leaves an empty file behind. A blank destination is reported below.
+            if (f2.Trim() != pDest) new FileStream(f2, FileMode.OpenOrCreate, FileAccess.Write).Close();
         }
         catch (UnauthorizedAccessException oe)
         {

@@ -54,6 +54,22 @@ namespace MarcEdit.Tests
             Assert.Contains("\x1f" + "aFirst title", marc);
         }
 
+        // The user clears the Save As box and presses Execute: the window says the destination is missing.
+        [Fact]
+        public void Execute_with_an_empty_destination_says_so()
+        {
+            string dir = Editor.NewDir();
+            string mrk = Path.Combine(dir, "in.mrk");
+            File.WriteAllText(mrk, Editor.Mrk, Editor.Utf8);
+            lock (Editor.Messages) Editor.Messages.Clear();
+            RunSwitch("/m", mrk, tools =>
+            {
+                Editor.Field<TextBox>(tools, "txt_Dest").Text = "";
+                Editor.Click(tools, "cmdExecute_Click");
+            });
+            Assert.Contains("Destination/Output file cannot be left undefined.", Editor.Messages);
+        }
+
         [Fact]
         public void Break_switch_breaks_marc_and_the_window_converts_it_to_marcxml()
         {
