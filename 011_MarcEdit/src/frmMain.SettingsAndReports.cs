@@ -194,7 +194,7 @@ namespace MarcEdit
                                             int new_id = cglobal.cxmlini.BatchGetNextAvailableId(cglobal.mglobal.MEBatchPath(), false);
                                             // Dictionary.Add throws on a repeated key. Because of
                                             // the catch below, a second reference to the same
-                                            // colliding id ends the import silently at that point.
+                                            // colliding id ends the import with an error at that point.
                                             idReplacement.Add(sValue, new_id.ToString());
                                             sValue = new_id.ToString();
                                         }
@@ -225,12 +225,14 @@ namespace MarcEdit
                         }
                     }
                 }
-                // Any parse or write error jumps past Close to the empty catch, yet the completion
-                // message is still shown.
+                // Any parse or write error jumps past Close to the catch, which reports it in place
+                // of the completion message.
                 reader.Close();
             }
             catch
             {
+                cglobal.mglobal.RaiseError("Error Processing Config file.  If this continues, please review the xml file for errors.");
+                return;
             }
 
             cglobal.mglobal.RaiseMessage("Import has completed.");

@@ -182,5 +182,22 @@ namespace MarcEdit.Tests
                 Assert.Equal("TSTLB", (string)imported.Element("oclcapi").Element("instcode"));
             });
         }
+
+        // Import Integration Settings of a package cut off after its integrations section: the import reports the
+        // error and does not say it completed.
+        [Fact]
+        public void Integration_settings_import_of_a_broken_package_reports_the_error()
+        {
+            Editor.OnUi(() =>
+            {
+                string package = Path.Combine(Editor.NewDir(), "package.xml");
+                File.WriteAllText(package, "<appsettings><integrations><ils_service>alma</ils_service></integrations><oclcapi><instcode>TSTLB", Editor.Utf8);
+                File.WriteAllText(cglobal.mglobal.IntegrationConfigPath(), "<appsettings></appsettings>", Editor.Utf8);
+                lock (Editor.Messages) Editor.Messages.Clear();
+                Editor.FileNames.Enqueue(package);
+                Editor.Click(System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmMain)), "importIntegrationSettingsToolStripMenuItem_Click");
+            });
+            Assert.Equal(new[] { "Error Processing Config file.  If this continues, please review the xml file for errors." }, Editor.Messages);
+        }
     }
 }
