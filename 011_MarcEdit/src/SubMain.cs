@@ -755,9 +755,10 @@ namespace MarcEdit {
                                             clsOAIHarvest oai = new clsOAIHarvest();
                                             // Columns: 0 base URL, 1 set, 2 metadata prefix code,
                                             // 3 crosswalk, 4 from date, 6 engine, 7 user agent, 8
-                                            // timeout, 9 proxy; fewer than three columns throws
-                                            // outside any handler.
+                                            // timeout, 9 proxy; a line with fewer than three columns
+                                            // is padded, and the harvester's defaults fill the gaps.
                                             string[] ArgumentArray = line.Split("\t".ToCharArray());
+                                            if (ArgumentArray.Length < 3) Array.Resize(ref ArgumentArray, 3);
                                             Hashtable OAIData = new Hashtable();
                                             if (bRawdata)
                                                 OAIData["israw"] = "true";

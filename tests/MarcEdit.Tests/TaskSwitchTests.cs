@@ -62,5 +62,44 @@ namespace MarcEdit.Tests
             Assert.Contains("=245  10$aSecond title", saved);
             Assert.Contains("ADD Results: 2 modifications were made.", File.ReadAllText(log));
         }
+
+        // "MarcEdit.exe /oai job out.mrc" with a job file line that has only the base URL: the run ends and the
+        // job file, rewritten as it goes, still holds every entry (here the servers do not answer).
+        [Fact]
+        public void Oai_switch_keeps_every_job_entry_when_a_line_has_only_the_base_url()
+        {
+            string root = Path.Combine(Path.GetTempPath(), "meoai_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(root, "marcedit75", "configs"));
+            File.WriteAllText(Path.Combine(root, "marcedit75", "configs", "config.xml"),
+                "<?xml version=\"1.0\" encoding=\"utf-8\"?><appsettings><default><firstrun>false</firstrun></default>" +
+                "<settings><autoupdate>0</autoupdate><check4settingsonline>0</check4settingsonline></settings></appsettings>", Utf8);
+            string job = Path.Combine(root, "job.oai");
+            File.WriteAllText(job, "http://127.0.0.1:9/short\nhttp://127.0.0.1:9/full\t\t3\tcrosswalk.xsl\n", Utf8);
+
+            string oldConfig = Environment.GetEnvironmentVariable("XDG_CONFIG_HOME");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", root);
+            Exception error = null;
+            try
+            {
+                MethodInfo main = typeof(SubMain).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static);
+                var t = new Thread(() =>
+                {
+                    try { main.Invoke(null, new object[] { new[] { "/oai", job, Path.Combine(root, "out.mrc") } }); }
+                    catch (Exception ex) { error = ex; }
+                });
+                t.SetApartmentState(ApartmentState.STA);
+                t.Start();
+                Assert.True(t.Join(TimeSpan.FromMinutes(2)), "the harvest did not finish");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", oldConfig);
+            }
+            Assert.Null(error);
+
+            string[] entries = File.ReadAllLines(job, Utf8);
+            Assert.Equal(new[] { "http://127.0.0.1:9/short", "http://127.0.0.1:9/full" }, entries.Select(l => l.Split('\t')[0]).ToArray());
+            Assert.Equal("crosswalk.xsl", entries[1].Split('\t')[3]);
+        }
     }
 }
