@@ -201,9 +201,9 @@ namespace MarcEdit
 				// Only the top folder is listed here. Files are grouped by extension in the order
 				// typed: "mrc;mrk" gives every .mrc file, then every .mrk file.
 				string[] files = System.IO.Directory.GetFiles(txtJoinDest.Text);
-				// A trailing ';' gives an empty extension, and every file name ends with an empty
-				// string.
-				string[] extensions = txtJoinFileExtension.Text.Split(";".ToCharArray());
+				// Empty entries (a trailing ';') are dropped: every file name ends with an empty
+				// string, so they would match every file.
+				string[] extensions = txtJoinFileExtension.Text.Split(";".ToCharArray(), StringSplitOptions.RemoveEmptyEntries);
 				lbJoinStatus.BringToFront();
 				if (ckJoinSubfolders.Checked == false)
 				{

@@ -52,6 +52,17 @@ namespace MarcEdit.Tests
                     Editor.Click(join, "cmdJoinProcess_Click");
                 }
                 Assert.Equal(ids.Length, Break(folderJoined).Count(l => l.StartsWith("=001")));
+                // A trailing ';' in the extensions joins the same files, not every file in the folder.
+                string trailing = Path.Combine(Editor.NewDir(), "trailing.mrc");
+                using (var join = new frmMARCJoin())
+                {
+                    Editor.Field<CheckBox>(join, "ck_JoinIndividual").Checked = false;
+                    Text(join, "txtJoinDest", dir);
+                    Text(join, "txtJoinSource", trailing);
+                    Text(join, "txtJoinFileExtension", ".mrc;");
+                    Editor.Click(join, "cmdJoinProcess_Click");
+                }
+                Assert.Equal(File.ReadAllBytes(folderJoined), File.ReadAllBytes(trailing));
 
                 string parts = Path.Combine(Path.GetDirectoryName(joined), "parts");
                 Directory.CreateDirectory(parts);
