@@ -663,7 +663,7 @@ namespace MarcEdit {
                                     case false:
                                         // Subfolders are walked through BatchProcessDirectory,
                                         // which converts each file by the selected JSON mode.
-                                        BatchProcessDirectory(strSourceDir,strJSONArray);
+                                        strJSONErrLog += BatchProcessDirectory(strSourceDir,strJSONArray);
                                         break;
                                 }
                                 
@@ -864,7 +864,7 @@ namespace MarcEdit {
                                         }
                                         break;
                                     case false:
-                                        BatchProcessDirectory(strSourceDir,strExtArray);
+                                        strBatchProcessErrLog += BatchProcessDirectory(strSourceDir,strExtArray);
                                         break;
                                     }
                                 }
@@ -987,7 +987,7 @@ namespace MarcEdit {
                             }
                             break;
                         case false:
-                            BatchProcessTaskDirectory(strSourceDir,strTaskArray);
+                            strTaskErrLog += BatchProcessTaskDirectory(strSourceDir,strTaskArray);
                             break;
                     }
 
