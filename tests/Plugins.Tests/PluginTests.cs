@@ -123,7 +123,8 @@ namespace Plugins.Tests
         public void DeleteBlockDropsOnlyTheMatchingBlocks()
         {
             File.WriteAllText(PathOf("in.xml"),
-                "<collection><name>A &amp; B</name><record><title>Alpha</title></record><record><title>Beta</title></record></collection>");
+                "<collection><name type=\"A &amp; B &lt;1&gt; &quot;x&quot;\">A &amp; B</name><note><![CDATA[Kept <text>]]></note>" +
+                "<record><title>Alpha</title></record><record><title>Beta</title></record></collection>");
             var form = new xmleditor.frmXMLEditor_DeleteBlock();
             typeof(xmleditor.frmXMLEditor_DeleteBlock).GetMethod("LoadXmlFile", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { PathOf("in.xml") });
             MethodInfo delete = typeof(xmleditor.frmXMLEditor_DeleteBlock).GetMethod("DeleteXMLBlock", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -134,30 +135,13 @@ namespace Plugins.Tests
             var xml = new XmlDocument();
             xml.Load((string)args[4]);
             Assert.Equal("A & B", xml.SelectSingleNode("/collection/name").InnerText.Trim());
+            Assert.Equal("A & B <1> \"x\"", xml.SelectSingleNode("/collection/name/@type").Value);
+            Assert.Equal("Kept <text>", xml.SelectSingleNode("/collection/note").InnerText.Trim());
             Assert.Equal(1, xml.SelectNodes("/collection/record").Count);
             Assert.Equal("Alpha", xml.SelectSingleNode("/collection/record/title").InnerText);
 
             args = new object[] { PathOf("in.xml"), "record", "BETA", Enum.Parse(matchType, "matchcase"), null };
             Assert.False((bool)delete.Invoke(form, args));
-            form.Dispose();
-        }
-
-        [Fact]
-        public void DeleteBlockKeepsTheOtherBlocksWhole()
-        {
-            File.WriteAllText(PathOf("in.xml"),
-                "<collection><name type=\"A &amp; B &lt;1&gt; &quot;x&quot;\">N</name><note><![CDATA[Kept <text>]]></note><record><title>Alpha</title></record><record><title>Beta</title></record></collection>");
-            var form = new xmleditor.frmXMLEditor_DeleteBlock();
-            MethodInfo delete = typeof(xmleditor.frmXMLEditor_DeleteBlock).GetMethod("DeleteXMLBlock", BindingFlags.NonPublic | BindingFlags.Instance);
-            Type matchType = typeof(xmleditor.frmXMLEditor_DeleteBlock).GetNestedType("MATCH_TYPE", BindingFlags.NonPublic);
-
-            object[] args = { PathOf("in.xml"), "record", "Beta", Enum.Parse(matchType, "caseless"), null };
-            Assert.True((bool)delete.Invoke(form, args));
-            var xml = new XmlDocument();
-            xml.Load((string)args[4]);
-            Assert.Equal("A & B <1> \"x\"", xml.SelectSingleNode("/collection/name/@type").Value);
-            Assert.Equal("Kept <text>", xml.SelectSingleNode("/collection/note").InnerText.Trim());
-            Assert.Equal(1, xml.SelectNodes("/collection/record").Count);
             form.Dispose();
         }
     }
