@@ -675,7 +675,7 @@ namespace meedit60
                                             if (sNewField.IndexOf("$") > -1)
                                                 strLine = "=" + sNewField.Substring(1, 3) + "  \\\\" + sNewField.Substring(4) + Regex.Replace(strLine.Substring(6), sFind, regexVal);
                                             else
-                                                strLine = "=" + sNewField.Substring(1, 3) + "  " + Regex.Replace(strLine.Substring(6), sFind, regexVal);
+                                                strLine = "=" + sNewField.Substring(1, 3) + "  \\\\" + "$a" + Regex.Replace(strLine.Substring(6), sFind, regexVal);
                                         }
                                         else
                                             strLine = "=" + sNewField.Substring(1, 3) + "  " + Regex.Replace(strLine.Substring(6), sFind, regexVal);
@@ -688,7 +688,7 @@ namespace meedit60
                                             if (sNewField.IndexOf("$") > -1)
                                                 strLine = strLine + Environment.NewLine + "=" + sNewField.Substring(1, 3) + "  \\\\" + sNewField.Substring(4) + Regex.Replace(strLine.Substring(6), sFind, regexVal);
                                             else
-                                                strLine = strLine + Environment.NewLine + "=" + sNewField.Substring(1, 3) + "  " + Regex.Replace(strLine.Substring(6), sFind, regexVal);
+                                                strLine = strLine + Environment.NewLine + "=" + sNewField.Substring(1, 3) + "  \\\\" + "$a" + Regex.Replace(strLine.Substring(6), sFind, regexVal);
                                         }
                                         else
                                         {

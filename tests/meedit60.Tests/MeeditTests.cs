@@ -158,6 +158,10 @@ namespace meedit60.Tests
             Assert.Equal(1, n);
             Assert.Contains("=001  100", recs[0]);
             Assert.Contains("=590  \\\\$a100", recs[0]);
+
+            copy = new[] { "=001", "=590", "false", "true", "101" };
+            recs = Records(edit.Copy_Fields(ref src, ref copy, ref find, ref n, true));
+            Assert.Contains("=590  \\\\$a101", recs[0]);
         }
 
         [Fact]
