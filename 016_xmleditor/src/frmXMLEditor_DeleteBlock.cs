@@ -168,6 +168,12 @@ namespace xmleditor
                 else if (ckRegEx.Checked)
                 {
                     m_type = MATCH_TYPE.regex;
+                    try { new System.Text.RegularExpressions.Regex(this.txtFind.Text); }
+                    catch (ArgumentException ex)
+                    {
+                        MessageBox.Show("Invalid regular expression: " + this.txtFind.Text + "\n" + ex.Message);
+                        return;
+                    }
                 }
 
                 string outputFile = "";

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Xml;
 using UglyToad.PdfPig.Fonts.Standard14Fonts;
@@ -142,6 +143,27 @@ namespace Plugins.Tests
 
             args = new object[] { PathOf("in.xml"), "record", "BETA", Enum.Parse(matchType, "matchcase"), null };
             Assert.False((bool)delete.Invoke(form, args));
+
+            // A pattern that does not parse is reported in a message box when Process Records is clicked.
+            T Field<T>(string name) => (T)typeof(xmleditor.frmXMLEditor_DeleteBlock).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            var tree = Field<System.Windows.Forms.TreeView>("PreviewTree");
+            tree.SelectedNode = tree.Nodes[tree.Nodes.Count - 1];
+            Field<System.Windows.Forms.CheckBox>("ckRegEx").Checked = true;
+            Field<System.Windows.Forms.TextBox>("txtFind").Text = "(Beta";
+            string message = null;
+            var timer = new System.Windows.Forms.Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var f in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                {
+                    message = (string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+                    f.Close();
+                }
+            };
+            timer.Start();
+            typeof(xmleditor.frmXMLEditor_DeleteBlock).GetMethod("button1_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { form, EventArgs.Empty });
+            timer.Dispose();
+            Assert.StartsWith("Invalid regular expression: (Beta", message);
             form.Dispose();
         }
     }
