@@ -475,8 +475,9 @@ namespace marcvalidator
             gWarning = "";
             lerrorcount = 0;
 
-            // ptr_fields is an instance field, so this placeholder adds to whatever a previous
-            // call left behind.
+            // ptr_fields is an instance field, so what a previous call left behind is cleared
+            // before the placeholder is added.
+            ptr_fields.Clear();
             ptr_fields.Add("");
 
 
@@ -541,11 +542,11 @@ namespace marcvalidator
                                 System.Array.Copy(hMARC, tMARC, hMARC.Length);
                                 System.Array.Clear(hMARC, 0, hMARC.Length);
                             }
-                            // The warning replaces gWarning instead of appending, and continue
-                            // skips the lfield increment. A bad line therefore does not take a
-                            // field slot.
+                            // The warning is added to gWarning, and lfield is stepped back to undo
+                            // the increment below. A bad line therefore does not take a field
+                            // slot, and the end-of-file check still runs.
                             if (sTemp.Length < 4 || sTemp.Substring(0, 1) != "=")
-                            { gWarning = "Invalid data field format.  Data is either too short or missing the beginning of field marker (=): " + sTemp + "\n"; continue; }
+                            { gWarning += "Invalid data field format.  Data is either too short or missing the beginning of field marker (=): " + sTemp + "\n"; lfield--; }
                             else
                             {
                                 if (sTemp.Substring(1, 3) == "001")
@@ -866,7 +867,7 @@ namespace marcvalidator
                                                 System.Array.Clear(hMARC, 0, hMARC.Length);
                                             }
                                             if (sTemp.Length < 4 || sTemp.Substring(0, 1) != "=")
-                                            { gWarning = "Invalid data field format.  Data is either too short or missing the beginning of field marker (=): " + sTemp + "\n"; continue; }
+                                            { gWarning += "Invalid data field format.  Data is either too short or missing the beginning of field marker (=): " + sTemp + "\n"; continue; }
                                             else
                                             {
                                                 if (sTemp.Substring(1, 3) == "001")

@@ -28,12 +28,13 @@ namespace marcvalidator.Tests
         private const string Ldr = "=LDR  00000nam  2200000Ia 4500\n";
 
         [Fact]
-        public void Validate_Tags_flags_a_repeated_non_repeatable_field_and_a_missing_required_subfield()
+        public void Validate_Tags_flags_field_faults_and_malformed_lines_and_reports_the_same_when_run_again()
         {
+            // rec3 has a malformed line inside and another as the last line of the file.
             string source = Temp(
                 Ldr + "=001  rec1\n=245  10$aTitle one$aAgain\n=260  \\\\$aParis\n=260  \\\\$aLondon\n\n" +
                 Ldr + "=001  rec2\n=245  10$bNo title proper\n=260  \\\\$aRome\n\n" +
-                Ldr + "=001  rec3\n=245  10$aClean\n=260  \\\\$aOslo\n\n");
+                Ldr + "=001  rec3\nno marker\n=245  10$aClean\n=260  \\\\$aOslo\nlast line\n");
             var v = new Validator();
             int updates = 0;
             v.UpdateStatus += (s, e) => updates++;
@@ -43,12 +44,16 @@ namespace marcvalidator.Tests
             Assert.Equal(0, err);
             Assert.Equal(3, updates);
             string[] blocks = report.Split(new[] { "Record #:" }, System.StringSplitOptions.RemoveEmptyEntries);
-            Assert.Equal(2, blocks.Length);
+            Assert.Equal(3, blocks.Length);
             Assert.Contains("rec1", blocks[0]);
             Assert.Contains("260:  Has been marked as a non-repeating field.", blocks[0]);
             Assert.Contains("245-  $a:  Subfield cannot repeat.", blocks[0]);
             Assert.Contains("rec2", blocks[1]);
             Assert.Contains("245-  $a:  Subfield has been marked as required and is not present in this record.", blocks[1]);
+            Assert.Contains("rec3", blocks[2]);
+            Assert.Contains("missing the beginning of field marker (=): no marker", blocks[2]);
+            Assert.Contains("missing the beginning of field marker (=): last line", blocks[2]);
+            Assert.Equal(report, File.ReadAllText(v.Validate_Tags(Rules(), source, false, out err)));
         }
 
         [Fact]
