@@ -1137,7 +1137,7 @@ namespace marcvalidator
             {
                 string file_data = System.IO.File.ReadAllText(Errorfile, Encoding.GetEncoding(1252));
                 file_data = DUPLICATE_HEADER.Replace("{match}", CONTROL_FIELDS).Replace("{p_flagged_dup}", p_flagged_dup) + System.Environment.NewLine + file_data;
-                System.IO.File.WriteAllText(Errorfile, file_data, Encoding.GetEncoding(1252));
+                System.IO.File.WriteAllText(Errorfile, file_data, file_encoding);
             }
 
             objFile.Close();

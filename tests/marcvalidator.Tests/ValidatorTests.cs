@@ -57,6 +57,17 @@ namespace marcvalidator.Tests
         }
 
         [Fact]
+        public void Validate_Tags_keeps_non_Latin_characters_when_it_adds_the_duplicate_header()
+        {
+            string source = Temp(Ldr + "=001  \u010capek\n=245  10$a\u010cesk\u00e1\n\n" + Ldr + "=001  \u010capek\n=245  10$aJin\u00e1\n\n");
+
+            string report = File.ReadAllText(new Validator().Validate_Tags(Rules(), source, false, out int err));
+
+            Assert.Contains("duplicate is: \u010capek", report);
+            Assert.Contains("245 (if defined):  \u010cesk\u00e1", report);
+        }
+
+        [Fact]
         public void ResortOutputFile_groups_the_report_by_error()
         {
             string source = Temp(
