@@ -2350,13 +2350,13 @@ namespace marcvalidator
             }
 
 
-            while (objreader.Peek() > -1)
+            while (sLine != null)
             {
                 sLine = objreader.ReadLine();
 
-                // The last line of the file triggers processing before it is added to sRecord, so
-                // it is not part of the last record checked.
-                if (sLine.Trim().Length == 0 || objreader.Peek() == -1)
+                // A blank line, or the end of the file (null), triggers processing of the record
+                // gathered so far, so a last field without a blank line after it is included.
+                if (sLine == null || sLine.Trim().Length == 0)
                 {
                     ///Process the record....
                     if (sRecord != "")

@@ -161,11 +161,11 @@ namespace marcvalidator.Tests
         }
 
         [Fact]
-        public void ValidateMnemonic_reports_malformed_records_and_sorts_them_out()
+        public void ValidateMnemonic_reports_malformed_records_and_sorts_them_out_up_to_the_last_line()
         {
             string rec1 = Ldr + "=001  rec1\n=245  10$aGood\n";
             string rec2 = Ldr + "=001  rec2\n=245  10No subfields\n";
-            string source = Temp(rec1 + "\n" + rec2 + "\n");
+            string source = Temp(rec1 + "\n" + rec2);
 
             string report = File.ReadAllText(new Validator().ValidateMnemonic(source, true));
 
