@@ -75,19 +75,18 @@ namespace mengine60 {
         public bool XQueryTransform(string sSource, string sDest, string sXQuery,
           string sbaseUri, string sOutput, Hashtable hashvars) {
             try {
-                string strParms = "";
+                System.Collections.Generic.List<string> queryArgs = new System.Collections.Generic.List<string> {
+          "-s:" + sSource,
+          "-q:" + sXQuery,
+          "-o:" + sDest};
                 if (hashvars != null && hashvars.Count > 0) {
                     foreach (string strKey in hashvars.Keys) {
-                        strParms += strKey + "=\"" + hashvars[strKey].ToString() + "\" ";
+                        queryArgs.Add(strKey + "=" + hashvars[strKey].ToString());
                     }
                 }
                 ikvm.runtime.Startup.addBootClassPathAssembly(System.Reflection.Assembly.Load("org.xmlresolver.xmlresolver"));
                 ikvm.runtime.Startup.addBootClassPathAssembly(System.Reflection.Assembly.Load("org.xmlresolver.xmlresolver_data"));
-                net.sf.saxon.Query.main(new string[] {
-          "-s:" + sSource,
-          "-q:" + sXQuery,
-          "-o:" + sDest,
-          strParms});
+                net.sf.saxon.Query.main(queryArgs.ToArray());
                 return true;
             } catch {
                 try {

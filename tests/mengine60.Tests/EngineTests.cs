@@ -156,6 +156,19 @@ namespace mengine60.Tests
         }
 
         [Fact]
+        public void XQueryGetsEachParameter()
+        {
+            File.WriteAllText(F("in.xml"), "<books/>");
+            File.WriteAllText(F("q.xqy"), "declare variable $baseuri external; declare variable $serialization external; " +
+                "<r>{$baseuri}|{$serialization}</r>");
+            string src = F("in.xml"), dest = F("out.xml"), module = "", xq = F("q.xqy");
+            var args = new System.Collections.Hashtable { ["baseuri"] = "http://example.org/", ["serialization"] = "rdfxml" };
+            int err = 0;
+            Assert.True(Engine().ProcessXQuery(ref src, ref dest, ref module, ref xq, 1, args, ref err));
+            Assert.Contains("<r>http://example.org/|rdfxml</r>", File.ReadAllText(dest));
+        }
+
+        [Fact]
         public void SaxonFallbackReadsAllTheTransformProgramWrites()
         {
             // A message for each book, then a stop at the empty one: Saxon fails, and the Transform program
