@@ -219,7 +219,10 @@ namespace cyravik.Workflow.AppendZUGFeRDAction
                     if (_h.WorkflowInstance.Workflowname == "WF_SYS_CLOUDVALIDATION" & usemainzugferd | usemainzugferdextended)
                     {
                         var adc_zugferd_based_on_rechnung = "";
-                        var properties = _h.WorkflowObjects[0].ObjectProperties;
+                        // The invoice data comes from the workflow object of the PDF's object. An object
+                        // that is not among the workflow objects has no properties here, so the action
+                        // ends as ERROR.
+                        var properties = _h.WorkflowObjects.FirstOrDefault(o => o.ObjectId == objectID)?.ObjectProperties;
 
                         CurrencyCodes cc_currency = default(CurrencyCodes);
                         if (properties.SingleOrDefault(y => y.FieldName == "CURRENCY").FieldValue != null)

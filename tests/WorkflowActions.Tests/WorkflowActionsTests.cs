@@ -192,6 +192,16 @@ namespace WorkflowActions.Tests
             Assert.Equal(QuantityCodes.PCE, Assert.Single(invoice.TradeLineItems).UnitCode);
             Assert.Contains(":extended</ram:ID>", xml);
             Assert.Contains("<ram:CalculatedAmount currencyID=\"EUR\">19.00</ram:CalculatedAmount>", xml);
+
+            // An explicit ObjectID takes the invoice data from that object, not from the first workflow object.
+            var other = StorePdf();
+            other.Properties.AddRange(pdf.Properties.Select(p => new WorkflowActionObjectProperty { FieldName = p.FieldName, FieldValue = p.FieldName == "OBJ_VOUCHERNUMBER" ? "V-10" : p.FieldValue, FieldValueDateTime = p.FieldValueDateTime }));
+            _host.WorkflowObjects.Clear();
+            _host.StartWorkflowOn(pdf.Id);
+            _host.StartWorkflowOn(other.Id);
+            var byId = new AppendZUGFeRDAction { WorkflowActionHost = _host, ObjectID = other.Id.ToString(), ValidateZugferd = true, ZugferdData = Invoice };
+            Assert.Equal(WorkflowActionResult.OK, byId.RunAction());
+            Assert.Equal("V-10", InvoiceDescriptor.Load(new MemoryStream(Assert.Single(AttachmentsOfLatest(other.Id)).Payload)).InvoiceNo);
         }
     }
 }
