@@ -759,8 +759,6 @@ namespace MarcEdit
             q.txt_Records_Bib.Enabled = false;
             q.tabControl1.SelectedIndex = 1;
             q.Show();
-            // The actions form opens without an owner, so closing this editor does not close it.
-            Close();
         }
 
         private void mnuToolsRemoveEmpty_Click(object sender, System.EventArgs e)

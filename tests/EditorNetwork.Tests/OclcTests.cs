@@ -100,7 +100,7 @@ namespace EditorNetwork.Tests
                 });
         }
 
-        // Local bibliographic data from the record editor: the editor closes, the actions window sends its records.
+        // Local bibliographic data from the record editor: the editor stays open, the actions window sends its records.
         [Fact]
         public void Local_bib_data_is_sent_from_the_record_editor()
         {
@@ -113,14 +113,12 @@ namespace EditorNetwork.Tests
                     var editor = new meEditor(null);
                     editor.Show();
                     editor.LoadFile(mrk, false, true, false);
-                    var other = new meEditor(null); // another window stays open, as the main window does
-                    other.Show();
                     Editor.Call(editor, "mnuOCLCLocalBibData_Click", editor, EventArgs.Empty);
-                    Assert.True(editor.IsDisposed);
+                    Assert.False(editor.IsDisposed);
                     var form = Application.OpenForms.OfType<frmOCLCActions>().Last();
                     Editor.Call(form, "RunBib", false);
                     foreach (var f in Application.OpenForms.OfType<Form>().Where(f => f is frmResults || f is frmOCLCActions).ToList()) f.Close();
-                    other.Close();
+                    editor.Close();
                 });
             Assert.Contains("Local notes", File.ReadAllText(Path.Combine(data, "lbd.xml")));
         }
