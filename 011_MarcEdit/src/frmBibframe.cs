@@ -435,6 +435,9 @@ namespace MarcEdit
                     // Called again on each switch to BibFrame1, so the known formats are appended
                     // to cmbFileType once more every time.
                     LoadFileTypes(cglobal.mglobal.ConfigDataPath() + "bibframeknownformats.txt");
+                    // BibFrame2 empties the serialization list, so it is filled again here.
+                    this.cmbSerialization.Items.Clear();
+                    this.cmbSerialization.Items.AddRange(new object[] { "RDFXML", "RDFXML-raw", "NTriple", "JSON", "exhibitJSON" });
                     this.label9.Visible = false;
                     this.txt_idfield.Visible = false;
                     this.txt_idfield.Text = "";

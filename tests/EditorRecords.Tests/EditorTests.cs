@@ -632,6 +632,36 @@ namespace MarcEdit.Tests
             Assert.True(onWindowThread);
         }
 
+        // MarcNext > BIBFRAME Testbed, profile BibFrame2 and then BibFrame1: the BibFrame1 serializations can be chosen again.
+        [Fact]
+        public void Bibframe1_profile_lists_the_serializations_after_bibframe2()
+        {
+            Exception error = null;
+            object[] serializations = null;
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(SubMain).Assembly.Location), "configs", "bibframeknownformats.txt"),
+                Path.Combine(_root, "marcedit75", "configs", "bibframeknownformats.txt"));
+            var done = UiThread.Start(() =>
+            {
+                try
+                {
+                    cglobal.mglobal = new mglobal();
+                    cglobal.cxmlini = new cxmlini();
+                    using (var frm = new frmBibframe())
+                    {
+                        frm.Show();
+                        var profile = (ComboBox)Get(frm, "cmbProfile");
+                        profile.SelectedIndex = 1;
+                        profile.SelectedIndex = 0;
+                        serializations = ((ComboBox)Get(frm, "cmbSerialization")).Items.Cast<object>().ToArray();
+                    }
+                }
+                catch (Exception ex) { error = ex; }
+            });
+            Assert.True(done.Wait(TimeSpan.FromMinutes(1)));
+            Assert.Null(error);
+            Assert.Equal(new object[] { "RDFXML", "RDFXML-raw", "NTriple", "JSON", "exhibitJSON" }, serializations);
+        }
+
         // Edit > Insert/Edit 008 > Edit, and Export Tab Delimited's second step: their buttons show their captions.
         [Fact]
         public void Buttons_of_the_008_and_export_windows_show_their_captions()
