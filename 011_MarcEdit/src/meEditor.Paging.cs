@@ -226,23 +226,16 @@ namespace MarcEdit
             if (this.rtxt_Edit.RightToLeft == RightToLeft.No)
             {
                 this.mnuEditRTL.Checked = true;
-                // The text is cleared before the direction is changed, and the change flags are
-                // reset so the reload is not treated as an edit. The file is then reloaded from
-                // disk, so unsaved edits are lost.
-                this.rtxt_Edit.Text = "";
+                // The text is reloaded in the new direction as a word wrap change reloads it,
+                // keeping unsaved edits and the change flags.
                 this.rtxt_Edit.RightToLeft = RightToLeft.Yes;
-                this.txt_change = false;
-                this.bool_manual_edit = false;
-                LoadFile(this.Loaded_File);
+                WrapText(this.rtxt_Edit.WordWrap, (int)(CurrentPage + 1));
             }
             else
             {
                 this.mnuEditRTL.Checked = false;
-                this.rtxt_Edit.Text = "";
                 this.rtxt_Edit.RightToLeft = RightToLeft.No;
-                this.txt_change = false;
-                this.bool_manual_edit = false;
-                LoadFile(this.Loaded_File);
+                WrapText(this.rtxt_Edit.WordWrap, (int)(CurrentPage + 1));
             }
         }
 

@@ -147,6 +147,25 @@ namespace MarcEdit.Tests
             Assert.Contains("=245  10$aTitle number 5", saved);
         }
 
+        // Edit > Display Right to Left after an unsaved edit on the second page, then File > Save: the edit is saved.
+        [Fact]
+        public void Right_to_left_display_keeps_unsaved_edits()
+        {
+            string file = Records("five.mrk", 5);
+            RunEditor(file, ed =>
+            {
+                Click(ed, "btnNext_Click");
+                Set(ed, "rtxt_Edit", Text(ed).Replace("Title number 4", "Edited title"));
+                Click(ed, "mnuEditRTL_Click");
+                Assert.Contains("Edited title", Text(ed));
+                Click(ed, "mnuFileSave_Click");
+            });
+
+            string[] saved = File.ReadAllLines(file, Utf8);
+            Assert.Contains("=245  10$aEdited title", saved);
+            Assert.Contains("=245  10$aTitle number 5", saved);
+        }
+
         // Edit > Replace with "Match case": Replace All changes only the text written in that case.
         [Fact]
         public void Replace_all_with_match_case_keeps_other_cases()
