@@ -227,9 +227,13 @@ namespace MarcEdit
     internal bool MoveUserFolder (string movePath, out string sError)
     {
       sError = "";
+      string userPath = UserDataPath();
       try
       {
-        CopyFolder(UserDataPath(), movePath, true);
+        // The folder and its subfolders are copied and the original removed, so the link can
+        // take its place, as the options window's move does.
+        CopyAllFolders(new DirectoryInfo(userPath), new DirectoryInfo(movePath));
+        Directory.Delete(userPath, true);
       }
       catch (Exception ex)
       {
@@ -240,7 +244,7 @@ namespace MarcEdit
       try
       {
         DirectoryInfo d = new DirectoryInfo(movePath);
-        d.CreateSymbolicLink(movePath);
+        d.CreateSymbolicLink(userPath);
       }
       catch
       {

@@ -1,3 +1,6 @@
+using System;
+using System.IO;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -71,6 +74,32 @@ namespace MarcEdit.Tests
                 Assert.Equal("1", Setting("watcher_run_type"));
                 Assert.Equal("18:45", Setting("watcher_interval"));
             });
+        }
+
+        // The user data folder moved to another folder: its files and subfolders are there, and what is
+        // written to the user data path lands in the new folder.
+        [Fact]
+        public void Moved_user_folder_is_reached_through_the_user_data_path()
+        {
+            string root = Editor.NewDir(), moved = Path.Combine(Editor.NewDir(), "data"), user = Path.Combine(root, "marcedit75");
+            Directory.CreateDirectory(Path.Combine(user, "configs"));
+            File.WriteAllText(Path.Combine(user, "configs", "config.xml"), "<appsettings/>");
+            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", root);
+            try
+            {
+                Editor.OnUi(() =>
+                {
+                    var args = new object[] { moved, null };
+                    Assert.True((bool)typeof(mglobal).GetMethod("MoveUserFolder", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(cglobal.mglobal, args), (string)args[1]);
+                });
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Editor.Root);
+            }
+            Assert.True(File.Exists(Path.Combine(moved, "configs", "config.xml")));
+            File.WriteAllText(Path.Combine(user, "new.txt"), "");
+            Assert.True(File.Exists(Path.Combine(moved, "new.txt")));
         }
 
         // Ease of Use: a saved custom theme whose file is gone: the window opens with Custom Themes chosen.
