@@ -227,6 +227,10 @@ namespace MarcEdit
                     MarcEditor_Window.RePageDocument(ts);
                 x = ts;
             }
+            // A binary MARC source is read as mnemonic text broken into a temp file, as Extract
+            // reads it.
+            else if (cglobal.mglobal.IsMARC(x))
+                x = cglobal.mglobal.BreakToTempFile(x);
 
             // The variant writer collects every record, rewritten or not, so the temp file can
             // replace the whole source when the run ends.
@@ -1111,11 +1115,18 @@ namespace MarcEdit
 
             // The rewritten temp file replaces the source only after a correction was made with
             // correction on, or whenever URIs were being added. It goes back through the editor
-            // when one is attached; otherwise it is copied over the file on disk.
+            // when one is attached; otherwise it is copied over the file on disk, or made into
+            // binary MARC over a binary source.
             if ((change1 + change6 + change7 > 0 && ckVariant.Checked) || ckAddURIs.Checked)
             {
                 if (!(MarcEditor_Window == null))
                     cglobal.mglobal.UpdateEditor(MarcEditor_Window, x, tmp_file, 1, true, false);
+                else if (x != txt_Source.Text)
+                {
+                    string src = txt_Source.Text;
+                    int iStatus = 0;
+                    objMarc.ReadMnemonic(ref tmp_file, ref src, ref iStatus);
+                }
                 else
                     File.Copy(tmp_file, x, true);
             }

@@ -50,20 +50,24 @@ namespace EditorNetwork.Tests
             Assert.Contains("=100  1\\$aNobody, Nemo.", lines);
         }
 
-        // Validate Headings on a MARC text file with the given options set, against the stand-in's authorities:
-        // the summary and the file's lines afterwards.
-        private static (string summary, string[] lines) Validate(string text, string authorities, Action<frmValidateHeadings> options)
+        // Validate Headings on a MARC text file (made into a binary MARC file first if asked) with the given options set,
+        // against the stand-in's authorities: the summary and the file's lines afterwards.
+        private static (string summary, string[] lines) Validate(string text, string authorities, Action<frmValidateHeadings> options, bool binary = false)
         {
             string data = Path.Combine(Editor.Root, "lcauth_" + Guid.NewGuid().ToString("N")), mrk = Path.Combine(data, "source.mrk"), summary = null;
+            string source = binary ? Path.Combine(data, "source.mrc") : mrk;
+            int status = 0;
             Directory.CreateDirectory(data);
             File.WriteAllText(mrk, text, Editor.Utf8);
             File.WriteAllText(Path.Combine(data, "authorities.xml"), "<collection xmlns=\"http://www.loc.gov/MARC21/slim\">" + authorities + "</collection>");
             using (new Server("CatalogServices.exe", "18942 \"" + data + "\"", 18942))
                 Editor.Run(() =>
                 {
+                    if (binary)
+                        cglobal.mglobal.CreateMARCEngine().ReadMnemonic(ref mrk, ref source, ref status);
                     var form = new frmValidateHeadings();
                     form.Show();
-                    Editor.Field<TextBox>(form, "txt_Source").Text = mrk;
+                    Editor.Field<TextBox>(form, "txt_Source").Text = source;
                     options(form);
                     using (Editor.Dismiss())
                         Editor.Call(form, "cmdProcess_Click", form, EventArgs.Empty);
@@ -71,6 +75,8 @@ namespace EditorNetwork.Tests
                     summary = Editor.Field<Control>(results, "rEdit").Text;
                     results.Close();
                     form.Close();
+                    if (binary)
+                        cglobal.mglobal.CreateMARCEngine().ReadMarc(ref source, ref mrk, ref status);
                 });
             return (summary, File.ReadAllLines(mrk));
         }
@@ -85,6 +91,16 @@ namespace EditorNetwork.Tests
             var (_, lines) = Validate("=LDR  00000nam  2200000 a 4500\r\n=100  1\\$aTwain, Mark,$d1835-1910.\r\n=500  \\\\$aLast note.\r\n", Twain,
                 form => Editor.Field<CheckBox>(form, "ckAddURIs").Checked = true);
             Assert.Contains("=500  \\\\$aLast note.", lines);
+        }
+
+        // URIs embedded in a binary MARC file: its headings are looked up and the file gets their URIs.
+        [Fact]
+        public void Validation_with_uris_of_a_binary_file_embeds_them_in_it()
+        {
+            var (summary, lines) = Validate("=LDR  00000nam  2200000 a 4500\r\n=100  1\\$aTwain, Mark,$d1835-1910.\r\n=245  10$aA tramp abroad.\r\n\r\n", Twain,
+                form => Editor.Field<CheckBox>(form, "ckAddURIs").Checked = true, binary: true);
+            Assert.Contains("1xx Headings Found: 1", summary);
+            Assert.Contains("=100  1\\$aTwain, Mark,$d1835-1910.$0http://127.0.0.1:18942/authorities/names/n79021164", lines);
         }
 
         // Variants corrected, a subject whose authority (a geographic 151) has no 150 heading to take: the subject stays as it was.
