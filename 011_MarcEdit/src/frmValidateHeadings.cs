@@ -1166,9 +1166,10 @@ namespace MarcEdit
         /// </summary>
         private string BuildAuthority(string ar, string record_Title, string encoding)
         {
-            string sOut = "=LDR  00000nz " + encoding + "2200000o 4500" + Environment.NewLine;
-            // The 008 starts with today's date as yyMMdd, followed by fixed coded values.
-            sOut = sOut + "=008  " + DateTime.Now.ToString("yyMMdd") + "1016n|\u0007cannaabn\\\\\\\\\\|n\u0007|d\\\\||" + Environment.NewLine;
+            string sOut = "=LDR  00000nz  " + encoding + "2200000o  4500" + Environment.NewLine;
+            // The 008 starts with today's date as yyMMdd, followed by fixed coded values; "\" is a
+            // blank.
+            sOut = sOut + "=008  " + DateTime.Now.ToString("yyMMdd") + "n|\\acannaabn\\\\\\\\\\\\\\\\\\\\|n\\a|d\\\\\\\\||" + Environment.NewLine;
             // Only the data from index 8 of the source field is kept. Its own tag and indicators
             // are replaced by "100  10".
             sOut = sOut + "=100  10" + ar.Substring(8) + Environment.NewLine;

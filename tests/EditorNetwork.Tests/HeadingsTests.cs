@@ -103,6 +103,22 @@ namespace EditorNetwork.Tests
             Assert.Contains("=100  1\\$aTwain, Mark,$d1835-1910.$0http://127.0.0.1:18942/authorities/names/n79021164", lines);
         }
 
+        // Brief authorities generated for a name heading that is not found: the leader and the 008 have blanks
+        // where their codes have none, and each code at its place.
+        [Fact]
+        public void Brief_authority_of_a_missing_name_has_a_whole_leader_and_008()
+        {
+            string brief = Path.Combine(Editor.Root, "brief.mrk");
+            Validate("=LDR  00000nam a2200000 a 4500\r\n=100  1\\$aNobody, Nemo.\r\n=245  10$aNothing.\r\n\r\n", Twain, form =>
+            {
+                Editor.Field<CheckBox>(form, "ckGenerateBriefHeadings").Checked = true;
+                Editor.Field<TextBox>(form, "txt_Authorities").Text = brief;
+            });
+            string[] lines = File.ReadAllLines(brief);
+            Assert.Equal("=LDR  00000nz  a2200000o  4500", lines[0]);
+            Assert.Equal("=008  " + DateTime.Now.ToString("yyMMdd") + "n|\\acannaabn\\\\\\\\\\\\\\\\\\\\|n\\a|d\\\\\\\\||", lines[1]);
+        }
+
         // Variants corrected, a subject whose authority (a geographic 151) has no 150 heading to take: the subject stays as it was.
         [Fact]
         public void Variant_correction_keeps_a_subject_without_a_replacement_heading()
