@@ -157,8 +157,9 @@ namespace MarcEdit
                         
                         // Matches the target control number anywhere in the line with an
                         // ordinal-style comparison, so a number that is a substring of another
-                        // also matches and starts buffering.
-                        if (str.Contains(str_transfer, StringComparison.InvariantCulture))
+                        // also matches and starts buffering. An empty Transfer To box matches no
+                        // record.
+                        if (str_transfer.Trim().Length > 0 && str.Contains(str_transfer, StringComparison.InvariantCulture))
                         {
                             blnFound = true;
                         }

@@ -538,7 +538,8 @@ namespace MarcEdit.Tests
         }
 
         // Edit > Transfer Fields from the first record into the record with 001 "rec2": the field goes in before the
-        // target's higher tag, and the other records stay as they were.
+        // target's higher tag, and the other records stay as they were. A second transfer with the Transfer To box
+        // left empty changes no record.
         [Fact]
         public void Transfer_fields_copies_a_field_into_the_target_record_and_keeps_the_others()
         {
@@ -554,6 +555,9 @@ namespace MarcEdit.Tests
                 var frm = Opened<frmtransferfields>();
                 Set(frm, "txt_transfer_001", "rec2");
                 Set(frm, "txt_transfer_fields", "=100");
+                Click(frm, "button1_Click");
+                Set(frm, "txt_transfer_001", "");
+                Set(frm, "txt_transfer_fields", "=245");
                 Click(frm, "button1_Click");
                 ok.Stop();
                 Click(ed, "mnuFileSave_Click");
