@@ -162,7 +162,11 @@ namespace MarcEdit
             }
 
             lstItems.BeginUpdate();
-            lstItems.Items.Clear();
+            // A list filled by an earlier import is virtual: its rows go by setting its size.
+            if (lstItems.VirtualMode)
+                lstItems.VirtualListSize = 0;
+            else
+                lstItems.Items.Clear();
             this._pcache.Clear();
 
             if (this.display_list_items != null)
@@ -1535,8 +1539,8 @@ namespace MarcEdit
                 objSource.Close();
                 objDest.Close();
 
-                // The remaining records replace the working temp file, so later searches and
-                // exports see the file after deletion.
+                // The remaining records replace the working temp file, from which a binary source
+                // or a ".mrc" save file is made below.
                 if(this.gTempFile.Trim().Length > 0)
                     File.Copy(strDest, this.gTempFile, true);
                    
@@ -1589,6 +1593,10 @@ namespace MarcEdit
                 if (bool_Editor == false)
                 {
                     cglobal.mglobal.RaiseMessage(cglobal.cxmlini.LoadDictionary(cglobal.objDoc, "messages", "general/records_deleted", "Selected records have been deleted."));
+                    // The working file or the source has changed, so the list is built again from
+                    // the source and its rows match the records later searches and exports read.
+                    if (this.gTempFile.Trim().Length > 0 || ckSource.Checked)
+                        cmdImport_Click(sender, e);
                 }
                 else
                 {

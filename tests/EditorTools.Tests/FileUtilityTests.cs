@@ -80,7 +80,8 @@ namespace MarcEdit.Tests
             });
         }
 
-        // Select MARC Records: load a file, select by a search, export the selection, then delete it.
+        // Select MARC Records: load a file, select by a search, export the selection, then delete it; a search and
+        // export after that take the record the list shows.
         [Fact]
         public void Select_export_and_delete_records()
         {
@@ -88,7 +89,7 @@ namespace MarcEdit.Tests
             {
                 string dir = Editor.NewDir();
                 string mrc = Editor.MakeMarc(dir, "in", Editor.Mrk);
-                string picked = Path.Combine(dir, "picked.mrk"), rest = Path.Combine(dir, "rest.mrk");
+                string picked = Path.Combine(dir, "picked.mrk"), rest = Path.Combine(dir, "rest.mrk"), again = Path.Combine(dir, "again.mrk");
                 using (var select = new frmSelectMARCRecords())
                 {
                     select.Show(); // shown, so its list draws its check boxes while exporting and deleting
@@ -100,10 +101,15 @@ namespace MarcEdit.Tests
                     Editor.Click(select, "cmdExport_Click");
                     Editor.FileNames.Enqueue(rest);
                     Editor.Click(select, "cmdfDelete_Click");
+                    Text(select, "txt_Find", "Third");
+                    Editor.Click(select, "cmdFind_Click");
+                    Editor.FileNames.Enqueue(again);
+                    Editor.Click(select, "cmdExport_Click");
                 }
                 Assert.Contains("1 records have been selected.", Editor.Messages);
                 Assert.Equal(new[] { "=001  rec2" }, File.ReadAllLines(picked).Where(l => l.StartsWith("=001")).ToArray());
                 Assert.Equal(new[] { "=001  rec1", "=001  rec3" }, File.ReadAllLines(rest).Where(l => l.StartsWith("=001")).ToArray());
+                Assert.Equal(new[] { "=001  rec3" }, File.ReadAllLines(again).Where(l => l.StartsWith("=001")).ToArray());
             });
         }
 
