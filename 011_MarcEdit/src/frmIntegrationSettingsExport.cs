@@ -71,7 +71,7 @@ namespace MarcEdit
                 if (oclc != null) sb.Append(oclc.OuterXml);
             }
             sb.Append("</integration_package>");
-            // Indented, as the importer reads it: each element it takes is followed by whitespace.
+            // Written indented.
             XmlDocument package = new XmlDocument();
             package.LoadXml(sb.ToString());
             using (XmlWriter writer = XmlWriter.Create(txtSave.Text, new XmlWriterSettings { Indent = true, Encoding = new UTF8Encoding(false) }))

@@ -158,8 +158,13 @@ namespace MarcEdit
 
             try
             {
-                while (reader.Read())
+                // ReadOuterXml and ReadInnerXml leave the reader on the node after the element, so
+                // that node is handled without another Read, or a sibling written right after it
+                // would be skipped.
+                bool skipRead = false;
+                while (skipRead || reader.Read())
                 {
+                    skipRead = false;
                     if (reader.NodeType == XmlNodeType.Element)
                     {
                         string strName = reader.LocalName;
@@ -170,17 +175,21 @@ namespace MarcEdit
                         if (reader.LocalName == "integrations")
                         {
                             string singleNode = reader.ReadOuterXml();
+                            skipRead = true;
                             cglobal.cxmlini.DeleteConfigNode(cglobal.mglobal.IntegrationConfigPath(), "integrations");
                             cglobal.cxmlini.AppendNode(cglobal.mglobal.IntegrationConfigPath(), "/appsettings", singleNode);
 
                             XmlTextReader subReader = new XmlTextReader(singleNode, XmlNodeType.Element, null);
 
-                            while (subReader.Read())
+                            bool skipSubRead = false;
+                            while (skipSubRead || subReader.Read())
                             {
+                                skipSubRead = false;
                                 string sName = subReader.LocalName;
                                 if (sName.StartsWith("ils") && sName != "ils_service")
                                 {
                                     string sValue = subReader.ReadInnerXml();
+                                    skipSubRead = true;
 
                                     // If the package's Z39.50 id is already used in the batch
                                     // database, a fresh id is taken. The old-to-new mapping is
@@ -207,6 +216,7 @@ namespace MarcEdit
                         else if (reader.LocalName == "oclcapi")
                         {
                             string singleNode = reader.ReadOuterXml();
+                            skipRead = true;
                             cglobal.cxmlini.DeleteConfigNode(cglobal.mglobal.IntegrationConfigPath(), "oclcapi");
                             cglobal.cxmlini.AppendNode(cglobal.mglobal.IntegrationConfigPath(), "/appsettings", singleNode);
                         }
@@ -217,6 +227,7 @@ namespace MarcEdit
                             // read.
                             string id = reader.GetAttribute("id");
                             string singleNode = reader.ReadOuterXml();
+                            skipRead = true;
 
                             if (idReplacement.ContainsKey(id))
                                 singleNode = singleNode.Replace("\"" + id + "\"", "\"" + idReplacement[id] + "\"");

@@ -159,27 +159,33 @@ namespace MarcEdit.Tests
         }
 
         // Tools > Export Integration Settings, then Import Integration Settings into a user folder without them:
-        // the ILS section (default profile included) and the OCLC section come back whole.
+        // the ILS section (default profile included) and the OCLC section come back whole, also from the same package
+        // written without whitespace between its elements.
         [Fact]
         public void Integration_settings_exported_are_imported_whole()
         {
             Editor.OnUi(() =>
             {
                 string package = Path.Combine(Editor.NewDir(), "package.xml"), config = cglobal.mglobal.IntegrationConfigPath();
+                string flat = Path.Combine(Path.GetDirectoryName(package), "flat.xml");
                 File.WriteAllText(config, "<appsettings><integrations><ils_service>alma</ils_service><ils_alma_host>http://alma</ils_alma_host>" +
                     "<ils_default_profile>alma</ils_default_profile></integrations><oclcapi><instcode>TSTLB</instcode></oclcapi></appsettings>", Editor.Utf8);
                 var export = new frmIntegrationSettingsExport();
                 export.Show();
                 Text(export, "txtSave", package);
                 Editor.Click(export, "cmdExport_Click");
-                File.WriteAllText(config, "<appsettings></appsettings>", Editor.Utf8);
-                // The main window's menu handler, without opening the main window.
-                Editor.FileNames.Enqueue(package);
-                Editor.Click(System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmMain)), "importIntegrationSettingsToolStripMenuItem_Click");
-                var imported = System.Xml.Linq.XElement.Load(config);
-                Assert.Equal("alma", (string)imported.Element("integrations").Element("ils_default_profile"));
-                Assert.Equal("http://alma", (string)imported.Element("integrations").Element("ils_alma_host"));
-                Assert.Equal("TSTLB", (string)imported.Element("oclcapi").Element("instcode"));
+                File.WriteAllText(flat, System.Xml.Linq.XElement.Load(package).ToString(System.Xml.Linq.SaveOptions.DisableFormatting), Editor.Utf8);
+                foreach (string file in new[] { package, flat })
+                {
+                    File.WriteAllText(config, "<appsettings></appsettings>", Editor.Utf8);
+                    // The main window's menu handler, without opening the main window.
+                    Editor.FileNames.Enqueue(file);
+                    Editor.Click(System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(frmMain)), "importIntegrationSettingsToolStripMenuItem_Click");
+                    var imported = System.Xml.Linq.XElement.Load(config);
+                    Assert.Equal("alma", (string)imported.Element("integrations").Element("ils_default_profile"));
+                    Assert.Equal("http://alma", (string)imported.Element("integrations").Element("ils_alma_host"));
+                    Assert.Equal("TSTLB", (string)imported.Element("oclcapi").Element("instcode"));
+                }
             });
         }
 
