@@ -189,7 +189,11 @@ namespace MarcEdit
             Application.DoEvents();
 
             // Binary MARC is first converted to a mnemonic temp file. All later reads, exports and
-            // deletes use that file, and it is removed when the form closes.
+            // deletes use that file, and it is removed when the form closes or another file is
+            // imported. A text file is read itself, not through an earlier binary file's temp file.
+            if (this.gTempFile.Trim().Length > 0 && File.Exists(gTempFile))
+                File.Delete(gTempFile);
+            this.gTempFile = "";
             if (gl.IsMARC(str) == true)
             {
                 int ef = 0;

@@ -90,6 +90,7 @@ namespace MarcEdit.Tests
                 string dir = Editor.NewDir();
                 string mrc = Editor.MakeMarc(dir, "in", Editor.Mrk);
                 string picked = Path.Combine(dir, "picked.mrk"), rest = Path.Combine(dir, "rest.mrk"), again = Path.Combine(dir, "again.mrk");
+                string text = Path.Combine(dir, "text.mrk"), fromText = Path.Combine(dir, "fromtext.mrk");
                 using (var select = new frmSelectMARCRecords())
                 {
                     select.Show(); // shown, so its list draws its check boxes while exporting and deleting
@@ -105,8 +106,16 @@ namespace MarcEdit.Tests
                     Editor.Click(select, "cmdFind_Click");
                     Editor.FileNames.Enqueue(again);
                     Editor.Click(select, "cmdExport_Click");
+                    File.WriteAllText(text, Editor.Mrk.Replace("rec", "txt"));
+                    Text(select, "txtSource", text);
+                    Editor.Click(select, "cmdImport_Click");
+                    Text(select, "txt_Find", "Second");
+                    Editor.Click(select, "cmdFind_Click");
+                    Editor.FileNames.Enqueue(fromText);
+                    Editor.Click(select, "cmdExport_Click");
                 }
                 Assert.Contains("1 records have been selected.", Editor.Messages);
+                Assert.Equal(new[] { "=001  txt2" }, File.ReadAllLines(fromText).Where(l => l.StartsWith("=001")).ToArray());
                 Assert.Equal(new[] { "=001  rec2" }, File.ReadAllLines(picked).Where(l => l.StartsWith("=001")).ToArray());
                 Assert.Equal(new[] { "=001  rec1", "=001  rec3" }, File.ReadAllLines(rest).Where(l => l.StartsWith("=001")).ToArray());
                 Assert.Equal(new[] { "=001  rec3" }, File.ReadAllLines(again).Where(l => l.StartsWith("=001")).ToArray());
