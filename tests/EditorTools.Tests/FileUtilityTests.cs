@@ -38,7 +38,7 @@ namespace MarcEdit.Tests
                 Assert.Equal(ids, Break(joined).Where(l => l.StartsWith("=001")).ToArray());
 
                 // Joining a folder asks for the extensions when none are given, then joins the matching files.
-                string folderJoined = Path.Combine(Editor.NewDir(), "folder.mrc");
+                string folderJoined = Path.Combine(Editor.NewDir(), "folder.mrc"), trailing = Path.Combine(Editor.NewDir(), "trailing.mrc");
                 using (var join = new frmMARCJoin())
                 {
                     Editor.Field<CheckBox>(join, "ck_JoinIndividual").Checked = false;
@@ -50,18 +50,12 @@ namespace MarcEdit.Tests
                     Assert.Contains("Please enter the file extension(s) of the files to join (e.g. mrc;dat).", Editor.Messages);
                     Text(join, "txtJoinFileExtension", ".mrc");
                     Editor.Click(join, "cmdJoinProcess_Click");
-                }
-                Assert.Equal(ids.Length, Break(folderJoined).Count(l => l.StartsWith("=001")));
-                // A trailing ';' in the extensions joins the same files, not every file in the folder.
-                string trailing = Path.Combine(Editor.NewDir(), "trailing.mrc");
-                using (var join = new frmMARCJoin())
-                {
-                    Editor.Field<CheckBox>(join, "ck_JoinIndividual").Checked = false;
-                    Text(join, "txtJoinDest", dir);
+                    // A trailing ';' in the extensions joins the same files, not every file in the folder.
                     Text(join, "txtJoinSource", trailing);
                     Text(join, "txtJoinFileExtension", ".mrc;");
                     Editor.Click(join, "cmdJoinProcess_Click");
                 }
+                Assert.Equal(ids.Length, Break(folderJoined).Count(l => l.StartsWith("=001")));
                 Assert.Equal(File.ReadAllBytes(folderJoined), File.ReadAllBytes(trailing));
 
                 string parts = Path.Combine(Path.GetDirectoryName(joined), "parts");
